@@ -1,0 +1,102 @@
+namespace mscrif
+{
+	using System;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.InteropServices;
+	using Borland.Vcl;
+	using Borland.Vcl.Forms;
+	using System.ComponentModel;
+	using Borland.Vcl.StdCtrls;
+	using Borland.Vcl.Buttons;
+	using Borland.Delphi;
+	using Borland.Delphi.System;
+	using Borland.Vcl.Classes;
+	using Borland.Vcl.SysUtils;
+	using qualara;
+	
+	/// <summary>
+	/// Dialog for building an if-condition: a variable, a comparison, a value, and notCheck to
+	/// negate.
+	/// </summary>
+	public class TscrIf : TForm
+	{
+		public TLabel Label1;
+		public TComboBox Variable;
+		public TLabel Label2;
+		public TComboBox Comparison;
+		public TLabel Label3;
+		public TEdit CompareWith;
+		public TBitBtn BitBtn1;
+		public TBitBtn BitBtn2;
+		public TCheckBox notCheck;
+		
+		public void FormShow(System.Object Sender)
+		{
+			int Rep3 = 0;
+			TStringList Group = null;
+			// Keep the current text, since rebuilding the item list would otherwise lose what was
+			// typed.
+			string qDup = Variable.Text;
+			Variable.SetFocus();
+			Variable.Items.Clear();
+			Group = new TStringList();
+			int TempFor1 = 1;
+			int TempForLim1 = qualara.Unit.SetVariable.Count;
+			for (Rep3 = TempFor1; Rep3 <= TempForLim1; Rep3++)
+			{
+				// Only every third string of SetVariable is a name (Rep3 = 2, 5, 8 gives indexes
+				// 1, 4, 7); lowercased copies in Group drop repeats regardless of case.
+				if (Rep3 % 3 == 2 && Group.IndexOf(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1))) == -1)
+				{
+					Variable.Items.Add(qualara.Unit.SetVariable.get_Strings(Rep3 - 1));
+					Group.Add(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1)));
+				}
+			}
+			// Group is a scratch list only and is not kept past this method.
+			Group.Free();
+			Variable.Text = qDup;
+		}
+		
+		static TscrIf()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		}
+		
+		public TscrIf(Component AOwner) : base(AOwner)
+		{
+		}
+		
+		public TscrIf(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a) : base(AOwner, Dummy, a)
+		{
+		}
+		
+		[CLSCompliant(false)]
+		[ComVisible(false)]
+		public class TscrIfClass : TForm.ir
+		{
+			public static TscrIf.TscrIfClass ClassInstance;
+			
+			public TscrIfClass()
+			{
+				this.FInstanceTypeHandle = typeof(TscrIf).TypeHandle;
+				this.FClassParent = TForm.ir.ann;
+			}
+			
+			static TscrIfClass()
+			{
+				ClassInstance = new TscrIf.TscrIfClass();
+				RuntimeHelpers.RunClassConstructor(typeof(TscrIf).TypeHandle);
+			}
+			
+			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			{
+				return new TscrIf((Component) AOwner);
+			}
+			
+			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			{
+				return new TscrIf((Component) AOwner, Dummy, a);
+			}
+		}
+	}
+}

@@ -1,0 +1,91 @@
+using System;
+using Borland.Delphi.System;
+using Borland.Delphi.SysUtils;
+using Borland.Vcl.Types;
+using Borland.Vcl.Classes;
+using Borland.Vcl.Controls;
+using Borland.Vcl.Forms;
+using Borland.Vcl.Dialogs;
+using Borland.Vcl.StdCtrls;
+using Borland.Vcl.Graphics;
+using Borland.Vcl.Messages;
+using Borland.Vcl.Buttons;
+using Borland.Vcl.ExtCtrls;
+using Borland.Vcl.ComCtrls;
+using Borland.Vcl.Menus;
+using Borland.Vcl.Db;
+using Borland.Vcl.Qrctrls;
+using Borland.Vcl.Clipbrd;
+using Borland.Vcl.Grids;
+using Borland.Vcl.DBGrids;
+using Borland.Vcl.MPlayer;
+using Borland.Vcl.DdeMan;
+using Borland.Vcl.IniFiles;
+using Borland.Vcl.OleCtnrs;
+using Borland.Vcl.BdeInt;
+using Borland.Vcl.ToolWin;
+using Borland.Vcl.Variants;
+using Borland.Vcl.Registry;
+using Borland.Vcl.Spin;
+using Borland.Vcl.WinDoubleFiles;
+using Borland.Vcl.IBControls;
+using Borland.Vcl.BaseTable;
+using Borland.Vcl.IBScript;
+using Borland.Vcl.IBSList;
+namespace mscrlabel
+{
+  /// <summary>
+  /// Dialog that takes the name of a label to set in the script; a later go-to command jumps to
+  /// this name.
+  /// </summary>
+  public class TscrLabel: TForm
+  {
+    public TLabel Label1;
+    public TEdit eLabel;
+    public TBitBtn BitBtn1;
+    public TBitBtn BitBtn2;
+    /// <summary>
+    /// Focuses the label name field so the user can type at once.
+    /// </summary>
+    public void FormShow (object Sender)
+    {
+      this.eLabel.SetFocus();
+    }
+        static TscrLabel()
+        {
+            // Runs the unit's class constructor before the first form of this type is made.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+        }
+    public TscrLabel (System.ComponentModel.Component AOwner)
+          : base (AOwner)
+        {
+        }
+        public TscrLabel (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+          : base (AOwner, Dummy, a)
+        {
+        }
+    [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public new class Meta : TForm.ir
+        {
+      public static Meta Instance = new Meta();
+          public Meta()
+        {
+          FInstanceTypeHandle = typeof(TscrLabel).TypeHandle;
+          FClassParent = TForm.ir.ann;
+        }
+          static Meta()
+        {
+          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TscrLabel).TypeHandle);
+        }
+          public override System.Object __n44d8890f883820620ec58307 (System.ComponentModel.Component AOwner)
+        {
+          return new TscrLabel(AOwner);
+        }
+        public override System.Object __n031d950c2947446590b0e203 (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        {
+          return new TscrLabel(AOwner, Dummy, a);
+        }
+        }
+  }
+}

@@ -1,0 +1,107 @@
+using System;
+using Borland.Delphi.System;
+using Borland.Delphi.SysUtils;
+using Borland.Vcl.Types;
+using Borland.Vcl.Classes;
+using Borland.Vcl.Controls;
+using Borland.Vcl.Forms;
+using Borland.Vcl.Dialogs;
+using Borland.Vcl.StdCtrls;
+using Borland.Vcl.Graphics;
+using Borland.Vcl.Messages;
+using Borland.Vcl.Buttons;
+using Borland.Vcl.ExtCtrls;
+using Borland.Vcl.ComCtrls;
+using Borland.Vcl.Menus;
+using Borland.Vcl.Db;
+using Borland.Vcl.Qrctrls;
+using Borland.Vcl.Clipbrd;
+using Borland.Vcl.Grids;
+using Borland.Vcl.DBGrids;
+using Borland.Vcl.MPlayer;
+using Borland.Vcl.DdeMan;
+using Borland.Vcl.IniFiles;
+using Borland.Vcl.OleCtnrs;
+using Borland.Vcl.BdeInt;
+using Borland.Vcl.ToolWin;
+using Borland.Vcl.Variants;
+using Borland.Vcl.Registry;
+using Borland.Vcl.Spin;
+using Borland.Vcl.WinDoubleFiles;
+using Borland.Vcl.IBControls;
+using Borland.Vcl.BaseTable;
+using Borland.Vcl.IBScript;
+using Borland.Vcl.IBSList;
+namespace mscrlocalfiles
+{
+  /// <summary>
+  /// Dialog that collects the settings of a copy-or-move local files command; the caller reads the
+  /// folder, file and radio button fields after the form closes.
+  /// </summary>
+  public class TscrLocalFiles: TForm
+  {
+    public TLabel Label1;
+    public TEdit SourceFolder;
+    public TLabel Label2;
+    public TEdit SourceFiles;
+    public TLabel Label3;
+    public TEdit TargetFolder;
+    public TLabel Label4;
+    public TEdit TargetFiles;
+    public TBitBtn BitBtn1;
+    public TBitBtn BitBtn2;
+    public TRadioButton CopyFiles;
+    public TRadioButton MoveFiles;
+    /// <summary>
+    /// Puts the caret in the source folder on every show, so typing starts at the first field
+    /// whether the dialog is new or reopened.
+    /// </summary>
+    public void FormShow (object Sender)
+    {
+      this.SourceFolder.SetFocus();
+    }
+        static TscrLocalFiles()
+        {
+            // Forces the unit's class constructor to run first, so unit-level state exists before
+            // any form of this type is created.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+        }
+    public TscrLocalFiles (System.ComponentModel.Component AOwner)
+          : base (AOwner)
+        {
+        }
+        public TscrLocalFiles (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+          : base (AOwner, Dummy, a)
+        {
+        }
+    /// <summary>
+    /// Metaclass object that lets the VCL create this form by class reference, such as from the
+    /// application's form factory.
+    /// </summary>
+    [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public new class Meta : TForm.ir
+        {
+      public static Meta Instance = new Meta();
+          public Meta()
+        {
+          FInstanceTypeHandle = typeof(TscrLocalFiles).TypeHandle;
+          // Registers TForm as the parent metaclass so class-type checks walk up the same chain as
+          // the form itself.
+          FClassParent = TForm.ir.ann;
+        }
+          static Meta()
+        {
+          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TscrLocalFiles).TypeHandle);
+        }
+          public override System.Object __n44d8890f883820620ec58307 (System.ComponentModel.Component AOwner)
+        {
+          return new TscrLocalFiles(AOwner);
+        }
+        public override System.Object __n031d950c2947446590b0e203 (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        {
+          return new TscrLocalFiles(AOwner, Dummy, a);
+        }
+        }
+  }
+}

@@ -1,0 +1,97 @@
+using System;
+using Borland.Delphi.System;
+using Borland.Delphi.SysUtils;
+using Borland.Vcl.Types;
+using Borland.Vcl.Classes;
+using Borland.Vcl.Controls;
+using Borland.Vcl.Forms;
+using Borland.Vcl.Dialogs;
+using Borland.Vcl.StdCtrls;
+using Borland.Vcl.Graphics;
+using Borland.Vcl.Messages;
+using Borland.Vcl.Buttons;
+using Borland.Vcl.ExtCtrls;
+using Borland.Vcl.ComCtrls;
+using Borland.Vcl.Menus;
+using Borland.Vcl.Db;
+using Borland.Vcl.Qrctrls;
+using Borland.Vcl.Clipbrd;
+using Borland.Vcl.Grids;
+using Borland.Vcl.DBGrids;
+using Borland.Vcl.MPlayer;
+using Borland.Vcl.DdeMan;
+using Borland.Vcl.IniFiles;
+using Borland.Vcl.OleCtnrs;
+using Borland.Vcl.BdeInt;
+using Borland.Vcl.ToolWin;
+using Borland.Vcl.Variants;
+using Borland.Vcl.Registry;
+using Borland.Vcl.Spin;
+using Borland.Vcl.WinDoubleFiles;
+using Borland.Vcl.IBControls;
+using Borland.Vcl.BaseTable;
+using Borland.Vcl.IBScript;
+using Borland.Vcl.IBSList;
+namespace mscrmathematics
+{
+  /// <summary>
+  /// Dialog for an arithmetic command: two operands, an operation chosen from the combo box and the
+  /// variable that receives the result.
+  /// </summary>
+  public class TscrMathematics: TForm
+  {
+    public TLabel Label1;
+    public TEdit Operand1;
+    public TLabel Label2;
+    public TEdit Operand2;
+    public TLabel Label3;
+    public TComboBox Operation;
+    public TLabel Label4;
+    public TEdit Variable;
+    public TBitBtn BitBtn1;
+    public TBitBtn BitBtn2;
+    /// <summary>
+    /// Focus goes to the first operand, the first value the user fills in.
+    /// </summary>
+    public void FormShow (object Sender)
+    {
+      this.Operand1.SetFocus();
+    }
+        static TscrMathematics()
+        {
+            // Runs the unit's class constructor before any form instance exists.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+        }
+    public TscrMathematics (System.ComponentModel.Component AOwner)
+          : base (AOwner)
+        {
+        }
+        public TscrMathematics (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+          : base (AOwner, Dummy, a)
+        {
+        }
+    [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public new class Meta : TForm.ir
+        {
+      public static Meta Instance = new Meta();
+          public Meta()
+        {
+          FInstanceTypeHandle = typeof(TscrMathematics).TypeHandle;
+          FClassParent = TForm.ir.ann;
+        }
+          static Meta()
+        {
+          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TscrMathematics).TypeHandle);
+        }
+          public override System.Object __n44d8890f883820620ec58307 (System.ComponentModel.Component AOwner)
+        {
+          return new TscrMathematics(AOwner);
+        }
+        public override System.Object __n031d950c2947446590b0e203 (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        {
+          return new TscrMathematics(AOwner, Dummy, a);
+        }
+        }
+  }
+}

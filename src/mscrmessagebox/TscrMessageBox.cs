@@ -1,0 +1,111 @@
+namespace mscrmessagebox
+{
+	using System;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.InteropServices;
+	using Borland.Vcl;
+	using Borland.Vcl.Controls;
+	using Borland.Vcl.Forms;
+	using System.ComponentModel;
+	using Borland.Vcl.StdCtrls;
+	using Borland.Vcl.ComCtrls;
+	using Borland.Vcl.Buttons;
+	using Borland.Delphi;
+	using Borland.Delphi.System;
+	using Borland.Vcl.Classes;
+	using Borland.Vcl.SysUtils;
+	using qualara;
+	
+	/// <summary>
+	/// Dialog for composing a message box: title, text, icon, buttons, and a variable to hold the
+	/// result.
+	/// </summary>
+	public class TscrMessageBox : TForm
+	{
+		public TLabel Label1;
+		public TEdit Title;
+		public TLabel Label2;
+		public TLabel Label3;
+		public TComboBoxEx Icon;
+		public TImageList ImageList1;
+		public TLabel Label4;
+		public TComboBox Buttons;
+		public TLabel Label5;
+		public TBitBtn BitBtn1;
+		public TBitBtn BitBtn2;
+		public TComboBox Variable;
+		public TMemo Message;
+		
+		public void FormShow(System.Object Sender)
+		{
+			// Icon selection comes from a unit-level value, so it is kept between showings rather
+			// than taken from the designer.
+			Icon.ItemIndex = Unit.IconItemIndex;
+			int Rep3 = 0;
+			TStringList Group = null;
+			// Saved before rebuilding the list and restored afterward, so the chosen variable
+			// survives reopening.
+			string qDup = Variable.Text;
+			// Title gets focus here, unlike the other dialogs, because it is the first field.
+			Title.SetFocus();
+			Variable.Items.Clear();
+			Group = new TStringList();
+			int TempFor1 = 1;
+			int TempForLim1 = qualara.Unit.SetVariable.Count;
+			for (Rep3 = TempFor1; Rep3 <= TempForLim1; Rep3++)
+			{
+				// Names are the second of each three-string group in SetVariable (indexes 1, 4,
+				// 7); a name is added only if its lowercase form is not already in Group.
+				if (Rep3 % 3 == 2 && Group.IndexOf(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1))) == -1)
+				{
+					Variable.Items.Add(qualara.Unit.SetVariable.get_Strings(Rep3 - 1));
+					Group.Add(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1)));
+				}
+			}
+			Group.Free();
+			Variable.Text = qDup;
+		}
+		
+		static TscrMessageBox()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		}
+		
+		public TscrMessageBox(Component AOwner) : base(AOwner)
+		{
+		}
+		
+		public TscrMessageBox(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a) : base(AOwner, Dummy, a)
+		{
+		}
+		
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class TscrMessageBoxClass : TForm.ir
+		{
+			public static TscrMessageBox.TscrMessageBoxClass ClassInstance;
+			
+			public TscrMessageBoxClass()
+			{
+				this.FInstanceTypeHandle = typeof(TscrMessageBox).TypeHandle;
+				this.FClassParent = TForm.ir.ann;
+			}
+			
+			static TscrMessageBoxClass()
+			{
+				ClassInstance = new TscrMessageBox.TscrMessageBoxClass();
+				RuntimeHelpers.RunClassConstructor(typeof(TscrMessageBox).TypeHandle);
+			}
+			
+			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			{
+				return new TscrMessageBox((Component) AOwner);
+			}
+			
+			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			{
+				return new TscrMessageBox((Component) AOwner, Dummy, a);
+			}
+		}
+	}
+}

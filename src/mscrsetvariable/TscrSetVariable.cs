@@ -1,0 +1,99 @@
+namespace mscrsetvariable
+{
+	using System;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.InteropServices;
+	using Borland.Vcl;
+	using Borland.Vcl.Forms;
+	using System.ComponentModel;
+	using Borland.Vcl.StdCtrls;
+	using Borland.Vcl.Buttons;
+	using Borland.Delphi;
+	using Borland.Delphi.System;
+	using Borland.Vcl.Classes;
+	using Borland.Vcl.SysUtils;
+	using qualara;
+	
+	/// <summary>
+	/// Dialog for assigning a value to a variable; the combo lists names already set in the script.
+	/// </summary>
+	public class TscrSetVariable : TForm
+	{
+		public TLabel Label1;
+		public TComboBox Variable;
+		public TLabel Label2;
+		public TEdit Value;
+		public TBitBtn BitBtn1;
+		public TBitBtn BitBtn2;
+		
+		public void FormShow(System.Object Sender)
+		{
+			int Rep3 = 0;
+			TStringList Group = null;
+			// The typed text is saved because clearing Items may clear Text, and it is put back at
+			// the end.
+			string qDup = Variable.Text;
+			Variable.SetFocus();
+			Variable.Items.Clear();
+			Group = new TStringList();
+			int TempFor1 = 1;
+			int TempForLim1 = qualara.Unit.SetVariable.Count;
+			for (Rep3 = TempFor1; Rep3 <= TempForLim1; Rep3++)
+			{
+				// SetVariable holds three strings per entry, and the name is the middle one:
+				// 1-based Rep3 values 2, 5, 8 read indexes 1, 4, 7. Names compare
+				// case-insensitively, so "Count" and "count" appear once, spelled as first seen.
+				if (Rep3 % 3 == 2 && Group.IndexOf(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1))) == -1)
+				{
+					Variable.Items.Add(qualara.Unit.SetVariable.get_Strings(Rep3 - 1));
+					Group.Add(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1)));
+				}
+			}
+			// Group only exists to detect duplicates and is freed once the list is built.
+			Group.Free();
+			Variable.Text = qDup;
+		}
+		
+		static TscrSetVariable()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		}
+		
+		public TscrSetVariable(Component AOwner) : base(AOwner)
+		{
+		}
+		
+		public TscrSetVariable(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a) : base(AOwner, Dummy, a)
+		{
+		}
+		
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class TscrSetVariableClass : TForm.ir
+		{
+			public static TscrSetVariable.TscrSetVariableClass ClassInstance;
+			
+			public TscrSetVariableClass()
+			{
+				this.FInstanceTypeHandle = typeof(TscrSetVariable).TypeHandle;
+				this.FClassParent = TForm.ir.ann;
+			}
+			
+			static TscrSetVariableClass()
+			{
+				ClassInstance = new TscrSetVariable.TscrSetVariableClass();
+				RuntimeHelpers.RunClassConstructor(typeof(TscrSetVariable).TypeHandle);
+			}
+			
+			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			{
+				return new TscrSetVariable((Component) AOwner);
+			}
+			
+			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			{
+				return new TscrSetVariable((Component) AOwner, Dummy, a);
+			}
+		}
+	}
+}

@@ -1,0 +1,110 @@
+using System;
+using Borland.Delphi.System;
+using Borland.Delphi.SysUtils;
+using Borland.Vcl.Types;
+using Borland.Vcl.Classes;
+using Borland.Vcl.Controls;
+using Borland.Vcl.Forms;
+using Borland.Vcl.Dialogs;
+using Borland.Vcl.StdCtrls;
+using Borland.Vcl.Graphics;
+using Borland.Vcl.Messages;
+using Borland.Vcl.Buttons;
+using Borland.Vcl.ExtCtrls;
+using Borland.Vcl.ComCtrls;
+using Borland.Vcl.Menus;
+using Borland.Vcl.Db;
+using Borland.Vcl.Qrctrls;
+using Borland.Vcl.Clipbrd;
+using Borland.Vcl.Grids;
+using Borland.Vcl.DBGrids;
+using Borland.Vcl.MPlayer;
+using Borland.Vcl.DdeMan;
+using Borland.Vcl.IniFiles;
+using Borland.Vcl.OleCtnrs;
+using Borland.Vcl.BdeInt;
+using Borland.Vcl.ToolWin;
+using Borland.Vcl.Variants;
+using Borland.Vcl.Registry;
+using Borland.Vcl.Spin;
+using Borland.Vcl.WinDoubleFiles;
+using Borland.Vcl.IBControls;
+using Borland.Vcl.BaseTable;
+using Borland.Vcl.IBScript;
+using Borland.Vcl.IBSList;
+namespace mscrwebmediablock
+{
+  /// <summary>
+  /// Dialog for a web media block command: a block name, a download URL and a skip option.
+  /// </summary>
+  public class TscrWebMediaBlock: TForm
+  {
+    public TLabel Label1;
+    public TImage Image1;
+    public TBevel Bevel1;
+    public TLabel Label2;
+    public TEdit BlockName;
+    public TLabel DownURLText;
+    public TEdit DownURL;
+    public TBitBtn BitBtn1;
+    public TBitBtn BitBtn2;
+    public TCheckBox Skip;
+    /// <summary>
+    /// The enable states are refreshed on every show because reopening with a filled name raises no
+    /// change event.
+    /// </summary>
+    public void FormShow (object Sender)
+    {
+      this.BlockName.SetFocus();
+      this.BlockNameChange(this);
+    }
+    /// <summary>
+    /// The URL caption, the URL field and the skip box stay enabled only while the block name is
+    /// not empty; with no name those settings have no block to belong to.
+    /// </summary>
+    public void BlockNameChange (object Sender)
+    {
+      // bbo compares the text with the empty string, and a nonzero result means the name has text.
+      this.DownURLText.Enabled =   Borland.Delphi.System.Unit.bbo (this.BlockName.Text, "") != 0;
+      this.DownURL.Enabled =   Borland.Delphi.System.Unit.bbo (this.BlockName.Text, "") != 0;
+      this.Skip.Enabled =   Borland.Delphi.System.Unit.bbo (this.BlockName.Text, "") != 0;
+    }
+        static TscrWebMediaBlock()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+        }
+    public TscrWebMediaBlock (System.ComponentModel.Component AOwner)
+          : base (AOwner)
+        {
+        }
+        public TscrWebMediaBlock (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+          : base (AOwner, Dummy, a)
+        {
+        }
+    [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public new class Meta : TForm.ir
+        {
+      public static Meta Instance = new Meta();
+          public Meta()
+        {
+          FInstanceTypeHandle = typeof(TscrWebMediaBlock).TypeHandle;
+          FClassParent = TForm.ir.ann;
+        }
+          static Meta()
+        {
+          // Running the form's class constructor here ensures its unit setup is done before the
+          // metaclass creates instances.
+          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TscrWebMediaBlock).TypeHandle);
+        }
+          public override System.Object __n44d8890f883820620ec58307 (System.ComponentModel.Component AOwner)
+        {
+          return new TscrWebMediaBlock(AOwner);
+        }
+        public override System.Object __n031d950c2947446590b0e203 (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        {
+          return new TscrWebMediaBlock(AOwner, Dummy, a);
+        }
+        }
+  }
+}
