@@ -1,0 +1,418 @@
+// Stand-in for Borland's VCL for .NET runtime (Borland.Vcl.Forms): forms with their layouts, modal
+// results and close events, and the Application object with its message loop.
+namespace Borland.Vcl.Forms
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Runtime.InteropServices;
+    using SWF = System.Windows.Forms;
+    using Borland.Delphi.System;
+    using Borland.Vcl.Classes;
+    using Borland.Vcl.Controls;
+
+    public enum wf { wfNormal, DontCreate }
+    public enum TCloseAction { caNone, caHide, caFree, caMinimize }
+    public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
+    public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
+    public enum TFormStyle { fsNormal, fsMDIChild, fsMDIForm, fsStayOnTop }
+    public enum TWindowState { wsNormal, wsMinimized, wsMaximized }
+    [Flags] public enum TBorderIcons { biSystemMenu = 1, biMinimize = 2, biMaximize = 4, biHelp = 8 }
+
+    public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
+    public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
+
+    /// <summary>The window of a form.</summary>
+    internal class VclForm : SWF.Form
+    {
+        internal TCustomForm Owner;
+
+        protected override bool ProcessCmdKey(ref SWF.Message msg, SWF.Keys keyData)
+        {
+            if (Owner?.Menu != null && Owner.Menu.DispatchShortCut(keyData)) return true;
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        protected override void OnFormClosing(SWF.FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (!e.Cancel) e.Cancel = !Owner.CloseRequested(e.CloseReason == SWF.CloseReason.ApplicationExitCall);
+        }
+    }
+
+    public class TScrollingWinControl : TWinControl
+    {
+        public TScrollingWinControl(Component AOwner) : base(AOwner) { }
+    }
+
+    public class TCustomForm : TScrollingWinControl
+    {
+        internal VclForm Form => (VclForm)Ctl;
+        TModalResult modalResult;
+        bool modal;
+        TWinControl activeControl;
+        Menus.TMainMenu menu;
+
+        public TNotifyEvent OnCreate;
+        public TNotifyEvent OnShow;
+        public TNotifyEvent OnHide;
+        public TNotifyEvent OnDestroy;
+        public TNotifyEvent OnActivate;
+        public TNotifyEvent OnResize;
+        public TCloseEvent OnClose;
+        public TCloseQueryEvent OnCloseQuery;
+
+        /// <summary>Creates the form and its components from the layout named after its class.</summary>
+        public TCustomForm(Component AOwner) : base(AOwner)
+        {
+            Init();
+            DfmReader.Load(this);
+            Application?.Register(this);
+            OnCreate?.Invoke(this);
+        }
+
+        /// <summary>Creates the form with no components (CreateNew).</summary>
+        public TCustomForm(Component AOwner, int Dummy, wf a) : base(AOwner)
+        {
+            Init();
+            Application?.Register(this);
+        }
+
+        static TApplication Application => Unit.Application;
+
+        void Init()
+        {
+            Form.Owner = this;
+            Form.Visible = false;
+            Form.KeyPreview = true;
+            Form.StartPosition = SWF.FormStartPosition.WindowsDefaultLocation;
+            Form.Activated += (s, e) => { Application.ActiveForm = this; OnActivate?.Invoke(this); };
+            Form.Resize += (s, e) => { if (!Loading) OnResize?.Invoke(this); };
+        }
+
+        protected override SWF.Control CreateControl() => new VclForm();
+
+        public new IntPtr Handle => Form.Handle;
+
+        public TModalResult ModalResult
+        {
+            get => modalResult;
+            set
+            {
+                modalResult = value;
+                if (modal) Form.DialogResult = value == TModalResult.mrNone ? SWF.DialogResult.None : SWF.DialogResult.OK;
+            }
+        }
+
+        public TWinControl ActiveControl
+        {
+            get => activeControl;
+            set { if (value != null) value.SetFocus(); else activeControl = null; }
+        }
+
+        internal void SetActive(TWinControl c)
+        {
+            if (c == this) return;
+            activeControl = c;
+            if (!c.Ctl.Focused && Form.Contains(c.Ctl))
+            {
+                try { Form.ActiveControl = c.Ctl; } catch (ArgumentException) { }
+            }
+        }
+
+        public Menus.TMainMenu Menu
+        {
+            get => menu;
+            set { menu = value; Form.Menu = value?.M; }
+        }
+
+        public TPosition Position
+        {
+            get => TPosition.poDesigned;
+            set
+            {
+                Form.StartPosition = value == TPosition.poScreenCenter || value == TPosition.poDesktopCenter ? SWF.FormStartPosition.CenterScreen
+                    : value == TPosition.poMainFormCenter || value == TPosition.poOwnerFormCenter ? SWF.FormStartPosition.CenterParent
+                    : value == TPosition.poDesigned ? SWF.FormStartPosition.Manual : SWF.FormStartPosition.WindowsDefaultLocation;
+            }
+        }
+
+        public TFormBorderStyle BorderStyle
+        {
+            get => TFormBorderStyle.bsSizeable;
+            set
+            {
+                Form.FormBorderStyle = value == TFormBorderStyle.bsNone ? SWF.FormBorderStyle.None
+                    : value == TFormBorderStyle.bsSingle ? SWF.FormBorderStyle.FixedSingle
+                    : value == TFormBorderStyle.bsDialog ? SWF.FormBorderStyle.FixedDialog
+                    : value == TFormBorderStyle.bsToolWindow ? SWF.FormBorderStyle.FixedToolWindow
+                    : value == TFormBorderStyle.bsSizeToolWin ? SWF.FormBorderStyle.SizableToolWindow : SWF.FormBorderStyle.Sizable;
+                if (value == TFormBorderStyle.bsDialog) { Form.MinimizeBox = false; Form.MaximizeBox = false; Form.ShowInTaskbar = false; }
+            }
+        }
+
+        public TBorderIcons BorderIcons
+        {
+            get => TBorderIcons.biSystemMenu;
+            set
+            {
+                Form.ControlBox = (value & TBorderIcons.biSystemMenu) != 0;
+                Form.MinimizeBox = (value & TBorderIcons.biMinimize) != 0;
+                Form.MaximizeBox = (value & TBorderIcons.biMaximize) != 0;
+            }
+        }
+
+        public TFormStyle FormStyle
+        {
+            get => Form.TopMost ? TFormStyle.fsStayOnTop : TFormStyle.fsNormal;
+            set => Form.TopMost = value == TFormStyle.fsStayOnTop;
+        }
+
+        public TWindowState WindowState
+        {
+            get => Form.WindowState == SWF.FormWindowState.Maximized ? TWindowState.wsMaximized : Form.WindowState == SWF.FormWindowState.Minimized ? TWindowState.wsMinimized : TWindowState.wsNormal;
+            set => Form.WindowState = value == TWindowState.wsMaximized ? SWF.FormWindowState.Maximized : value == TWindowState.wsMinimized ? SWF.FormWindowState.Minimized : SWF.FormWindowState.Normal;
+        }
+
+        public bool KeyPreview { get => Form.KeyPreview; set => Form.KeyPreview = value; }
+
+        protected override void SetVisible(bool value)
+        {
+            if (value) Show(); else Hide();
+        }
+
+        public override void Show()
+        {
+            bool wasShown = Ctl.Visible;
+            FVisible = true;
+            if (!wasShown) OnShow?.Invoke(this);
+            if (HostDockSite == null) { Form.Show(); Form.Activate(); }
+            else { Form.Visible = true; HostDockSite.ArrangeDockClients(); }
+            if (activeControl != null && activeControl.Ctl.CanFocus) activeControl.Ctl.Focus();
+        }
+
+        public override void Hide()
+        {
+            FVisible = false;
+            Form.Visible = false;
+            OnHide?.Invoke(this);
+            HostDockSite?.ArrangeDockClients();
+        }
+
+        public bool IsModal => modal;
+
+        /// <summary>Shows the form modally and returns its ModalResult.</summary>
+        public int ShowModal()
+        {
+            if (modal) throw new InvalidOperationException("Cannot make a visible window modal");
+            modalResult = TModalResult.mrNone;
+            modal = true;
+            Application.ModalLevel++;
+            try
+            {
+                OnShow?.Invoke(this);
+                Form.DialogResult = SWF.DialogResult.None;
+                var owner = Application.MainForm != null && Application.MainForm != this && Application.MainForm.Form.Visible ? Application.MainForm.Form : null;
+                if (modalResult == TModalResult.mrNone)
+                {
+                    if (activeControl != null) SetActive(activeControl);
+                    Form.ShowDialog(owner);
+                }
+            }
+            finally
+            {
+                modal = false;
+                Application.ModalLevel--;
+                Form.Visible = false;
+            }
+            return (int)modalResult;
+        }
+
+        /// <summary>Asks OnCloseQuery and OnClose; a modal form then ends with mrCancel, another hides.</summary>
+        public void Close()
+        {
+            if (modal)
+            {
+                if (CloseRequested(false)) { if (modalResult == TModalResult.mrNone) ModalResult = TModalResult.mrCancel; Form.DialogResult = SWF.DialogResult.Cancel; }
+            }
+            else if (this == Application.MainForm) Form.Close();
+            else if (CloseRequested(false)) Hide();
+        }
+
+        internal bool CloseRequested(bool terminating)
+        {
+            if (terminating || Application.Terminated) return true;
+            bool canClose = true;
+            OnCloseQuery?.Invoke(this, ref canClose);
+            if (!canClose) { if (modal) modalResult = TModalResult.mrNone; return false; }
+            var action = this == Application.MainForm ? TCloseAction.caFree : TCloseAction.caHide;
+            OnClose?.Invoke(this, ref action);
+            if (action == TCloseAction.caNone) { if (modal) modalResult = TModalResult.mrNone; return false; }
+            if (modal)
+            {
+                if (modalResult == TModalResult.mrNone) modalResult = TModalResult.mrCancel;
+                return true;
+            }
+            if (this == Application.MainForm) return true;
+            Hide();
+            return false;
+        }
+
+        public void Release() => Close();
+
+        /// <summary>Puts a docked form into a window of its own again.</summary>
+        protected internal override void Float(Types.TRect Rect)
+        {
+            Form.Visible = false;
+            Form.Parent = null;
+            Form.Dock = SWF.DockStyle.None;
+            Form.TopLevel = true;
+            Form.FormBorderStyle = SWF.FormBorderStyle.SizableToolWindow;
+            Form.SetBounds(Rect.Left, Rect.Top, Rect.Right - Rect.Left, Rect.Bottom - Rect.Top);
+            if (Visible) Form.Show();
+        }
+
+        protected internal override void Dock(SWF.Control site)
+        {
+            bool shown = Form.Visible;
+            Form.TopLevel = false;
+            Form.FormBorderStyle = SWF.FormBorderStyle.None;
+            Form.Parent = site;
+            Form.Visible = shown || Visible;
+        }
+
+        /// <summary>Runs OnDestroy and frees the window.</summary>
+        public override void Dispose()
+        {
+            if (!Disposed_) OnDestroy?.Invoke(this);
+            base.Dispose();
+        }
+    }
+
+    public class TForm : TCustomForm
+    {
+        public TForm(Component AOwner) : base(AOwner) { }
+        public TForm(Component AOwner, int Dummy, wf a) : base(AOwner, Dummy, a) { }
+
+        /// <summary>Class reference of TForm: creates forms through their virtual constructors.</summary>
+        public class ir : TClassRef
+        {
+            public static ir ann = new ir();
+            public static ir Instance => ann;
+            public ir() { FInstanceTypeHandle = typeof(TForm).TypeHandle; }
+            public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TForm(AOwner);
+            public virtual object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(wf))] wf a) => new TForm(AOwner, Dummy, a);
+        }
+    }
+
+    /// <summary>The application: its forms, message loop and message boxes.</summary>
+    public class TApplication : TComponent
+    {
+        readonly SWF.Control wake = new SWF.Control();
+        readonly List<TCustomForm> forms = new List<TCustomForm>();
+        public string Title = "";
+        public TCustomForm MainForm;
+        internal TCustomForm ActiveForm;
+        internal int ModalLevel;
+        public bool Terminated;
+        bool running;
+
+        public TApplication() { }
+
+        public IntPtr Handle => wake.Handle;
+
+        /// <summary>The window that has the user's attention: an open modal form, else the last active one.</summary>
+        public IntPtr ActiveFormHandle
+        {
+            get
+            {
+                var f = SWF.Form.ActiveForm;
+                if (f != null && f.Tag is TCustomForm) return f.Handle;
+                return (ActiveForm ?? MainForm)?.Handle ?? IntPtr.Zero;
+            }
+        }
+
+        internal void Register(TCustomForm f) => forms.Add(f);
+
+        /// <summary>Makes the calling thread the one that runs the forms and their synchronized calls.</summary>
+        public void Initialize()
+        {
+            Borland.Delphi.System.Unit.SetMainThread(System.Threading.Thread.CurrentThread);
+            wake.CreateControl();
+            Classes.Unit.WakeMainThread = s => Wake();
+            Terminated = false;
+        }
+
+        /// <summary>Has the main thread run queued synchronized calls soon.</summary>
+        public void Wake()
+        {
+            try { if (wake.IsHandleCreated) wake.BeginInvoke((Action)(() => Classes.Unit.CheckSynchronize(0))); }
+            catch (InvalidOperationException) { }
+        }
+
+        /// <summary>Creates a form through its class reference; the first form created is the main form.</summary>
+        public void CreateForm<T>(TClassRef InstanceClass, ref T Reference) where T : TCustomForm
+        {
+            var factory = InstanceClass as TForm.ir;
+            Reference = (T)factory.__n44d8890f883820620ec58307(this);
+            if (MainForm == null) MainForm = Reference;
+        }
+
+        public void Run()
+        {
+            if (MainForm == null) return;
+            running = true;
+            MainForm.Show();
+            SWF.Application.Run(MainForm.Form);
+            running = false;
+            Terminated = true;
+            foreach (var f in forms.ToArray()) f.Dispose();
+        }
+
+        public void ProcessMessages()
+        {
+            SWF.Application.DoEvents();
+            Classes.Unit.CheckSynchronize(0);
+        }
+
+        /// <summary>Ends the message loop; forms are freed without their close events.</summary>
+        public void Terminate()
+        {
+            Terminated = true;
+            if (running) SWF.Application.Exit();
+        }
+
+        /// <summary>A message box with the Windows MB_* button and icon flags; returns the ID* of the button.</summary>
+        public int MessageBox(string Text, string Caption, int Flags)
+        {
+            var buttons = (Flags & 0xF) == 1 ? SWF.MessageBoxButtons.OKCancel : (Flags & 0xF) == 2 ? SWF.MessageBoxButtons.AbortRetryIgnore
+                : (Flags & 0xF) == 3 ? SWF.MessageBoxButtons.YesNoCancel : (Flags & 0xF) == 4 ? SWF.MessageBoxButtons.YesNo
+                : (Flags & 0xF) == 5 ? SWF.MessageBoxButtons.RetryCancel : SWF.MessageBoxButtons.OK;
+            var icon = (Flags & 0xF0) == 0x10 ? SWF.MessageBoxIcon.Error : (Flags & 0xF0) == 0x20 ? SWF.MessageBoxIcon.Question
+                : (Flags & 0xF0) == 0x30 ? SWF.MessageBoxIcon.Warning : (Flags & 0xF0) == 0x40 ? SWF.MessageBoxIcon.Information : SWF.MessageBoxIcon.None;
+            var owner = SWF.Form.ActiveForm ?? MainForm?.Form;
+            ModalLevel++;
+            try
+            {
+                var r = owner != null && owner.Visible ? SWF.MessageBox.Show(owner, Text ?? "", Caption ?? "", buttons, icon) : SWF.MessageBox.Show(Text ?? "", Caption ?? "", buttons, icon);
+                switch (r)
+                {
+                    case SWF.DialogResult.OK: return 1;
+                    case SWF.DialogResult.Cancel: return 2;
+                    case SWF.DialogResult.Abort: return 3;
+                    case SWF.DialogResult.Retry: return 4;
+                    case SWF.DialogResult.Ignore: return 5;
+                    case SWF.DialogResult.Yes: return 6;
+                    case SWF.DialogResult.No: return 7;
+                    default: return 2;
+                }
+            }
+            finally { ModalLevel--; }
+        }
+    }
+
+    public static class Unit
+    {
+        public static TApplication Application = new TApplication();
+    }
+}
