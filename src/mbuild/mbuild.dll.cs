@@ -15,8 +15,6 @@ using Borland.Vcl.StdCtrls;
 using Borland.Vcl.Graphics;
 using Borland.Vcl;
 using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.Messages;
-using mActions.TaskDialog;
 using ZalnoZa;
 using ZalnoZa.Codex;
 using mUtils;

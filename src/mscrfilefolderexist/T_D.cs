@@ -12,8 +12,6 @@ namespace mscrfilefolderexist
 	using Borland.Vcl.Controls;
 	using Borland.Vcl.Dialogs;
 	using Borland.Vcl.Forms;
-	using Borland.Vcl.Grids;
-	using Borland.Vcl.Jpeg;
 	using Borland.Vcl.Tabs;
 	using Borland.Vcl.StdCtrls;
 	using Borland.Vcl.ComCtrls;

@@ -1,6 +1,5 @@
 using System;
 using Borland.Delphi.System;
-using Borland.Delphi.SysUtils;
 using Borland.Vcl.Types;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Controls;
@@ -8,30 +7,11 @@ using Borland.Vcl.Forms;
 using Borland.Vcl.Dialogs;
 using Borland.Vcl.StdCtrls;
 using Borland.Vcl.Graphics;
-using Borland.Vcl.Messages;
 using Borland.Vcl.Buttons;
 using Borland.Vcl.ExtCtrls;
 using Borland.Vcl.ComCtrls;
 using Borland.Vcl.Menus;
-using Borland.Vcl.Db;
-using Borland.Vcl.Qrctrls;
-using Borland.Vcl.Clipbrd;
-using Borland.Vcl.Grids;
-using Borland.Vcl.DBGrids;
-using Borland.Vcl.MPlayer;
-using Borland.Vcl.DdeMan;
-using Borland.Vcl.IniFiles;
-using Borland.Vcl.OleCtnrs;
-using Borland.Vcl.BdeInt;
-using Borland.Vcl.ToolWin;
-using Borland.Vcl.Variants;
 using Borland.Vcl.Registry;
-using Borland.Vcl.Spin;
-using Borland.Vcl.WinDoubleFiles;
-using Borland.Vcl.IBControls;
-using Borland.Vcl.BaseTable;
-using Borland.Vcl.IBScript;
-using Borland.Vcl.IBSList;
 namespace mscrgetinifile
 {
   /// <summary>

@@ -36,7 +36,6 @@ using mscrreadtext;
 using mscrwritetext;
 using mscrmathematics;
 using mscrgetinifile;
-using mscrextendsrv;
 
 namespace qualara
 {

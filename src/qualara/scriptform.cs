@@ -1,5 +1,5 @@
 namespace qualara {
-    public partial class ScriptForm : Borland.Vcl.Forms.TForm {
+    public partial class T_1 : Borland.Vcl.Forms.TForm {
             /// <summary>
             /// Opens the settings dialog for the script action named by Kind and saves what the
             /// user entered as one new record. A record is a fresh identifier followed by its field

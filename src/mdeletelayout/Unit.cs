@@ -1,0 +1,10 @@
+namespace mdeletelayout
+{
+	/// <summary>
+	/// The unit's globals: its form, created at start-up by the program.
+	/// </summary>
+	public static class Unit
+	{
+		public static TDeleteLayout DeleteLayout;
+	}
+}

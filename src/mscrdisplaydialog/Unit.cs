@@ -1,0 +1,11 @@
+namespace mscrdisplaydialog
+{
+	/// <summary>
+	/// The unit's globals: its form, created at start-up by the program.
+	/// </summary>
+	public static class Unit
+	{
+		public static TscrDisplayDialog scrDisplayDialog;
+		public static string DialogForceValue = "";
+	}
+}

@@ -1,0 +1,11 @@
+namespace mwizardbrowse
+{
+	/// <summary>
+	/// The unit's globals: the file browser of the wizard and the file chosen in it.
+	/// </summary>
+	public static class Unit
+	{
+		public static T_K WizardBrowse;
+		public static string BrowseSelectedFile = "";
+	}
+}
