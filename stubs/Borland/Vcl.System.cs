@@ -242,6 +242,19 @@ namespace Borland.Vcl.Windows
         {
             R.Left -= dx; R.Right += dx; R.Top -= dy; R.Bottom += dy;
         }
+
+        // Native libraries are loaded with the dynamic linker; the path keeps Windows backslashes
+        // in the program, so they are turned into slashes for it.
+        [System.Runtime.InteropServices.DllImport("libdl.so.2")]
+        static extern IntPtr dlopen(string fileName, int flags);
+        [System.Runtime.InteropServices.DllImport("libdl.so.2")]
+        static extern IntPtr dlsym(IntPtr handle, string symbol);
+        [System.Runtime.InteropServices.DllImport("libdl.so.2")]
+        static extern int dlclose(IntPtr handle);
+
+        public static IntPtr LoadLibrary(string LibFileName) => dlopen(LibFileName.Replace('\\', '/'), 2);
+        public static IntPtr GetProcAddress(IntPtr hModule, string ProcName) => dlsym(hModule, ProcName);
+        public static LongBool FreeLibrary(IntPtr hLibModule) => dlclose(hLibModule) == 0;
     }
 }
 
