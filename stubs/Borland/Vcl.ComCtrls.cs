@@ -285,10 +285,16 @@ namespace Borland.Vcl.ComCtrls
         public void MakeVisible(bool PartialOK) => I.EnsureVisible();
     }
 
-    public class TListItems
+    public class TListItems : Forms.IStringsLoadable
     {
         readonly SWF.ListView lv;
         internal TListItems(SWF.ListView lv) { this.lv = lv; }
+
+        /// <summary>A layout lists the items' captions, one per line.</summary>
+        public void LoadStrings(IList<string> Lines)
+        {
+            foreach (var line in Lines) Add().Caption = line;
+        }
 
         public TListItem Add()
         {

@@ -326,7 +326,7 @@ namespace Borland.Vcl.Controls
         {
             Ctl.KeyUp += (s, e) => KeyEvent(OnKeyUp, e);
             Ctl.KeyDown += (s, e) => KeyEvent(OnKeyDown, e);
-            Ctl.Enter += (s, e) => { GetParentForm()?.SetActive(this); OnEnter?.Invoke(this); };
+            Ctl.Enter += (s, e) => { GetParentForm()?.NoteActive(this); OnEnter?.Invoke(this); };
             Ctl.Leave += (s, e) => OnExit?.Invoke(this);
             Ctl.HandleCreated += (s, e) => CreateWnd();
         }

@@ -137,8 +137,9 @@ namespace Borland.Vcl.Dialogs
 
     public class TFontDialog : TCommonDialog
     {
-        public readonly TFont Font = new TFont();
+        readonly TFont font = new TFont();
         public TFontDialog(Component AOwner) : base(AOwner) { }
+        public TFont Font { get => font; set => font.Assign(value); }
 
         public override bool Execute()
         {

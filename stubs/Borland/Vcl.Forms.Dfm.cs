@@ -101,9 +101,10 @@ namespace Borland.Vcl.Forms
         string StringValue()
         {
             var sb = new StringBuilder();
+            SkipBlanks();
             while (true)
             {
-                char c = Peek();
+                char c = pos < text.Length ? text[pos] : '\0';
                 if (c == '\'')
                 {
                     pos++;
@@ -126,7 +127,7 @@ namespace Borland.Vcl.Forms
                     while (pos < text.Length && char.IsDigit(text[pos])) pos++;
                     sb.Append((char)int.Parse(text.Substring(start, pos - start)));
                 }
-                else if (c == '+') pos++;
+                else if (Peek() == '+') { pos++; SkipBlanks(); }
                 else break;
             }
             return sb.ToString();

@@ -20,6 +20,7 @@ namespace Borland.Vcl.Forms
     [Flags] public enum TBorderIcons { biSystemMenu = 1, biMinimize = 2, biMaximize = 4, biHelp = 8 }
 
     public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
+    public delegate void TExceptionEvent(object Sender, Exception E);
     public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
 
     /// <summary>The window of a form.</summary>
@@ -108,6 +109,12 @@ namespace Borland.Vcl.Forms
         {
             get => activeControl;
             set { if (value != null) value.SetFocus(); else activeControl = null; }
+        }
+
+        /// <summary>Records the control that has just received the focus.</summary>
+        internal void NoteActive(TWinControl c)
+        {
+            if (c != this) activeControl = c;
         }
 
         internal void SetActive(TWinControl c)
@@ -316,6 +323,8 @@ namespace Borland.Vcl.Forms
         internal int ModalLevel;
         public bool Terminated;
         bool running;
+        /// <summary>Handles exceptions that event handlers let through; unset, a message box shows them.</summary>
+        public TExceptionEvent OnException;
 
         public TApplication() { }
 
@@ -341,6 +350,14 @@ namespace Borland.Vcl.Forms
             wake.CreateControl();
             Classes.Unit.WakeMainThread = s => Wake();
             Terminated = false;
+            SWF.Application.SetUnhandledExceptionMode(SWF.UnhandledExceptionMode.CatchException);
+            SWF.Application.ThreadException += (s, e) => HandleException(e.Exception);
+        }
+
+        public void HandleException(Exception E)
+        {
+            if (OnException != null) OnException(this, E);
+            else MessageBox(E.Message, Title, 0x10);
         }
 
         /// <summary>Has the main thread run queued synchronized calls soon.</summary>

@@ -13,6 +13,8 @@ namespace Borland.Vcl.Menus
         internal readonly SWF.MenuItem MI = new SWF.MenuItem();
         readonly List<TMenuItem> items = new List<TMenuItem>();
         internal TMenuItem ParentItem;
+        /// <summary>The framework menu holding this item's children (a menu bar for a menu's top items).</summary>
+        internal SWF.Menu Host;
         string caption = "";
         ushort shortCut;
         public TNotifyEvent OnClick;
@@ -22,6 +24,7 @@ namespace Borland.Vcl.Menus
 
         public TMenuItem(Component AOwner) : base(AOwner)
         {
+            Host = MI;
             MI.Click += (s, e) => { if (items.Count == 0) Click(); };
         }
 
@@ -62,14 +65,14 @@ namespace Borland.Vcl.Menus
         {
             items.Insert(Index, Item);
             Item.ParentItem = this;
-            MI.MenuItems.Add(Index, Item.MI);
+            Host.MenuItems.Add(Index, Item.MI);
         }
 
         public void Delete(int Index)
         {
             var item = items[Index];
             items.RemoveAt(Index);
-            MI.MenuItems.Remove(item.MI);
+            Host.MenuItems.Remove(item.MI);
             item.ParentItem = null;
         }
 
@@ -118,11 +121,8 @@ namespace Borland.Vcl.Menus
             var item = Child as TMenuItem;
             if (item == null) return false;
             items.Add(item);
-            AddTop(item);
             return true;
         }
-
-        protected virtual void AddTop(TMenuItem item) { }
 
         /// <summary>Runs the item whose shortcut is this key combination; true when there was one.</summary>
         public bool DispatchShortCut(SWF.Keys keyData)
@@ -137,8 +137,7 @@ namespace Borland.Vcl.Menus
     public class TMainMenu : TMenu
     {
         internal readonly SWF.MainMenu M = new SWF.MainMenu();
-        public TMainMenu(Component AOwner) : base(AOwner) { }
-        protected override void AddTop(TMenuItem item) => M.MenuItems.Add(item.MI);
+        public TMainMenu(Component AOwner) : base(AOwner) { items.Host = M; }
     }
 
     public class TPopupMenu : TMenu
@@ -150,10 +149,10 @@ namespace Borland.Vcl.Menus
 
         public TPopupMenu(Component AOwner) : base(AOwner)
         {
+            items.Host = CM;
             CM.Popup += (s, e) => { PopupComponent = CM.SourceControl?.Tag as TComponent; OnPopup?.Invoke(this); };
         }
 
-        protected override void AddTop(TMenuItem item) => CM.MenuItems.Add(item.MI);
 
         public void Popup(int X, int Y)
         {

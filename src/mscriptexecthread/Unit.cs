@@ -1,0 +1,26 @@
+namespace mscriptexecthread
+{
+	/// <summary>
+	/// What a plug-in's run-time call is given and gives back: the main window, the run-time
+	/// library, the script's variables (name and value lines), the plug-in line's settings, its
+	/// result and the variables it returns; and whether the call has finished.
+	/// </summary>
+	public static class Unit
+	{
+		public static int thPrimaryWindowHandle;
+		public static string thPlugDLL = "";
+		public static string thVariables = "";
+		public static string thState = "";
+		public static int thi;
+		public static string ths = "";
+		public static bool thFinished;
+
+		/// <summary>
+		/// The plug-in's progress, called on the thread that runs it.
+		/// </summary>
+		public static void PlugProgress(int Percent, string Text)
+		{
+			throw new System.NotImplementedException("PENDING");
+		}
+	}
+}

@@ -1,0 +1,46 @@
+object scrSetVariable: TscrSetVariable
+  Left = 200
+  Top = 120
+  BorderStyle = bsDialog
+  Caption = 'Set Variable'
+  ClientWidth = 353
+  ClientHeight = 137
+  Position = poScreenCenter
+  OnShow = FormShow
+  object Label1: TLabel
+    Left = 8
+    Top = 8
+    Caption = 'Label1:'
+  end
+  object Variable: TComboBox
+    Left = 8
+    Top = 24
+    Width = 337
+    Height = 21
+  end
+  object Label2: TLabel
+    Left = 8
+    Top = 52
+    Caption = 'Label2:'
+  end
+  object Value: TEdit
+    Left = 8
+    Top = 68
+    Width = 337
+    Height = 21
+  end
+  object BitBtn1: TBitBtn
+    Left = 193
+    Top = 104
+    Width = 75
+    Height = 25
+    Kind = bkOK
+  end
+  object BitBtn2: TBitBtn
+    Left = 273
+    Top = 104
+    Width = 75
+    Height = 25
+    Kind = bkCancel
+  end
+end

@@ -1,0 +1,59 @@
+object scrWriteText: TscrWriteText
+  Left = 200
+  Top = 120
+  BorderStyle = bsDialog
+  Caption = 'Write Text'
+  ClientWidth = 353
+  ClientHeight = 181
+  Position = poScreenCenter
+  object Label1: TLabel
+    Left = 8
+    Top = 8
+    Caption = 'Label1:'
+  end
+  object Text: TEdit
+    Left = 8
+    Top = 24
+    Width = 337
+    Height = 21
+  end
+  object Label2: TLabel
+    Left = 8
+    Top = 52
+    Caption = 'Label2:'
+  end
+  object Value: TEdit
+    Left = 8
+    Top = 68
+    Width = 337
+    Height = 21
+  end
+  object StartFile: TRadioButton
+    Left = 8
+    Top = 96
+    Width = 337
+    Height = 17
+    Caption = 'Start File'
+  end
+  object EndFile: TRadioButton
+    Left = 8
+    Top = 118
+    Width = 337
+    Height = 17
+    Caption = 'End File'
+  end
+  object BitBtn1: TBitBtn
+    Left = 193
+    Top = 148
+    Width = 75
+    Height = 25
+    Kind = bkOK
+  end
+  object BitBtn2: TBitBtn
+    Left = 273
+    Top = 148
+    Width = 75
+    Height = 25
+    Kind = bkCancel
+  end
+end

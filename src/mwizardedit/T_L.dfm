@@ -1,0 +1,55 @@
+object _L: T_L
+  Left = 200
+  Top = 120
+  BorderStyle = bsDialog
+  Caption = '_L'
+  ClientWidth = 353
+  ClientHeight = 159
+  Position = poScreenCenter
+  OnShow = FormShow
+  object Label1: TLabel
+    Left = 8
+    Top = 8
+    Caption = 'Label1:'
+  end
+  object Label2: TLabel
+    Left = 8
+    Top = 24
+    Caption = 'Label2:'
+  end
+  object ValueName: TEdit
+    Left = 8
+    Top = 40
+    Width = 337
+    Height = 21
+    OnChange = ValueNameChange
+  end
+  object ValueData: TEdit
+    Left = 8
+    Top = 68
+    Width = 337
+    Height = 21
+  end
+  object ValueWord: TCheckBox
+    Left = 8
+    Top = 96
+    Width = 337
+    Height = 17
+    Caption = 'Value Word'
+    OnClick = ValueWordClick
+  end
+  object BitBtn1: TBitBtn
+    Left = 193
+    Top = 126
+    Width = 75
+    Height = 25
+    Kind = bkOK
+  end
+  object BitBtn2: TBitBtn
+    Left = 273
+    Top = 126
+    Width = 75
+    Height = 25
+    Kind = bkCancel
+  end
+end
