@@ -165,7 +165,8 @@ namespace Borland.Delphi.System
         public static string ParamStr(int i)
         {
             var args = Environment.GetCommandLineArgs();
-            if (i == 0) return Assembly.GetEntryAssembly()?.Location ?? args[0];
+            // The program is the assembly of its main form (the entry assembly until one exists).
+            if (i == 0) return global::Borland.Vcl.Forms.Unit.Application.MainForm?.GetType().Assembly.Location ?? Assembly.GetEntryAssembly()?.Location ?? args[0];
             return i < args.Length ? args[i] : "";
         }
 

@@ -160,6 +160,9 @@ namespace Borland.Vcl.Controls
 
         protected virtual void SetVisible(bool value) => Ctl.Visible = value;
 
+        /// <summary>Whether the control is on screen now.</summary>
+        public bool Showing => Ctl.Visible;
+
         public int Left { get => Ctl.Left; set => Ctl.Left = value; }
         public int Top { get => Ctl.Top; set => Ctl.Top = value; }
         public virtual int Width { get => Ctl.Width; set => Ctl.Width = value; }
