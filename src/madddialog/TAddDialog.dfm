@@ -2,67 +2,74 @@ object AddDialog: TAddDialog
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = 'AddDialog'
-  ClientWidth = 353
-  ClientHeight = 165
+  Caption = 'Add Dialogs to Project'
+  ClientWidth = 377
+  ClientHeight = 177
   Position = poScreenCenter
   OnShow = FormShow
   OnCreate = FormCreate
   object Label1: TLabel
-    Left = 8
-    Top = 8
-    Caption = 'Label1:'
+    Left = 12
+    Top = 10
+    Caption = 'Copy dialogs into the project folder and add them to the project:'
   end
   object Auto: TRadioButton
-    Left = 8
-    Top = 24
-    Width = 337
+    Left = 12
+    Top = 36
+    Width = 353
     Height = 17
-    Caption = 'Auto'
+    Caption = 'All dialogs of the &theme:'
+    Checked = True
     OnClick = AutoClick
   end
+  object Themes: TComboBox
+    Left = 32
+    Top = 58
+    Width = 333
+    Height = 21
+    Style = csDropDownList
+  end
   object Manual: TRadioButton
-    Left = 8
-    Top = 46
-    Width = 337
+    Left = 12
+    Top = 90
+    Width = 353
     Height = 17
-    Caption = 'Manual'
+    Caption = '&One dialog file:'
+    OnClick = AutoClick
   end
   object SingleDialog: TEdit
-    Left = 8
-    Top = 68
-    Width = 337
+    Left = 32
+    Top = 112
+    Width = 301
     Height = 21
   end
-  object Themes: TComboBox
-    Left = 8
-    Top = 96
-    Width = 337
-    Height = 21
+  object BrowseSingleDialog: TButton
+    Left = 339
+    Top = 111
+    Width = 26
+    Height = 23
+    Caption = '...'
+    OnClick = BrowseSingleDialogClick
   end
   object OK: TBitBtn
-    Left = 113
-    Top = 132
+    Left = 209
+    Top = 144
     Width = 75
     Height = 25
     Kind = bkOK
+    Default = True
     OnClick = OKClick
   end
   object BitBtn2: TBitBtn
-    Left = 193
-    Top = 132
+    Left = 290
+    Top = 144
     Width = 75
     Height = 25
     Kind = bkCancel
   end
-  object BrowseSingleDialog: TButton
-    Left = 273
-    Top = 132
-    Width = 75
-    Height = 25
-    Caption = 'Browse Single Dialog'
-    OnClick = BrowseSingleDialogClick
-  end
   object OpenDialog: TOpenDialog
+    Filter = 'Dialog layouts (*.dfm)|*.dfm|All files (*.*)|*.*'
+    Options = [ofHideReadOnly, ofFileMustExist, ofEnableSizing]
+    Title = 'Choose a Dialog'
   end
 end

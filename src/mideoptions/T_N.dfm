@@ -1,10 +1,10 @@
-object _N: T_N
+object IDEOptions: T_N
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = '_N'
-  ClientWidth = 353
-  ClientHeight = 631
+  Caption = 'IDE Options'
+  ClientWidth = 480
+  ClientHeight = 345
   Position = poScreenCenter
   OnShow = FormShow
   OnCreate = FormCreate
@@ -12,126 +12,150 @@ object _N: T_N
   object PageControl1: TPageControl
     Left = 8
     Top = 8
-    Width = 337
-    Height = 41
-  end
-  object TabSheet1: TTabSheet
-    Left = 8
-    Top = 56
-    Width = 337
-    Height = 41
-  end
-  object Label1: TLabel
-    Left = 8
-    Top = 104
-    Caption = 'Label1:'
-  end
-  object Sample: TPanel
-    Left = 8
-    Top = 120
-    Width = 337
-    Height = 41
-  end
-  object TabSheet2: TTabSheet
-    Left = 8
-    Top = 168
-    Width = 337
-    Height = 41
-  end
-  object Label2: TLabel
-    Left = 8
-    Top = 216
-    Caption = 'Label2:'
-  end
-  object Element: TComboBox
-    Left = 8
-    Top = 232
-    Width = 337
-    Height = 21
-    OnChange = ElementChange
-  end
-  object GroupBox1: TGroupBox
-    Left = 8
-    Top = 260
-    Width = 337
-    Height = 41
-  end
-  object Bold: TCheckBox
-    Left = 8
-    Top = 308
-    Width = 337
-    Height = 17
-    Caption = 'Bold'
-    OnClick = BoldClick
-  end
-  object Italic: TCheckBox
-    Left = 8
-    Top = 330
-    Width = 337
-    Height = 17
-    Caption = 'Italic'
-    OnClick = ItalicClick
-  end
-  object Underline: TCheckBox
-    Left = 8
-    Top = 352
-    Width = 337
-    Height = 17
-    Caption = 'Underline'
-    OnClick = UnderlineClick
-  end
-  object Label3: TLabel
-    Left = 8
-    Top = 374
-    Caption = 'Label3:'
-  end
-  object Color: TColorBox
-    Left = 8
-    Top = 390
-    Width = 337
-    Height = 21
-    OnChange = ColorChange
-  end
-  object Script: TListBox
-    Left = 8
-    Top = 418
-    Width = 337
-    Height = 121
-    OnClick = ScriptClick
-  end
-  object Label4: TLabel
-    Left = 8
-    Top = 546
-    Caption = 'Label4:'
-  end
-  object ColorBack: TColorBox
-    Left = 8
-    Top = 562
-    Width = 337
-    Height = 21
-    OnChange = ColorBackChange
+    Width = 464
+    Height = 296
+    object TabSheet1: TTabSheet
+      Caption = 'Font'
+      object Label1: TLabel
+        Left = 8
+        Top = 12
+        Caption = 'Font of the script view:'
+      end
+      object Sample: TPanel
+        Left = 8
+        Top = 32
+        Width = 440
+        Height = 80
+        BevelOuter = bvLowered
+        BorderStyle = bsSingle
+        Caption = 'AaBbYyZz 0123'
+      end
+      object ChangeFont: TButton
+        Left = 8
+        Top = 122
+        Width = 110
+        Height = 25
+        Caption = 'Change &Font...'
+        OnClick = ChangeFontClick
+      end
+    end
+    object TabSheet2: TTabSheet
+      Caption = 'Colours'
+      object Label2: TLabel
+        Left = 8
+        Top = 8
+        Caption = '&Element:'
+      end
+      object Element: TComboBox
+        Left = 8
+        Top = 24
+        Width = 160
+        Height = 21
+        Style = csDropDownList
+        Items.Strings = (
+          'Comment'
+          'Statement'
+          'Label'
+          'Flow Control'
+          'Directive'
+          'Plug-In'
+          'Windows Installer'
+          'Modify System')
+        OnChange = ElementChange
+      end
+      object GroupBox1: TGroupBox
+        Left = 8
+        Top = 54
+        Width = 160
+        Height = 86
+        Caption = 'Style'
+        object Bold: TCheckBox
+          Left = 10
+          Top = 18
+          Width = 140
+          Height = 17
+          Caption = '&Bold'
+          OnClick = BoldClick
+        end
+        object Italic: TCheckBox
+          Left = 10
+          Top = 40
+          Width = 140
+          Height = 17
+          Caption = '&Italic'
+          OnClick = ItalicClick
+        end
+        object Underline: TCheckBox
+          Left = 10
+          Top = 62
+          Width = 140
+          Height = 17
+          Caption = '&Underline'
+          OnClick = UnderlineClick
+        end
+      end
+      object Label3: TLabel
+        Left = 8
+        Top = 150
+        Caption = '&Colour:'
+      end
+      object Color: TColorBox
+        Left = 8
+        Top = 166
+        Width = 160
+        Height = 22
+        Style = [cbStandardColors, cbExtendedColors, cbSystemColors, cbCustomColor, cbPrettyNames]
+        OnChange = ColorChange
+      end
+      object Label4: TLabel
+        Left = 8
+        Top = 200
+        Caption = 'Bac&kground:'
+      end
+      object ColorBack: TColorBox
+        Left = 8
+        Top = 216
+        Width = 160
+        Height = 22
+        Style = [cbStandardColors, cbExtendedColors, cbSystemColors, cbCustomColor, cbPrettyNames]
+        OnChange = ColorBackChange
+      end
+      object Script: TListBox
+        Left = 180
+        Top = 8
+        Width = 268
+        Height = 250
+        Style = lbOwnerDrawFixed
+        ItemHeight = 16
+        Items.Strings = (
+          '// Install the application files'
+          'IF VARIABLE INSTALLMODE Equals COMPLETE'
+          'CHECK/INSTALL RUNTIME'
+          '[DEFINE WEB MEDIA Extras]'
+          'INSTALL FILES C:\Source\*.* to $TARGETDIR$'
+          'APPLY INSTALL'
+          'END'
+          'LABEL: Finish'
+          'SET VARIABLE TARGETDIR TO $PROGRAMFILES$\Application')
+        OnClick = ScriptClick
+        OnDrawItem = ScriptDrawItem
+      end
+    end
   end
   object BitBtn1: TBitBtn
-    Left = 113
-    Top = 598
+    Left = 316
+    Top = 312
     Width = 75
     Height = 25
     Kind = bkOK
+    Default = True
   end
   object BitBtn2: TBitBtn
-    Left = 193
-    Top = 598
+    Left = 397
+    Top = 312
     Width = 75
     Height = 25
     Kind = bkCancel
-  end
-  object ChangeFont: TButton
-    Left = 273
-    Top = 598
-    Width = 75
-    Height = 25
-    Caption = 'Change Font'
-    OnClick = ChangeFontClick
   end
   object FontDialog: TFontDialog
   end

@@ -132,24 +132,13 @@ namespace mproject
                         == Borland.Vcl.SysUtils.Unit.UpperCase(mUtils.Unit.AssertDir(Borland.Vcl.SysUtils.Unit.ExtractFilePath(qualara.Unit.CurrentProjectName)))) 
                     qualara.Unit.ScriptFile = Borland.Vcl.SysUtils.Unit.ExtractFileName(qualara.Unit.ScriptFile);
                 qualara.Unit.Dirty = true;
-                // The old script structures are cleared before loading, then one empty comment,
-                // fetch and breakpoint entry is added for each loaded script item, keeping those
-                // three lists the same length as Script.Items.
+                // The old script structures are cleared before loading. The script file holds the
+                // comment and fetch entries but not the breakpoints (they are kept in the project
+                // file), so one empty breakpoint entry is added for each loaded script item,
+                // keeping that list the same length as Script.Items.
                 qualara.Unit.ui.ClearScriptStructsOnly();
                 qualara.Unit.ui.LoadScript(qualara.Unit.ScriptFile);
                 qualara.Unit.ui.AdjustUIProjectChanged();
-                i = 1;
-                int _finish1 = qualara.Unit.ui.Script.Items.Count;
-                for (;i <= _finish1; ++i)
-                {
-                    qualara.Unit.ScriptComments.Add("");
-                }
-                i = 1;
-                int _finish2 = qualara.Unit.ui.Script.Items.Count;
-                for (;i <= _finish2; ++i)
-                {
-                    qualara.Unit.ScriptFetches.Add("");
-                }
                 i = 1;
                 int _finish3 = qualara.Unit.ui.Script.Items.Count;
                 for (;i <= _finish3; ++i)

@@ -1,19 +1,15 @@
 object Project: TProject
-  Left = 200
+  Left = 40
   Top = 120
   BorderStyle = bsSizeToolWin
   Caption = 'Project Manager'
   DragKind = dkDock
-  ClientWidth = 353
-  ClientHeight = 177
-  Position = poScreenCenter
+  ClientWidth = 220
+  ClientHeight = 300
+  Position = poDesigned
   OnCreate = FormCreate
   OnClose = FormClose
   object Tree: TTreeView
-    Left = 8
-    Top = 8
-    Width = 337
-    Height = 121
     Align = alClient
     Items.Strings = (
       'Project'
@@ -30,52 +26,62 @@ object Project: TProject
   object ImageList: TImageList
   end
   object OpenDialog: TOpenDialog
+    Filter = 'Setup scripts (*.mia)|*.mia|All files (*.*)|*.*'
+    Options = [ofHideReadOnly, ofFileMustExist, ofEnableSizing]
+    Title = 'Change Script'
   end
   object SaveDialog: TSaveDialog
+    DefaultExt = 'mia'
+    Filter = 'Setup scripts (*.mia)|*.mia'
+    Options = [ofOverwritePrompt, ofHideReadOnly, ofEnableSizing]
+    Title = 'Save Script As'
   end
   object OpenDialogSupport: TOpenDialog
+    Filter = 'All files (*.*)|*.*'
+    Options = [ofHideReadOnly, ofAllowMultiSelect, ofFileMustExist, ofEnableSizing]
+    Title = 'Add Support Files'
   end
   object PopupMenu: TPopupMenu
     OnPopup = PopupMenuPopup
     object SaveProjectAs1: TMenuItem
-      Caption = 'Save Project As'
+      Caption = 'Save Project &As...'
       OnClick = SaveProjectAs1Click
     end
     object N1: TMenuItem
       Caption = '-'
     end
     object SaveScriptAs1: TMenuItem
-      Caption = 'Save Script As'
+      Caption = 'Save &Script As...'
       OnClick = SaveScriptAs1Click
     end
     object ChangeScript1: TMenuItem
-      Caption = 'Change Script'
+      Caption = '&Change Script...'
       OnClick = ChangeScript1Click
     end
     object N2: TMenuItem
       Caption = '-'
     end
     object AddDialogstoProject1: TMenuItem
-      Caption = 'Add Dialogs to Project'
+      Caption = 'Add &Dialogs to Project...'
       OnClick = AddDialogstoProject1Click
     end
     object RemoveDialog1: TMenuItem
-      Caption = 'Remove Dialog'
+      Caption = '&Remove Dialogs'
       OnClick = RemoveDialog1Click
     end
     object N3: TMenuItem
       Caption = '-'
     end
     object AddFilestoProject1: TMenuItem
-      Caption = 'Add Files to Project'
+      Caption = 'Add &Files to Project...'
       OnClick = AddFilestoProject1Click
     end
     object RemoveFiles1: TMenuItem
-      Caption = 'Remove Files'
+      Caption = 'Re&move Files'
       OnClick = RemoveFiles1Click
     end
     object ProjectOptions1: TMenuItem
-      Caption = 'Project Options'
+      Caption = 'Project &Options...'
       OnClick = ProjectOptions1Click
     end
   end

@@ -2,27 +2,28 @@ object DeleteLayout: TDeleteLayout
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = 'DeleteLayout'
-  ClientWidth = 353
-  ClientHeight = 177
+  Caption = 'Delete Layout'
+  ClientWidth = 249
+  ClientHeight = 201
   Position = poScreenCenter
   OnShow = FormShow
   object Layout: TListBox
     Left = 8
     Top = 8
-    Width = 337
-    Height = 121
+    Width = 233
+    Height = 153
   end
   object BitBtn1: TBitBtn
-    Left = 193
-    Top = 144
+    Left = 85
+    Top = 168
     Width = 75
     Height = 25
-    Kind = bkOK
+    Kind = bkNo
+    Caption = '&Delete'
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 144
+    Left = 166
+    Top = 168
     Width = 75
     Height = 25
     Kind = bkCancel

@@ -215,6 +215,7 @@ namespace qualara
 				ReadSection(F, Unit.MRUF);
 				Borland.Delphi.System.Unit.CloseFile(F);
 			}
+			Script.Canvas.Font.Assign(Script.Font);
 			Unit.FontWidth = Script.Canvas.TextWidth("000");
 			RefreshLayoutList();
 			if (Layouts.ItemIndex != -1) LayoutsChange(this);

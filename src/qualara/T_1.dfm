@@ -589,6 +589,7 @@ object ui: T_1
       end
       object Options2: TMenuItem
         Caption = '&Options...'
+        OnClick = Options2Click
       end
     end
     object Help1: TMenuItem

@@ -252,36 +252,42 @@ namespace Borland.Vcl.Controls
             return null;
         }
 
-        /// <summary>Docks this control into NewDockSite, as dropping it there would.</summary>
+        /// <summary>Docks this control into NewDockSite, as dropping it there would (again when it is there already).</summary>
         public void ManualDock(TWinControl NewDockSite)
         {
-            if (NewDockSite == HostDockSite) return;
             var old = HostDockSite;
-            if (old != null)
-            {
-                bool allow = true;
-                old.OnUnDock?.Invoke(old, this, NewDockSite, ref allow);
-                if (!allow) return;
-            }
             var source = new TDragDockObject(this) { DockRect = new TRect(0, 0, Width, Height) };
             if (NewDockSite == null)
             {
                 ManualFloat(source.DockRect);
                 return;
             }
+            if (old != null && old != NewDockSite && !UnDockAllowed(old, NewDockSite)) return;
             bool accept = true;
             NewDockSite.OnDockOver?.Invoke(NewDockSite, source, 0, 0, TDragState.dsDragMove, ref accept);
             if (!accept) return;
-            old?.RemoveDockClient(this);
-            HostDockSite = NewDockSite;
-            NewDockSite.AddDockClient(this);
+            if (old != NewDockSite)
+            {
+                old?.RemoveDockClient(this);
+                HostDockSite = NewDockSite;
+                NewDockSite.AddDockClient(this);
+            }
             NewDockSite.OnDockDrop?.Invoke(NewDockSite, source, 0, 0);
+        }
+
+        /// <summary>Asks the dock site, through its OnUnDock, to let this control go.</summary>
+        bool UnDockAllowed(TWinControl site, TWinControl target)
+        {
+            bool allow = true;
+            site.OnUnDock?.Invoke(site, this, target, ref allow);
+            return allow;
         }
 
         /// <summary>Takes this control out of its dock site into a window of its own at Rect.</summary>
         public virtual void ManualFloat(TRect Rect)
         {
             var old = HostDockSite;
+            if (old != null && !UnDockAllowed(old, null)) return;
             HostDockSite = null;
             old?.RemoveDockClient(this);
             Float(Rect);
