@@ -3,7 +3,7 @@ object IDEOptions: T_N
   Top = 120
   BorderStyle = bsDialog
   Caption = 'IDE Options'
-  ClientWidth = 480
+  ClientWidth = 540
   ClientHeight = 345
   Position = poScreenCenter
   OnShow = FormShow
@@ -12,7 +12,7 @@ object IDEOptions: T_N
   object PageControl1: TPageControl
     Left = 8
     Top = 8
-    Width = 464
+    Width = 524
     Height = 296
     object TabSheet1: TTabSheet
       Caption = 'Font'
@@ -24,7 +24,7 @@ object IDEOptions: T_N
       object Sample: TPanel
         Left = 8
         Top = 32
-        Width = 440
+        Width = 500
         Height = 80
         BevelOuter = bvLowered
         BorderStyle = bsSingle
@@ -123,7 +123,7 @@ object IDEOptions: T_N
       object Script: TListBox
         Left = 180
         Top = 8
-        Width = 268
+        Width = 328
         Height = 250
         Style = lbOwnerDrawFixed
         ItemHeight = 16
@@ -136,14 +136,14 @@ object IDEOptions: T_N
           'APPLY INSTALL'
           'END'
           'LABEL: Finish'
-          'SET VARIABLE TARGETDIR TO $PROGRAMFILES$\Application')
+          'SET VARIABLE APPDIR TO $TARGETDIR$\Bin')
         OnClick = ScriptClick
         OnDrawItem = ScriptDrawItem
       end
     end
   end
   object BitBtn1: TBitBtn
-    Left = 316
+    Left = 376
     Top = 312
     Width = 75
     Height = 25
@@ -151,7 +151,7 @@ object IDEOptions: T_N
     Default = True
   end
   object BitBtn2: TBitBtn
-    Left = 397
+    Left = 457
     Top = 312
     Width = 75
     Height = 25

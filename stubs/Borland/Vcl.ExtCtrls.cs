@@ -33,7 +33,13 @@ namespace Borland.Vcl.ExtCtrls
         public TBevelCut BevelInner;
         public TBevelCut BevelOuter = TBevelCut.bvRaised;
         public int BevelWidth = 1;
-        public TPanel(Component AOwner) : base(AOwner) { }
+        /// <summary>The caption is drawn in the middle of the panel, in the panel's font.</summary>
+        public TPanel(Component AOwner) : base(AOwner)
+        {
+            P.Paint += (s, e) => SWF.TextRenderer.DrawText(e.Graphics, P.Text, P.Font, P.ClientRectangle, P.ForeColor, SWF.TextFormatFlags.HorizontalCenter | SWF.TextFormatFlags.VerticalCenter);
+            P.TextChanged += (s, e) => P.Invalidate();
+        }
+
         protected override SWF.Control CreateControl() => new SWF.Panel();
 
         public TBorderStyle BorderStyle

@@ -1,5 +1,6 @@
 // Stand-in for Borland's VCL for .NET runtime (Borland.Vcl.Forms): forms with their layouts, modal
-// results and close events, and the Application object with its message loop.
+// results and close events, tool windows the user docks and floats, and the Application object with
+// its message loop.
 namespace Borland.Vcl.Forms
 {
     using System;
@@ -27,6 +28,7 @@ namespace Borland.Vcl.Forms
     internal class VclForm : SWF.Form
     {
         internal TCustomForm Owner;
+        internal void Recreate() => RecreateHandle();
 
         protected override bool ProcessCmdKey(ref SWF.Message msg, SWF.Keys keyData)
         {
@@ -53,6 +55,8 @@ namespace Borland.Vcl.Forms
         bool modal;
         TWinControl activeControl;
         Menus.TMainMenu menu;
+        SWF.Label grip;
+        bool placing;
 
         public TNotifyEvent OnCreate;
         public TNotifyEvent OnShow;
@@ -89,6 +93,36 @@ namespace Borland.Vcl.Forms
             Form.StartPosition = SWF.FormStartPosition.WindowsDefaultLocation;
             Form.Activated += (s, e) => { Application.ActiveForm = this; OnActivate?.Invoke(this); };
             Form.Resize += (s, e) => { if (!Loading) OnResize?.Invoke(this); };
+            Form.Move += (s, e) => { if (!placing) DockByDrag(); };
+        }
+
+        /// <summary>
+        /// A floating tool window moved by its caption until the pointer is over a dock site of the
+        /// main window (or within 10 pixels of it, so empty sites count) docks there.
+        /// </summary>
+        void DockByDrag()
+        {
+            var main = Application?.MainForm;
+            if (DragKind != TDragKind.dkDock || HostDockSite != null || !Form.Visible || main == null || main == this) return;
+            var site = DockSiteAt(main.Ctl, SWF.Cursor.Position);
+            if (site != null) Form.BeginInvoke((Action)(() => ManualDock(site)));
+        }
+
+        static TWinControl DockSiteAt(SWF.Control parent, System.Drawing.Point at)
+        {
+            foreach (SWF.Control c in parent.Controls)
+            {
+                var site = c.Tag as TWinControl;
+                if (site != null && site.DockSite && c.Visible)
+                {
+                    var zone = c.RectangleToScreen(c.ClientRectangle);
+                    zone.Inflate(10, 10);
+                    if (zone.Contains(at)) return site;
+                }
+                site = DockSiteAt(c, at);
+                if (site != null) return site;
+            }
+            return null;
         }
 
         protected override SWF.Control CreateControl() => new VclForm();
@@ -193,7 +227,7 @@ namespace Borland.Vcl.Forms
             bool wasShown = Ctl.Visible;
             FVisible = true;
             if (!wasShown) OnShow?.Invoke(this);
-            if (HostDockSite == null) { Form.Show(); Form.Activate(); }
+            if (HostDockSite == null) { placing = true; Form.Show(); Form.Activate(); placing = false; }
             else { Form.Visible = true; HostDockSite.ArrangeDockClients(); }
             if (activeControl != null && activeControl.Ctl.CanFocus) activeControl.Ctl.Focus();
         }
@@ -270,15 +304,22 @@ namespace Borland.Vcl.Forms
         /// <summary>Puts a docked form into a window of its own again.</summary>
         protected internal override void Float(Types.TRect Rect)
         {
+            placing = true;
+            bool docked = !Form.TopLevel;
+            if (grip != null) grip.Visible = false;
             Form.Visible = false;
             Form.Parent = null;
             Form.Dock = SWF.DockStyle.None;
             Form.TopLevel = true;
+            // A window that was a child gets a top-level window of its own again.
+            if (docked && Form.IsHandleCreated) Form.Recreate();
             Form.FormBorderStyle = SWF.FormBorderStyle.SizableToolWindow;
             Form.SetBounds(Rect.Left, Rect.Top, Rect.Right - Rect.Left, Rect.Bottom - Rect.Top);
             if (Visible) Form.Show();
+            placing = false;
         }
 
+        /// <summary>A docked form shows its caption in a strip on top; double-clicking the strip floats it.</summary>
         protected internal override void Dock(SWF.Control site)
         {
             bool shown = Form.Visible;
@@ -286,6 +327,19 @@ namespace Borland.Vcl.Forms
             Form.FormBorderStyle = SWF.FormBorderStyle.None;
             Form.Parent = site;
             Form.Visible = shown || Visible;
+            if (grip == null)
+            {
+                grip = new SWF.Label { Dock = SWF.DockStyle.Top, Height = 16, BackColor = System.Drawing.SystemColors.ActiveCaption, ForeColor = System.Drawing.SystemColors.ActiveCaptionText };
+                grip.DoubleClick += (s, e) =>
+                {
+                    var p = Form.PointToScreen(System.Drawing.Point.Empty);
+                    ManualFloat(new Types.TRect(p.X, p.Y, p.X + Form.Width, p.Y + Form.Height));
+                };
+                Form.Controls.Add(grip);
+            }
+            grip.Text = Caption;
+            grip.Visible = true;
+            grip.SendToBack();
         }
 
         /// <summary>Runs OnDestroy and frees the window.</summary>

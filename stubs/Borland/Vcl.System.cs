@@ -392,12 +392,12 @@ namespace Borland.Vcl.ShellAPI
 
     public static class Unit
     {
-        /// <summary>Starts a program, or opens a document or folder with the desktop's opener.</summary>
+        /// <summary>Starts a program, or opens a document or folder with the desktop's opener; paths may come quoted.</summary>
         public static int ShellExecute(IntPtr hWnd, string Operation, string FileName, string Parameters, string Directory, int ShowCmd)
         {
             try
             {
-                string file = (FileName ?? "").Replace('\\', '/');
+                string file = (FileName ?? "").Trim('"').Replace('\\', '/');
                 string dir = (Directory ?? "").Trim('"').Replace('\\', '/');
                 var psi = new ProcessStartInfo { UseShellExecute = false };
                 if (System.IO.Directory.Exists(file) || !file.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
@@ -408,7 +408,7 @@ namespace Borland.Vcl.ShellAPI
                 else
                 {
                     psi.FileName = "mono";
-                    psi.Arguments = "\"" + file + "\" " + Parameters;
+                    psi.Arguments = "\"" + file + "\" " + (Parameters ?? "").Replace('\\', '/');
                 }
                 if (System.IO.Directory.Exists(dir)) psi.WorkingDirectory = dir;
                 Process.Start(psi);
@@ -440,7 +440,7 @@ namespace Borland.Vcl.MMSystem
             try
             {
                 if (!System.IO.File.Exists(Sound)) return false;
-                Process.Start(new ProcessStartInfo("aplay", "-q \"" + Sound + "\"") { UseShellExecute = false, RedirectStandardError = true });
+                Process.Start(new ProcessStartInfo("aplay", "-q \"" + Sound.Replace('\\', '/') + "\"") { UseShellExecute = false, RedirectStandardError = true });
                 return true;
             }
             catch (Exception) { return false; }
