@@ -338,6 +338,9 @@ namespace Borland.Vcl.Controls
             Ctl.Enter += (s, e) => { GetParentForm()?.NoteActive(this); OnEnter?.Invoke(this); };
             Ctl.Leave += (s, e) => OnExit?.Invoke(this);
             Ctl.HandleCreated += (s, e) => CreateWnd();
+            // An auto-sized dock site with nothing shown in it stays collapsed, also when the window
+            // system reports an older size late.
+            Ctl.SizeChanged += (s, e) => { if (autoSize && DockSite && VisibleDockClientCount == 0) Collapse(); };
         }
 
         void KeyEvent(TKeyEvent handler, SWF.KeyEventArgs e)

@@ -57,6 +57,7 @@ namespace Borland.Vcl.Forms
         Menus.TMainMenu menu;
         SWF.Label grip;
         bool placing;
+        System.Drawing.Point placed;
 
         public TNotifyEvent OnCreate;
         public TNotifyEvent OnShow;
@@ -93,7 +94,8 @@ namespace Borland.Vcl.Forms
             Form.StartPosition = SWF.FormStartPosition.WindowsDefaultLocation;
             Form.Activated += (s, e) => { Application.ActiveForm = this; OnActivate?.Invoke(this); };
             Form.Resize += (s, e) => { if (!Loading) OnResize?.Invoke(this); };
-            Form.Move += (s, e) => { if (!placing) DockByDrag(); };
+            // Moves the program makes (also when the window system reports them later) are not drags.
+            Form.Move += (s, e) => { if (!placing && Form.Location != placed) DockByDrag(); };
         }
 
         /// <summary>
@@ -227,7 +229,7 @@ namespace Borland.Vcl.Forms
             bool wasShown = Ctl.Visible;
             FVisible = true;
             if (!wasShown) OnShow?.Invoke(this);
-            if (HostDockSite == null) { placing = true; Form.Show(); Form.Activate(); placing = false; }
+            if (HostDockSite == null) { placing = true; Form.Show(); Form.Activate(); placed = Form.Location; placing = false; }
             else { Form.Visible = true; HostDockSite.ArrangeDockClients(); }
             if (activeControl != null && activeControl.Ctl.CanFocus) activeControl.Ctl.Focus();
         }
@@ -316,6 +318,7 @@ namespace Borland.Vcl.Forms
             Form.FormBorderStyle = SWF.FormBorderStyle.SizableToolWindow;
             Form.SetBounds(Rect.Left, Rect.Top, Rect.Right - Rect.Left, Rect.Bottom - Rect.Top);
             if (Visible) Form.Show();
+            placed = Form.Location;
             placing = false;
         }
 
