@@ -31,16 +31,6 @@ namespace mscriptexec
 			return Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.UpperCase(Value), "TRUE") == 0;
 		}
 
-		public static int CompileScript(TStringList Types, TStringList References, TStringList Comments, TList GlobalLists, ref string ErrMsg)
-		{
-			throw new NotImplementedException("PENDING");
-		}
-
-		public static void RunScript(TStringList Types, TStringList References, TStringList Comments, TStringList Fetches, TList GlobalLists, TRunScriptCallback Callback, string MsiPath)
-		{
-			throw new NotImplementedException("PENDING");
-		}
-
 		public static void CompileMSI(string MsiFile, mbuildthread.TBuildThread Thread, bool WebBuild)
 		{
 			throw new NotImplementedException("PENDING");

@@ -2,57 +2,60 @@ object miaExtract: TmiaExtract
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = 'miaExtract'
-  ClientWidth = 353
-  ClientHeight = 125
+  Caption = 'Extraction Failed'
+  ClientWidth = 377
+  ClientHeight = 177
   Position = poScreenCenter
   OnShow = FormShow
   object Image1: TImage
-    Left = 352
+    Left = 8
     Top = 8
-    Width = 1
-    Height = 1
+    Width = 32
+    Height = 32
   end
   object Label1: TLabel
-    Left = 8
+    Left = 48
     Top = 8
-    Caption = 'Label1:'
+    Width = 321
+    Height = 33
+    WordWrap = True
   end
   object Download: TRadioButton
-    Left = 8
-    Top = 24
-    Width = 337
+    Left = 48
+    Top = 48
+    Width = 321
     Height = 17
-    Caption = 'Download'
+    Checked = True
   end
   object Extract: TRadioButton
-    Left = 8
-    Top = 46
-    Width = 337
+    Left = 48
+    Top = 72
+    Width = 321
     Height = 17
-    Caption = 'Extract'
-  end
-  object Label4: TLabel
-    Left = 8
-    Top = 68
-    Caption = 'Label4:'
   end
   object Image2: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
+    Left = 8
+    Top = 100
+    Width = 32
+    Height = 32
+  end
+  object Label4: TLabel
+    Left = 48
+    Top = 104
+    Width = 321
+    Height = 25
+    WordWrap = True
   end
   object BitBtn1: TBitBtn
-    Left = 193
-    Top = 92
+    Left = 213
+    Top = 144
     Width = 75
     Height = 25
     Kind = bkOK
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 92
+    Left = 294
+    Top = 144
     Width = 75
     Height = 25
     Kind = bkCancel

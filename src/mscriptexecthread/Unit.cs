@@ -14,13 +14,18 @@ namespace mscriptexecthread
 		public static int thi;
 		public static string ths = "";
 		public static bool thFinished;
+		/// <summary>The plug-in's last reported progress: percent and text.</summary>
+		public static int thProgress;
+		public static string thProgressText = "";
 
 		/// <summary>
-		/// The plug-in's progress, called on the thread that runs it.
+		/// The plug-in's progress, called on the thread that runs it: only kept for the main thread
+		/// to read.
 		/// </summary>
 		public static void PlugProgress(int Percent, string Text)
 		{
-			throw new System.NotImplementedException("PENDING");
+			thProgressText = Text;
+			thProgress = Percent;
 		}
 	}
 }

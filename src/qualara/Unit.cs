@@ -108,6 +108,8 @@ namespace qualara
 		/// </summary>
 		public static bool RunCallback(int Line)
 		{
+			// Messages are handled before every line, so Reset can stop a script that runs freely.
+			Borland.Vcl.Forms.Unit.Application.ProcessMessages();
 			if (BreakRun) return false;
 			ui.Script.ClearSelection();
 			ui.Script.ItemIndex = Line;

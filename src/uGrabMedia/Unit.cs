@@ -13,10 +13,17 @@ namespace uGrabMedia
 		public static bool thyResume;
 		public static bool thyResult;
 		public static bool thyFinished;
+		/// <summary>The share of the file downloaded so far, 0 to 100 (0 while the size is unknown).</summary>
+		public static int thyProgress;
 
+		/// <summary>
+		/// The download's progress, called on the downloading thread: kept for the main thread to
+		/// read. The download goes on unless the program is closing.
+		/// </summary>
 		public static bool GrabProgress(long Done, long Total)
 		{
-			throw new System.NotImplementedException("PENDING");
+			thyProgress = Total > 0 ? (int)(Done * 100 / Total) : 0;
+			return !Borland.Vcl.Forms.Unit.Application.Terminated;
 		}
 	}
 }

@@ -386,11 +386,23 @@ namespace Borland.Vcl.Classes
         public TComponent FOwner;
         public string Name = "";
 
-        public TComponent(Component AOwner) { FOwner = AOwner as TComponent; }
+        readonly List<TComponent> components = new List<TComponent>();
+
+        public TComponent(Component AOwner)
+        {
+            FOwner = AOwner as TComponent;
+            FOwner?.components.Add(this);
+        }
+
         public TComponent() { }
+
+        /// <summary>The components this one owns, in the order they were created.</summary>
+        public int ComponentCount => components.Count;
+        public TComponent get_Components(int Index) => components[Index];
 
         public new virtual void Dispose()
         {
+            FOwner?.components.Remove(this);
             Disposed_ = true;
             base.Dispose();
         }
@@ -443,6 +455,14 @@ namespace Borland.Vcl.Classes
                 proc.Signal?.Set();
                 ran = true;
             }
+        }
+
+        /// <summary>Reads a layout file (the text form format) into Instance, a form made empty by its
+        /// CreateNew constructor: its components are created and its properties set.</summary>
+        public static TComponent ReadComponentResFile(string FileName, TComponent Instance)
+        {
+            Borland.Vcl.Forms.DfmReader.LoadFile(FileName, (Borland.Vcl.Forms.TCustomForm)Instance);
+            return Instance;
         }
 
         public static bool IntToIdent(int Int, ref string Ident, TIdentMapEntry[] Map)

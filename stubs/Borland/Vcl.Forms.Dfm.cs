@@ -42,6 +42,11 @@ namespace Borland.Vcl.Forms
             }
         }
 
+        internal static void LoadFile(string FileName, TCustomForm form)
+        {
+            new DfmReader(File.ReadAllText(FileName), form).Read();
+        }
+
         void Read()
         {
             root.FLoading = true;

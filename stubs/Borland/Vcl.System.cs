@@ -194,6 +194,10 @@ namespace Borland.Vcl.Windows
             return (uint)LongPath.Length;
         }
 
+        /// <summary>Restarting or shutting down the machine is not done here: nothing happens and
+        /// the call reports that it did not succeed.</summary>
+        public static LongBool ExitWindowsEx(uint uFlags, uint dwReserved) => false;
+
         static uint cursor;
         public static uint LoadCursor(int hInstance, int CursorName) => (uint)CursorName;
         public static uint SetCursor(uint Cursor) { uint old = cursor; cursor = Cursor; return old; }
