@@ -105,15 +105,30 @@ static class Ui
         Poll(() => form.IsModal && form.Showing, () => answer(form));
     }
 
-    /// <summary>Clicks the button with this caption on the next message box (or other framework dialog) shown.</summary>
-    public static void AnswerMessage(string button, Action<string> text = null)
+    /// <summary>
+    /// Clicks the button with this caption on the next message box or other framework dialog
+    /// shown, after handing its texts to text and typing fileName into a file dialog's name box.
+    /// </summary>
+    public static void AnswerMessage(string button, Action<string> text = null, string fileName = null)
     {
         SWF.Form box = null;
         Poll(() => (box = FindDialog()) != null, () =>
         {
             text?.Invoke(Texts(box));
+            if (fileName != null) NameBox(box).Text = fileName;
             Click(box, button);
         });
+    }
+
+    static SWF.ComboBox NameBox(SWF.Control c)
+    {
+        foreach (SWF.Control child in c.Controls)
+        {
+            if (child is SWF.ComboBox b && b.DropDownStyle == SWF.ComboBoxStyle.DropDown) return b;
+            var found = NameBox(child);
+            if (found != null) return found;
+        }
+        return null;
     }
 
     static SWF.Form FindDialog()

@@ -641,6 +641,9 @@ int i, u, drp;
 			Delete1Click(this);
 			Script.ClearSelection();
 			Script.ItemIndex = drp;
+			// Moving onto the last line pastes past the end, where no line can be current: -1
+			// makes Paste1Click append.
+			if (drp >= Script.Items.Count) Script.ItemIndex = -1;
 			Paste1Click(this);
 
 			Script.ClearSelection();

@@ -214,6 +214,7 @@ namespace Borland.Vcl.Forms
             if (modal) throw new InvalidOperationException("Cannot make a visible window modal");
             modalResult = TModalResult.mrNone;
             modal = true;
+            var previous = Application.ActiveForm;
             Application.ModalLevel++;
             try
             {
@@ -231,6 +232,7 @@ namespace Borland.Vcl.Forms
                 modal = false;
                 Application.ModalLevel--;
                 Form.Visible = false;
+                Application.ActiveForm = previous;
             }
             return (int)modalResult;
         }
@@ -336,8 +338,8 @@ namespace Borland.Vcl.Forms
             get
             {
                 var f = SWF.Form.ActiveForm;
-                if (f != null && f.Tag is TCustomForm) return f.Handle;
-                return (ActiveForm ?? MainForm)?.Handle ?? IntPtr.Zero;
+                if (f != null && f.Visible && f.Tag is TCustomForm) return f.Handle;
+                return (ActiveForm != null && ActiveForm.Showing ? ActiveForm : MainForm)?.Handle ?? IntPtr.Zero;
             }
         }
 
@@ -402,29 +404,36 @@ namespace Borland.Vcl.Forms
         /// <summary>A message box with the Windows MB_* button and icon flags; returns the ID* of the button.</summary>
         public int MessageBox(string Text, string Caption, int Flags)
         {
-            var buttons = (Flags & 0xF) == 1 ? SWF.MessageBoxButtons.OKCancel : (Flags & 0xF) == 2 ? SWF.MessageBoxButtons.AbortRetryIgnore
-                : (Flags & 0xF) == 3 ? SWF.MessageBoxButtons.YesNoCancel : (Flags & 0xF) == 4 ? SWF.MessageBoxButtons.YesNo
-                : (Flags & 0xF) == 5 ? SWF.MessageBoxButtons.RetryCancel : SWF.MessageBoxButtons.OK;
-            var icon = (Flags & 0xF0) == 0x10 ? SWF.MessageBoxIcon.Error : (Flags & 0xF0) == 0x20 ? SWF.MessageBoxIcon.Question
-                : (Flags & 0xF0) == 0x30 ? SWF.MessageBoxIcon.Warning : (Flags & 0xF0) == 0x40 ? SWF.MessageBoxIcon.Information : SWF.MessageBoxIcon.None;
-            var owner = SWF.Form.ActiveForm ?? MainForm?.Form;
-            ModalLevel++;
-            try
+            string[][] sets = { new[] { "OK" }, new[] { "OK", "Cancel" }, new[] { "Abort", "Retry", "Ignore" }, new[] { "Yes", "No", "Cancel" }, new[] { "Yes", "No" }, new[] { "Retry", "Cancel" } };
+            string[] all = { "", "OK", "Cancel", "Abort", "Retry", "Ignore", "Yes", "No" };
+            string[] buttons = sets[Math.Min(Flags & 0xF, 5)];
+            var icon = (Flags & 0xF0) == 0x10 ? System.Drawing.SystemIcons.Error : (Flags & 0xF0) == 0x20 ? System.Drawing.SystemIcons.Question
+                : (Flags & 0xF0) == 0x30 ? System.Drawing.SystemIcons.Warning : (Flags & 0xF0) == 0x40 ? System.Drawing.SystemIcons.Information : null;
+            using (var box = new SWF.Form { Text = Caption ?? "", FormBorderStyle = SWF.FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false, StartPosition = SWF.FormStartPosition.CenterScreen, AutoSize = true, AutoSizeMode = SWF.AutoSizeMode.GrowAndShrink })
             {
-                var r = owner != null && owner.Visible ? SWF.MessageBox.Show(owner, Text ?? "", Caption ?? "", buttons, icon) : SWF.MessageBox.Show(Text ?? "", Caption ?? "", buttons, icon);
-                switch (r)
+                int left = 12;
+                if (icon != null) { box.Controls.Add(new SWF.PictureBox { Image = icon.ToBitmap(), Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(32, 32) }); left = 56; }
+                var label = new SWF.Label { Text = Text ?? "", AutoSize = true, MaximumSize = new System.Drawing.Size(420, 0), Location = new System.Drawing.Point(left, 16), UseMnemonic = false };
+                box.Controls.Add(label);
+                int result = buttons.Length == 1 ? 1 : Array.IndexOf(all, buttons[buttons.Length - 1]);
+                int top = Math.Max(56, 28 + label.PreferredSize.Height);
+                for (int i = 0; i < buttons.Length; i++)
                 {
-                    case SWF.DialogResult.OK: return 1;
-                    case SWF.DialogResult.Cancel: return 2;
-                    case SWF.DialogResult.Abort: return 3;
-                    case SWF.DialogResult.Retry: return 4;
-                    case SWF.DialogResult.Ignore: return 5;
-                    case SWF.DialogResult.Yes: return 6;
-                    case SWF.DialogResult.No: return 7;
-                    default: return 2;
+                    int id = Array.IndexOf(all, buttons[i]);
+                    var b = new SWF.Button { Text = buttons[i], Location = new System.Drawing.Point(left + i * 84, top), Width = 76 };
+                    b.Click += (s, e) => { result = id; box.Close(); };
+                    box.Controls.Add(b);
+                    if (i == 0) box.AcceptButton = b;
                 }
+                var owner = SWF.Form.ActiveForm ?? MainForm?.Form;
+                ModalLevel++;
+                try
+                {
+                    if (owner != null && owner.Visible) box.ShowDialog(owner); else box.ShowDialog();
+                }
+                finally { ModalLevel--; }
+                return result;
             }
-            finally { ModalLevel--; }
         }
     }
 
