@@ -44,6 +44,7 @@ static class Ui
     /// <summary>Runs work on the UI thread and waits for it, passing on its exception.</summary>
     public static void Run(Action work)
     {
+        if (!Invoker().InvokeRequired) { work(); return; }
         Exception error = null;
         var done = new ManualResetEvent(false);
         Invoker().BeginInvoke((Action)(() =>

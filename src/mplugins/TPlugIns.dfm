@@ -1,10 +1,10 @@
-object PlugIns: TPlugIns
+object PlugInsForm: TPlugIns
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = 'PlugIns'
+  Caption = 'Plug-Ins'
   ClientWidth = 353
-  ClientHeight = 225
+  ClientHeight = 241
   Position = poScreenCenter
   OnShow = FormShow
   OnCreate = FormCreate
@@ -12,37 +12,39 @@ object PlugIns: TPlugIns
   object Label1: TLabel
     Left = 8
     Top = 8
-    Caption = 'Label1:'
+    Caption = '&Installed plug-ins:'
+    FocusControl = PlugIns
   end
   object PlugIns: TListBox
     Left = 8
     Top = 24
     Width = 337
-    Height = 121
+    Height = 137
   end
   object Label2: TLabel
     Left = 8
-    Top = 152
-    Caption = 'Label2:'
+    Top = 168
+    Caption = 'Plug-in actions are listed after the separator in the Actions list.'
   end
   object Label3: TLabel
     Left = 8
-    Top = 168
-    Caption = 'Label3:'
+    Top = 184
+    Caption = 'Select a plug-in and click About to see who made it.'
   end
   object BitBtn1: TBitBtn
-    Left = 193
-    Top = 192
+    Left = 190
+    Top = 208
     Width = 75
     Height = 25
-    Kind = bkOK
+    Caption = '&About...'
     OnClick = BitBtn1Click
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 192
+    Left = 270
+    Top = 208
     Width = 75
     Height = 25
-    Kind = bkCancel
+    Caption = 'Close'
+    Kind = bkOK
   end
 end

@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Win32;
+using qualara;
+using Xunit;
+
+/// <summary>Plug-in actions, with the replacement plug-in registered the way the README says.</summary>
+public class PlugInTests : IDisposable
+{
+    readonly T_1 ui = Ui.Start();
+    readonly string key;
+
+    /// <summary>The registry key the program lists plug-ins from, read from its own code.</summary>
+    static string PlugInKey()
+    {
+        var method = typeof(mplugins.TPlugIns).GetMethod("ReadPlugListFromRegistry");
+        byte[] il = method.GetMethodBody().GetILAsByteArray();
+        for (int i = 0; i < il.Length - 4; i++)
+            if (il[i] == 0x72)
+            {
+                string s = method.Module.ResolveString(BitConverter.ToInt32(il, i + 1));
+                if (s.Contains("Plug-Ins")) return s.TrimEnd('\\');
+            }
+        throw new Exception("no plug-in key");
+    }
+
+    public PlugInTests()
+    {
+        key = PlugInKey() + "\\Test Check";
+        using (var k = Registry.LocalMachine.CreateSubKey(key))
+        {
+            k.SetValue("", mUtils.Unit.EXEDIR + "libplugin.so");
+            k.SetValue("Action", "Test Check");
+            k.SetValue("Script", "CHECK TEST PLUG-IN");
+            k.SetValue("Execute", "libplugin.so");
+        }
+        // The main window lists the registered plug-ins' actions when it is shown, as at a start.
+        if (Ui.Run(() => ui.Actions.Items.IndexOf("Test Check")) == -1)
+        {
+            Ui.When(mnewproject.Unit.NewProject, f => f.ModalResult = Borland.Vcl.Controls.TModalResult.mrCancel);
+            Ui.Run(() => ui.FormShow(ui));
+        }
+        Ui.Run(() => ui.CreateNewProject());
+    }
+
+    public void Dispose()
+    {
+        Registry.LocalMachine.DeleteSubKeyTree(key, false);
+        Ui.Run(() => { Unit.Dirty = false; ui.CreateNewProject(); });
+    }
+
+    [Fact]
+    public void PlugInActionIsListedInsertedRenderedAndEdited()
+    {
+        Ui.Run(() =>
+        {
+            Assert.True(ui.Actions.Items.IndexOf("Test Check") > ui.Actions.Items.IndexOf("-----------oOo-----------"));
+            ui.Actions.ItemIndex = ui.Actions.Items.IndexOf("Test Check");
+            ui.ActionsDblClick(ui.Actions);
+            Assert.Equal("CHECK TEST PLUG-IN", ui.Script.Items.get_Strings(0));
+            Assert.Equal(new[] { Unit.ScriptReferences.get_Strings(0), "PLUGIN", "libplugin.so\\libplugin.so" },
+                Enumerable.Range(0, 3).Select(i => Unit.PlugIn.get_Strings(i)).ToArray());
+            Assert.True(ui.EditFunction("Test Check", Unit.ScriptReferences.get_Strings(0)));
+            Assert.Equal("PLUGIN", Unit.PlugIn.get_Strings(1));
+        });
+    }
+
+    [Fact]
+    public void PlugInsListShowsTheRegisteredPlugInAndItsAbout()
+    {
+        string about = null;
+        var form = mplugins.Unit.PlugIns;
+        Ui.When(form, f =>
+        {
+            f.PlugIns.ItemIndex = f.PlugIns.Items.IndexOf("Test Check");
+            Ui.AnswerMessage("OK", t => about = t);
+            f.BitBtn1.PerformClick();
+            f.BitBtn2.PerformClick();
+        });
+        Ui.Run(() => ui.PlugIns1Click(ui));
+        Assert.NotNull(about);
+        Assert.Contains("libplugin.so", about);
+    }
+}
