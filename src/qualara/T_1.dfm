@@ -13,172 +13,99 @@ object ui: T_1
   OnDestroy = FormDestroy
   object CoolBar: TCoolBar
     Align = alTop
-    Height = 28
     object ToolBar: TToolBar
-      Align = alLeft
-      Width = 730
       object ToolButton1: TToolButton
-        Left = 0
-        Top = 0
-        Width = 31
         Caption = 'New'
         OnClick = Other1Click
       end
       object ToolButton2: TToolButton
-        Left = 31
-        Top = 0
-        Width = 38
         Caption = 'Open'
         OnClick = OpenProject1Click
       end
       object ToolButton3: TToolButton
-        Left = 69
-        Top = 0
-        Width = 38
         Caption = 'Save'
         OnClick = SaveProject1Click
       end
       object ToolButton4: TToolButton
-        Left = 107
-        Top = 0
-        Width = 31
         Caption = 'Cut'
         OnClick = Cut1Click
       end
       object ToolButton5: TToolButton
-        Left = 138
-        Top = 0
-        Width = 38
         Caption = 'Copy'
         OnClick = Copy1Click
       end
       object ToolButton6: TToolButton
-        Left = 176
-        Top = 0
-        Width = 45
         Caption = 'Paste'
         OnClick = Paste1Click
       end
       object ToolButton7: TToolButton
-        Left = 221
-        Top = 0
-        Width = 52
         Caption = 'Delete'
         OnClick = Delete1Click
       end
       object ToolButton8: TToolButton
-        Left = 273
-        Top = 0
-        Width = 24
         Caption = 'Up'
         OnClick = MoveUo2Click
       end
       object ToolButton9: TToolButton
-        Left = 297
-        Top = 0
-        Width = 38
         Caption = 'Down'
         OnClick = MoveDown2Click
       end
       object ToolButton10: TToolButton
-        Left = 335
-        Top = 0
-        Width = 59
         Caption = 'Comment'
         OnClick = CommentOutIn2Click
       end
       object ToolButton11: TToolButton
-        Left = 394
-        Top = 0
-        Width = 38
         Caption = 'Find'
         OnClick = Find1Click
       end
       object ToolButton12: TToolButton
-        Left = 432
-        Top = 0
-        Width = 59
         Caption = 'Compile'
         OnClick = Compile1Click
       end
       object ToolButton13: TToolButton
-        Left = 491
-        Top = 0
-        Width = 45
         Caption = 'Build'
         OnClick = Build1Click
       end
       object ToolButton14: TToolButton
-        Left = 536
-        Top = 0
-        Width = 31
         Caption = 'Run'
         OnClick = Run2Click
       end
       object ToolButton15: TToolButton
-        Left = 567
-        Top = 0
-        Width = 38
         Caption = 'Step'
         OnClick = Step1Click
       end
       object ToolButton16: TToolButton
-        Left = 605
-        Top = 0
-        Width = 45
         Caption = 'Reset'
         OnClick = Reset1Click
       end
       object ToolButton17: TToolButton
-        Left = 650
-        Top = 0
-        Width = 80
         Caption = 'Breakpoint'
         OnClick = AddBreakpoint1Click
       end
     end
     object ToolBar1: TToolBar
-      Align = alLeft
-      Width = 302
       object ToolButton19: TToolButton
-        Left = 0
-        Top = 0
-        Width = 59
         Caption = 'Project'
         OnClick = ProjectManager1Click
       end
       object ToolButton21: TToolButton
-        Left = 59
-        Top = 0
-        Width = 59
         Caption = 'Watches'
         OnClick = Watches1Click
       end
       object ToolButton22: TToolButton
-        Left = 118
-        Top = 0
-        Width = 73
         Caption = 'Add Watch'
         OnClick = AddWatch1Click
       end
       object ToolButton23: TToolButton
-        Left = 191
-        Top = 0
-        Width = 59
         Caption = 'Options'
         OnClick = Options1Click
       end
       object ToolButton24: TToolButton
-        Left = 250
-        Top = 0
-        Width = 52
         Caption = 'Wizard'
         OnClick = ProjectWizard1Click
       end
     end
     object ToolBar3: TToolBar
-      Align = alLeft
-      Width = 338
       object Layouts: TComboBox
         Left = 0
         Top = 2
@@ -188,16 +115,10 @@ object ui: T_1
         OnChange = LayoutsChange
       end
       object ToolButton18: TToolButton
-        Left = 150
-        Top = 0
-        Width = 87
         Caption = 'Save Layout'
         OnClick = SaveCurrentLayout1Click
       end
       object ToolButton20: TToolButton
-        Left = 237
-        Top = 0
-        Width = 101
         Caption = 'Delete Layout'
         OnClick = Delete2Click
       end

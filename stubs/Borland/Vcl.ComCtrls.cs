@@ -483,8 +483,8 @@ namespace Borland.Vcl.ComCtrls
         public Menus.TMenuItem MenuItem;
         public int ImageIndex;
         public TToolButtonStyle Style;
-        public TToolButton(Component AOwner) : base(AOwner) { Ctl.Width = 23; }
-        protected override SWF.Control CreateControl() => new SWF.Button { FlatStyle = SWF.FlatStyle.Flat, Dock = SWF.DockStyle.Left };
+        public TToolButton(Component AOwner) : base(AOwner) { }
+        protected override SWF.Control CreateControl() => new SWF.Button { FlatStyle = SWF.FlatStyle.Flat, AutoSize = true, AutoSizeMode = SWF.AutoSizeMode.GrowAndShrink, Margin = new SWF.Padding(0) };
 
         /// <summary>A button linked to a menu item does what the item does.</summary>
         protected internal override void Click()
@@ -503,13 +503,13 @@ namespace Borland.Vcl.ComCtrls
         public bool ShowCaptions;
         public int ButtonWidth, ButtonHeight;
         public TToolBar(Component AOwner) : base(AOwner) { }
-        protected override SWF.Control CreateControl() => new SWF.Panel { Height = 26 };
+        protected override SWF.Control CreateControl() => new SWF.FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = new SWF.Padding(0, 0, 8, 0) };
     }
 
     public class TCoolBar : TWinControl
     {
         public TCoolBar(Component AOwner) : base(AOwner) { }
-        protected override SWF.Control CreateControl() => new SWF.Panel { Height = 28 };
+        protected override SWF.Control CreateControl() => new SWF.FlowLayoutPanel { AutoSize = true };
     }
 
     public class TStatusBar : TWinControl

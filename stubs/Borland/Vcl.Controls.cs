@@ -144,8 +144,6 @@ namespace Borland.Vcl.Controls
         protected internal virtual void SetParentControl(SWF.Control p)
         {
             Ctl.Parent = p;
-            // Later children are aligned inside earlier ones, as the VCL aligns in creation order.
-            if (p != null) Ctl.BringToFront();
         }
 
         public string Caption { get => Ctl.Text; set => Ctl.Text = value ?? ""; }
@@ -180,6 +178,8 @@ namespace Borland.Vcl.Controls
                 Ctl.Dock = value == TAlign.alTop ? SWF.DockStyle.Top : value == TAlign.alBottom ? SWF.DockStyle.Bottom
                     : value == TAlign.alLeft ? SWF.DockStyle.Left : value == TAlign.alRight ? SWF.DockStyle.Right
                     : value == TAlign.alClient ? SWF.DockStyle.Fill : SWF.DockStyle.None;
+                // Later aligned controls go inside earlier ones, as the VCL aligns in creation order.
+                if (value != TAlign.alNone) Ctl.BringToFront();
             }
         }
 
