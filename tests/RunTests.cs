@@ -90,7 +90,8 @@ static class Scripts
     public static void Type(SWF.Control c, string name, string text)
     {
         foreach (SWF.Control child in c.Controls)
-            if (child.Tag is Borland.Vcl.Classes.TComponent t && t.Name == name) child.Text = text;
+            if (child.Tag is Borland.Vcl.Classes.TComponent t && t.Name == name)
+                if (child is SWF.CheckBox box) box.Checked = text == "TRUE"; else child.Text = text;
     }
 }
 
@@ -104,6 +105,10 @@ public class RunTests
     Left = 8
     Top = 8
     Width = 200
+  end
+  object AGREE: TCheckBox
+    Left = 210
+    Top = 8
   end
   object Back: TButton
     Left = 8
@@ -139,7 +144,7 @@ end";
             Scripts.AnswerDialogs(
                 f => { captions.Add(f.Text); Ui.Click(f, "Next >"); },
                 f => { captions.Add(f.Text); Ui.Click(f, "< Back"); },
-                f => { captions.Add(f.Text); Scripts.Type(f, "NAME", "typed"); Ui.Click(f, "Next >"); },
+                f => { captions.Add(f.Text); Scripts.Type(f, "NAME", "typed"); Scripts.Type(f, "AGREE", "TRUE"); Ui.Click(f, "Next >"); },
                 f => { captions.Add(f.Text); Ui.Click(f, "Next >"); });
             Scripts.Run();
             Assert.Equal("3", Scripts.Var("N"));
@@ -148,7 +153,7 @@ end";
             // Back returns to the loop's first dialog; the page variable keeps its last value.
             Assert.Equal(new[] { "first of Test Title", "second of Test Title", "second of Test Title", "second of Test Title" }, captions);
             Assert.Equal("NEXT", Scripts.Var("WIZARD"));
-            Assert.Equal("typed", Scripts.Var("NAME"));
+            Assert.Equal(new[] { "typed", "TRUE" }, new[] { Scripts.Var("NAME"), Scripts.Var("AGREE") });
             // The dialog that is not modal was shown (no answer yet) and hidden again.
             Assert.Null(Scripts.Var("SHOWN"));
             Assert.DoesNotContain(SWF.Application.OpenForms.Cast<SWF.Form>(), f => f.Visible && f.Text.StartsWith("second"));
@@ -296,6 +301,9 @@ end";
         try
         {
             File.WriteAllText(dir + "/inside.txt", "from the block");
+            // Offline content of the uncompressed build, beside its package.
+            Directory.CreateDirectory(dir + "/Release/Uncompressed/data/offline/sub");
+            File.WriteAllText(dir + "/Release/Uncompressed/data/offline/sub/off.txt", "offline");
             System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("7zz", "a -bso0 block.7zip inside.txt") { WorkingDirectory = dir, UseShellExecute = false }).WaitForExit();
             byte[] archive = File.ReadAllBytes(dir + "/block.7zip");
             // The first request fails, so the download is tried again from the retry dialog.
@@ -326,7 +334,7 @@ end";
             Scripts.Open(dir, null, null, "Set Variable:\"SET\",\"yes\"",
                 "Run Program:\"/bin/sh\",\"TRUE\",\"-c \"\"echo ran > '" + dir + "/out.txt'; exit 3\"\"\",\"TRUE\",\"CODE\"",
                 "Script Test Check:\"TRUE,SET\",\"libplugin.so\\libplugin.so\"", "Script Test Check:\"FALSE,UNSET\",\"libplugin.so\\libplugin.so\"",
-                "Web Media Block:\"BLOCK\",\"" + url + "block.7zip\",\"FALSE\"");
+                "Web Media Block:\"BLOCK\",\"" + url + "block.7zip\",\"FALSE\"", "Web Media Block:\"\",\"\",\"FALSE\"");
             bool retried = false;
             Ui.When(uRetryDownload.Unit.miaProxy, f => { retried = true; f.BitBtn1.PerformClick(); });
             Scripts.Run();
@@ -335,6 +343,7 @@ end";
             Assert.Equal(new[] { "TRUE", "FALSE" }, new[] { Scripts.Var("SET"), Scripts.Var("UNSET") });
             Assert.True(retried);
             Assert.Equal("from the block", File.ReadAllText(media + "/BLOCK/inside.txt"));
+            Assert.Equal("offline", File.ReadAllText(media + "/OFFLINE/sub/off.txt"));
         }
         finally
         {

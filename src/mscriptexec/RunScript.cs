@@ -474,8 +474,8 @@ namespace mscriptexec
 
 		/// <summary>
 		/// Shows a dialog of the project, read from its layout (&lt;dialog&gt;.dfm in the project
-		/// folder). Its text boxes show and set the variables named like them, its labels show
-		/// variables' values. A button ends it: the button's name in upper case (its caption when it
+		/// folder). Its text boxes, check boxes and radio buttons show and set the variables named
+		/// like them (TRUE or FALSE for a box or button), its labels show variables' values. A button ends it: the button's name in upper case (its caption when it
 		/// has no name), for example NEXT, BACK or CANCEL, goes into the step's variable; closing
 		/// the window gives CANCEL. A dialog that is not modal stays on screen while the script
 		/// goes on, until Hide Dialog or the next dialog.
@@ -493,6 +493,8 @@ namespace mscriptexec
 			{
 				TComponent C = Form.get_Components(i);
 				if (C is TCustomEdit && VarIndex(C.Name) != -1) ((TCustomEdit)C).Text = GetVar(C.Name);
+				if (C is TCheckBox && VarIndex(C.Name) != -1) ((TCheckBox)C).Checked = StrToBool(GetVar(C.Name));
+				if (C is TRadioButton && VarIndex(C.Name) != -1) ((TRadioButton)C).Checked = StrToBool(GetVar(C.Name));
 				if (C is TLabel) ((TLabel)C).Caption = Expand(((TLabel)C).Caption);
 				if (C is TButton)
 					((TButton)C).OnClick = Sender =>
@@ -523,7 +525,12 @@ namespace mscriptexec
 		static void ReadEdits(TForm Form)
 		{
 			for (int i = 0; i < Form.ComponentCount; i++)
-				if (Form.get_Components(i) is TCustomEdit) SetVar(Form.get_Components(i).Name, ((TCustomEdit)Form.get_Components(i)).Text);
+			{
+				TComponent C = Form.get_Components(i);
+				if (C is TCustomEdit) SetVar(C.Name, ((TCustomEdit)C).Text);
+				if (C is TCheckBox) SetVar(C.Name, BoolToStr(((TCheckBox)C).Checked));
+				if (C is TRadioButton) SetVar(C.Name, BoolToStr(((TRadioButton)C).Checked));
+			}
 		}
 
 		/// <summary>Takes the dialog that is not modal off the screen, keeping what was typed in it.</summary>
