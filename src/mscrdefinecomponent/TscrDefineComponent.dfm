@@ -1,54 +1,57 @@
 object scrDefineComponent: TscrDefineComponent
-  Left = 200
-  Top = 120
   BorderStyle = bsDialog
   Caption = 'Define Component'
-  ClientWidth = 353
-  ClientHeight = 219
+  ClientWidth = 377
+  ClientHeight = 229
   Position = poScreenCenter
   OnShow = FormShow
   object Label1: TLabel
     Left = 8
     Top = 8
-    Caption = 'Label1:'
+    Caption = 'Component &name:'
   end
   object ComponentName: TEdit
     Left = 8
     Top = 24
-    Width = 337
+    Width = 361
     Height = 21
+    TabOrder = 0
   end
   object Selection: TCheckBox
     Left = 8
     Top = 52
-    Width = 337
+    Width = 361
     Height = 17
-    Caption = 'Selection'
+    Caption = '&Selected by default'
+    TabOrder = 1
   end
   object Label2: TLabel
     Left = 8
-    Top = 74
-    Caption = 'Label2:'
+    Top = 76
+    Caption = '&Description:'
   end
   object Description: TMemo
     Left = 8
-    Top = 90
-    Width = 337
-    Height = 81
+    Top = 92
+    Width = 361
+    Height = 89
     ScrollBars = ssVertical
+    TabOrder = 2
   end
   object BitBtn1: TBitBtn
-    Left = 193
-    Top = 186
+    Left = 213
+    Top = 196
     Width = 75
     Height = 25
     Kind = bkOK
+    TabOrder = 3
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 186
+    Left = 294
+    Top = 196
     Width = 75
     Height = 25
     Kind = bkCancel
+    TabOrder = 4
   end
 end

@@ -1,35 +1,37 @@
 object scrGoToLabel: TscrGoToLabel
-  Left = 200
-  Top = 120
   BorderStyle = bsDialog
-  Caption = 'Go To Label'
-  ClientWidth = 353
-  ClientHeight = 93
+  Caption = 'GoTo Label'
+  ClientWidth = 377
+  ClientHeight = 97
   Position = poScreenCenter
   OnShow = FormShow
   object Label1: TLabel
     Left = 8
     Top = 8
-    Caption = 'Label1:'
+    Caption = 'Go to &label:'
   end
   object gLabel: TEdit
     Left = 8
     Top = 24
-    Width = 337
+    Width = 361
     Height = 21
+    TabOrder = 0
   end
   object BitBtn1: TBitBtn
-    Left = 193
-    Top = 60
+    Left = 213
+    Top = 64
     Width = 75
     Height = 25
     Kind = bkOK
+    Default = True
+    TabOrder = 1
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 60
+    Left = 294
+    Top = 64
     Width = 75
     Height = 25
     Kind = bkCancel
+    TabOrder = 2
   end
 end

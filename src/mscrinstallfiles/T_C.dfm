@@ -1,144 +1,165 @@
-object _C: T_C
-  Left = 200
-  Top = 120
+object scrInstallFiles: T_C
   BorderStyle = bsDialog
-  Caption = '_C'
-  ClientWidth = 353
-  ClientHeight = 501
+  Caption = 'Install Files'
+  ClientWidth = 377
+  ClientHeight = 257
   Position = poScreenCenter
   OnShow = FormShow
   object Label1: TLabel
     Left = 8
     Top = 8
-    Caption = 'Label1:'
+    Caption = '&Source files (wildcards allowed):'
   end
   object Source: TEdit
     Left = 8
     Top = 24
-    Width = 337
+    Width = 329
     Height = 21
+    TabOrder = 0
   end
-  object Label2: TLabel
-    Left = 8
-    Top = 52
-    Caption = 'Label2:'
-  end
-  object Target: TEdit
-    Left = 8
-    Top = 68
-    Width = 337
-    Height = 21
+  object Button1: TButton
+    Left = 344
+    Top = 23
+    Width = 25
+    Height = 23
+    Caption = '...'
+    TabOrder = 1
+    OnClick = Button1Click
   end
   object Recursive: TCheckBox
     Left = 8
-    Top = 96
-    Width = 337
+    Top = 52
+    Width = 361
     Height = 17
-    Caption = 'Recursive'
+    Caption = 'Include su&bfolders'
+    TabOrder = 2
+  end
+  object Label2: TLabel
+    Left = 8
+    Top = 76
+    Caption = '&Install to folder:'
+  end
+  object Target: TEdit
+    Left = 8
+    Top = 92
+    Width = 361
+    Height = 21
+    TabOrder = 3
   end
   object GroupBox1: TGroupBox
     Left = 8
-    Top = 118
-    Width = 337
-    Height = 41
-  end
-  object ReadOnly: TCheckBox
-    Left = 8
-    Top = 166
-    Width = 337
-    Height = 17
-    Caption = 'Read Only'
-  end
-  object Hidden: TCheckBox
-    Left = 8
-    Top = 188
-    Width = 337
-    Height = 17
-    Caption = 'Hidden'
-  end
-  object System: TCheckBox
-    Left = 8
-    Top = 210
-    Width = 337
-    Height = 17
-    Caption = 'System'
+    Top = 124
+    Width = 110
+    Height = 89
+    Caption = 'Attributes'
+    TabOrder = 4
+    object ReadOnly: TCheckBox
+      Left = 8
+      Top = 20
+      Width = 98
+      Height = 17
+      Caption = '&Read-only'
+      TabOrder = 0
+    end
+    object Hidden: TCheckBox
+      Left = 8
+      Top = 42
+      Width = 98
+      Height = 17
+      Caption = '&Hidden'
+      TabOrder = 1
+    end
+    object System: TCheckBox
+      Left = 8
+      Top = 64
+      Width = 98
+      Height = 17
+      Caption = 'S&ystem'
+      TabOrder = 2
+    end
   end
   object GroupBox2: TGroupBox
-    Left = 8
-    Top = 232
-    Width = 337
-    Height = 41
-  end
-  object Vital: TCheckBox
-    Left = 8
-    Top = 280
-    Width = 337
-    Height = 17
-    Caption = 'Vital'
-  end
-  object Checksum: TCheckBox
-    Left = 8
-    Top = 302
-    Width = 337
-    Height = 17
-    Caption = 'Checksum'
-  end
-  object SelfReg: TCheckBox
-    Left = 8
-    Top = 324
-    Width = 337
-    Height = 17
-    Caption = 'Self Reg'
+    Left = 124
+    Top = 124
+    Width = 110
+    Height = 89
+    Caption = 'Installation'
+    TabOrder = 5
+    object Vital: TCheckBox
+      Left = 8
+      Top = 20
+      Width = 98
+      Height = 17
+      Caption = '&Vital'
+      TabOrder = 0
+    end
+    object Checksum: TCheckBox
+      Left = 8
+      Top = 42
+      Width = 98
+      Height = 17
+      Caption = '&Checksum'
+      TabOrder = 1
+    end
+    object SelfReg: TCheckBox
+      Left = 8
+      Top = 64
+      Width = 98
+      Height = 17
+      Caption = 'Self-re&gister'
+      TabOrder = 2
+    end
   end
   object GroupBox3: TGroupBox
-    Left = 8
-    Top = 346
-    Width = 337
-    Height = 41
-  end
-  object Shared: TCheckBox
-    Left = 8
-    Top = 394
-    Width = 337
-    Height = 17
-    Caption = 'Shared'
-  end
-  object Permanent: TCheckBox
-    Left = 8
-    Top = 416
-    Width = 337
-    Height = 17
-    Caption = 'Permanent'
-  end
-  object Overwrite: TCheckBox
-    Left = 8
-    Top = 438
-    Width = 337
-    Height = 17
-    Caption = 'Overwrite'
-  end
-  object Button1: TButton
-    Left = 113
-    Top = 468
-    Width = 75
-    Height = 25
-    Caption = 'Button1'
-    OnClick = Button1Click
+    Left = 240
+    Top = 124
+    Width = 129
+    Height = 89
+    Caption = 'Updates'
+    TabOrder = 6
+    object Shared: TCheckBox
+      Left = 8
+      Top = 20
+      Width = 117
+      Height = 17
+      Caption = 'Sh&ared'
+      TabOrder = 0
+    end
+    object Permanent: TCheckBox
+      Left = 8
+      Top = 42
+      Width = 117
+      Height = 17
+      Caption = '&Permanent'
+      TabOrder = 1
+    end
+    object Overwrite: TCheckBox
+      Left = 8
+      Top = 64
+      Width = 117
+      Height = 17
+      Caption = '&Never overwrite'
+      TabOrder = 2
+    end
   end
   object BitBtn1: TBitBtn
-    Left = 193
-    Top = 468
+    Left = 213
+    Top = 224
     Width = 75
     Height = 25
     Kind = bkOK
+    Default = True
+    TabOrder = 7
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 468
+    Left = 294
+    Top = 224
     Width = 75
     Height = 25
     Kind = bkCancel
+    TabOrder = 8
   end
   object OpenDialog: TOpenDialog
+    Title = 'Source File'
   end
 end

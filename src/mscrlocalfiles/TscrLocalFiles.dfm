@@ -1,82 +1,89 @@
 object scrLocalFiles: TscrLocalFiles
-  Left = 200
-  Top = 120
   BorderStyle = bsDialog
-  Caption = 'Local Files'
-  ClientWidth = 353
-  ClientHeight = 269
+  Caption = 'Copy/Move Local Files'
+  ClientWidth = 377
+  ClientHeight = 165
   Position = poScreenCenter
   OnShow = FormShow
   object Label1: TLabel
     Left = 8
     Top = 8
-    Caption = 'Label1:'
+    Caption = '&Source folder:'
   end
   object SourceFolder: TEdit
     Left = 8
     Top = 24
-    Width = 337
+    Width = 233
     Height = 21
+    TabOrder = 0
   end
   object Label2: TLabel
-    Left = 8
-    Top = 52
-    Caption = 'Label2:'
+    Left = 248
+    Top = 8
+    Caption = 'Source f&iles:'
   end
   object SourceFiles: TEdit
-    Left = 8
-    Top = 68
-    Width = 337
+    Left = 248
+    Top = 24
+    Width = 121
     Height = 21
+    TabOrder = 1
   end
   object Label3: TLabel
     Left = 8
-    Top = 96
-    Caption = 'Label3:'
+    Top = 52
+    Caption = '&Target folder:'
   end
   object TargetFolder: TEdit
     Left = 8
-    Top = 112
-    Width = 337
+    Top = 68
+    Width = 233
     Height = 21
+    TabOrder = 2
   end
   object Label4: TLabel
-    Left = 8
-    Top = 140
-    Caption = 'Label4:'
+    Left = 248
+    Top = 52
+    Caption = 'Target fi&les:'
   end
   object TargetFiles: TEdit
-    Left = 8
-    Top = 156
-    Width = 337
+    Left = 248
+    Top = 68
+    Width = 121
     Height = 21
+    TabOrder = 3
   end
   object CopyFiles: TRadioButton
     Left = 8
-    Top = 184
-    Width = 337
+    Top = 100
+    Width = 120
     Height = 17
-    Caption = 'Copy Files'
+    Caption = '&Copy'
+    TabOrder = 4
   end
   object MoveFiles: TRadioButton
-    Left = 8
-    Top = 206
-    Width = 337
+    Left = 136
+    Top = 100
+    Width = 120
     Height = 17
-    Caption = 'Move Files'
+    Caption = '&Move'
+    TabOrder = 5
   end
   object BitBtn1: TBitBtn
-    Left = 193
-    Top = 236
+    Left = 213
+    Top = 132
     Width = 75
     Height = 25
     Kind = bkOK
+    Default = True
+    TabOrder = 6
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 236
+    Left = 294
+    Top = 132
     Width = 75
     Height = 25
     Kind = bkCancel
+    TabOrder = 7
   end
 end

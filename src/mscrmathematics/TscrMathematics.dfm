@@ -1,68 +1,79 @@
 object scrMathematics: TscrMathematics
-  Left = 200
-  Top = 120
   BorderStyle = bsDialog
   Caption = 'Mathematics'
-  ClientWidth = 353
-  ClientHeight = 225
+  ClientWidth = 377
+  ClientHeight = 141
   Position = poScreenCenter
   OnShow = FormShow
   object Label1: TLabel
     Left = 8
     Top = 8
-    Caption = 'Label1:'
+    Caption = '&First operand:'
   end
   object Operand1: TEdit
     Left = 8
     Top = 24
-    Width = 337
+    Width = 145
     Height = 21
-  end
-  object Label2: TLabel
-    Left = 8
-    Top = 52
-    Caption = 'Label2:'
-  end
-  object Operand2: TEdit
-    Left = 8
-    Top = 68
-    Width = 337
-    Height = 21
+    TabOrder = 0
   end
   object Label3: TLabel
-    Left = 8
-    Top = 96
-    Caption = 'Label3:'
+    Left = 160
+    Top = 8
+    Caption = '&Operation:'
   end
   object Operation: TComboBox
-    Left = 8
-    Top = 112
-    Width = 337
+    Left = 160
+    Top = 24
+    Width = 57
     Height = 21
+    Style = csDropDownList
+    Items.Strings = (
+      '+'
+      '-'
+      '*'
+      '/')
+    TabOrder = 1
+  end
+  object Label2: TLabel
+    Left = 224
+    Top = 8
+    Caption = '&Second operand:'
+  end
+  object Operand2: TEdit
+    Left = 224
+    Top = 24
+    Width = 145
+    Height = 21
+    TabOrder = 2
   end
   object Label4: TLabel
     Left = 8
-    Top = 140
-    Caption = 'Label4:'
+    Top = 52
+    Caption = '&Variable to take the result:'
   end
   object Variable: TEdit
     Left = 8
-    Top = 156
-    Width = 337
+    Top = 68
+    Width = 361
     Height = 21
+    TabOrder = 3
   end
   object BitBtn1: TBitBtn
-    Left = 193
-    Top = 192
+    Left = 213
+    Top = 108
     Width = 75
     Height = 25
     Kind = bkOK
+    Default = True
+    TabOrder = 4
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 192
+    Left = 294
+    Top = 108
     Width = 75
     Height = 25
     Kind = bkCancel
+    TabOrder = 5
   end
 end

@@ -1,46 +1,49 @@
 object scrSetVariable: TscrSetVariable
-  Left = 200
-  Top = 120
   BorderStyle = bsDialog
   Caption = 'Set Variable'
-  ClientWidth = 353
-  ClientHeight = 137
+  ClientWidth = 377
+  ClientHeight = 141
   Position = poScreenCenter
   OnShow = FormShow
   object Label1: TLabel
     Left = 8
     Top = 8
-    Caption = 'Label1:'
+    Caption = '&Variable:'
   end
   object Variable: TComboBox
     Left = 8
     Top = 24
-    Width = 337
+    Width = 361
     Height = 21
+    TabOrder = 0
   end
   object Label2: TLabel
     Left = 8
     Top = 52
-    Caption = 'Label2:'
+    Caption = 'V&alue:'
   end
   object Value: TEdit
     Left = 8
     Top = 68
-    Width = 337
+    Width = 361
     Height = 21
+    TabOrder = 1
   end
   object BitBtn1: TBitBtn
-    Left = 193
-    Top = 104
+    Left = 213
+    Top = 108
     Width = 75
     Height = 25
     Kind = bkOK
+    Default = True
+    TabOrder = 2
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 104
+    Left = 294
+    Top = 108
     Width = 75
     Height = 25
     Kind = bkCancel
+    TabOrder = 3
   end
 end

@@ -1,71 +1,78 @@
 object scrWebMediaBlock: TscrWebMediaBlock
-  Left = 200
-  Top = 120
   BorderStyle = bsDialog
   Caption = 'Web Media Block'
-  ClientWidth = 353
-  ClientHeight = 175
+  ClientWidth = 377
+  ClientHeight = 217
   Position = poScreenCenter
   OnShow = FormShow
-  object Label1: TLabel
+  object Image1: TImage
     Left = 8
     Top = 8
-    Caption = 'Label1:'
+    Width = 32
+    Height = 32
   end
-  object Image1: TImage
-    Left = 352
+  object Label1: TLabel
+    WordWrap = True
+    Left = 48
     Top = 8
-    Width = 1
-    Height = 1
+    Width = 321
+    Height = 45
+    Caption = 'Files installed after this line are downloaded from the web media block named here. Leave the name empty for content shipped with the setup.'
   end
   object Bevel1: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
+    Left = 8
+    Top = 58
+    Width = 361
+    Height = 2
   end
   object Label2: TLabel
     Left = 8
-    Top = 24
-    Caption = 'Label2:'
+    Top = 68
+    Caption = '&Block name:'
   end
   object BlockName: TEdit
     Left = 8
-    Top = 40
-    Width = 337
+    Top = 84
+    Width = 361
     Height = 21
+    TabOrder = 0
     OnChange = BlockNameChange
   end
   object DownURLText: TLabel
     Left = 8
-    Top = 68
-    Caption = 'Down URLText:'
+    Top = 112
+    Caption = '&Download URL:'
   end
   object DownURL: TEdit
     Left = 8
-    Top = 84
-    Width = 337
+    Top = 128
+    Width = 361
     Height = 21
+    TabOrder = 1
   end
   object Skip: TCheckBox
     Left = 8
-    Top = 112
-    Width = 337
+    Top = 156
+    Width = 361
     Height = 17
-    Caption = 'Skip'
+    Caption = '&Exclude from the build'
+    TabOrder = 2
   end
   object BitBtn1: TBitBtn
-    Left = 193
-    Top = 142
+    Left = 213
+    Top = 184
     Width = 75
     Height = 25
     Kind = bkOK
+    Default = True
+    TabOrder = 3
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 142
+    Left = 294
+    Top = 184
     Width = 75
     Height = 25
     Kind = bkCancel
+    TabOrder = 4
   end
 end
