@@ -25,10 +25,6 @@ static class Scripts
         Ui.Start();
         Ui.Run(() =>
         {
-            // Get Folder Location and Get System Settings lines render through their dialogs' item
-            // lists; where a layout has no list yet, numbered items stand in.
-            foreach (var c in new[] { mscrgetfolderlocation.Unit.ScrGetFolderLocation.Folder, mscrgetsystemsettings.Unit.scrGetSystemSettings.Capability })
-                while (c.Items.Count < 53) c.Items.Add("Item " + c.Items.Count);
             mautomate.Unit.InitializeScript();
             foreach (string l in lines)
             {

@@ -19,10 +19,10 @@ namespace mscriptexec
 		static readonly Dictionary<string, int> TextPositions = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
 		static TForm ShownDialog;
 
-		// MessageBox steps: the icons and button sets by the index their dialog stores (Information,
+		// MessageBox steps: the icons and button sets by the index their dialog stores (none,
 		// Question, Warning, Error; Abort/Retry/Ignore, OK, OK/Cancel, Retry/Cancel, Yes/No,
 		// Yes/No/Cancel), and the answer by the button pressed.
-		static readonly int[] MessageIcons = { 0x40, 0x20, 0x30, 0x10 };
+		static readonly int[] MessageIcons = { 0, 0x20, 0x30, 0x10 };
 		static readonly int[] MessageButtons = { 2, 0, 1, 5, 4, 3 };
 		static readonly string[] Answers = { "", "OK", "CANCEL", "ABORT", "RETRY", "IGNORE", "YES", "NO" };
 
