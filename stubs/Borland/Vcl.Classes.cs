@@ -1,5 +1,6 @@
 // Stand-in for Borland's VCL for .NET runtime (Borland.Vcl.Classes): string lists, lists, file
-// streams, the component base and the queue that TThread.Synchronize hands calls through.
+// streams, the component base with the components it owns, reading a form layout from a file, and
+// the queue that TThread.Synchronize hands calls through.
 namespace Borland.Vcl.Classes
 {
     using System;
