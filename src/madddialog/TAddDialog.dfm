@@ -2,67 +2,74 @@ object AddDialog: TAddDialog
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = 'AddDialog'
-  ClientWidth = 353
-  ClientHeight = 165
+  Caption = 'Add Dialogs to Project'
+  ClientWidth = 400
+  ClientHeight = 170
   Position = poScreenCenter
   OnShow = FormShow
   OnCreate = FormCreate
   object Label1: TLabel
     Left = 8
     Top = 8
-    Caption = 'Label1:'
+    Caption = 'Copy dialogs into the project folder:'
   end
   object Auto: TRadioButton
     Left = 8
-    Top = 24
-    Width = 337
+    Top = 32
+    Width = 160
     Height = 17
-    Caption = 'Auto'
+    Caption = 'Every dialog of the theme'
+    Checked = True
     OnClick = AutoClick
+  end
+  object Themes: TComboBox
+    Left = 176
+    Top = 30
+    Width = 216
+    Height = 21
+    Style = csDropDownList
   end
   object Manual: TRadioButton
     Left = 8
-    Top = 46
-    Width = 337
+    Top = 68
+    Width = 300
     Height = 17
-    Caption = 'Manual'
+    Caption = 'One dialog file:'
+    OnClick = AutoClick
   end
   object SingleDialog: TEdit
-    Left = 8
-    Top = 68
-    Width = 337
+    Left = 26
+    Top = 90
+    Width = 286
     Height = 21
   end
-  object Themes: TComboBox
-    Left = 8
-    Top = 96
-    Width = 337
-    Height = 21
+  object BrowseSingleDialog: TButton
+    Left = 318
+    Top = 88
+    Width = 75
+    Height = 25
+    Caption = 'Browse...'
+    OnClick = BrowseSingleDialogClick
   end
   object OK: TBitBtn
-    Left = 113
-    Top = 132
+    Left = 237
+    Top = 136
     Width = 75
     Height = 25
     Kind = bkOK
     OnClick = OKClick
   end
   object BitBtn2: TBitBtn
-    Left = 193
-    Top = 132
+    Left = 318
+    Top = 136
     Width = 75
     Height = 25
     Kind = bkCancel
   end
-  object BrowseSingleDialog: TButton
-    Left = 273
-    Top = 132
-    Width = 75
-    Height = 25
-    Caption = 'Browse Single Dialog'
-    OnClick = BrowseSingleDialogClick
-  end
   object OpenDialog: TOpenDialog
+    DefaultExt = 'dfm'
+    Filter = 'Dialog layouts (*.dfm)|*.dfm'
+    Options = [ofHideReadOnly, ofFileMustExist, ofEnableSizing]
+    Title = 'Choose a Dialog'
   end
 end

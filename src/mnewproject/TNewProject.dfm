@@ -2,170 +2,158 @@ object NewProject: TNewProject
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = 'NewProject'
-  ClientWidth = 353
-  ClientHeight = 1231
+  Caption = 'New Project'
+  ClientWidth = 480
+  ClientHeight = 430
   Position = poScreenCenter
   OnShow = FormShow
   OnCreate = FormCreate
-  object PageControl: TPageControl
+  object Label6: TLabel
     Left = 8
     Top = 8
-    Width = 337
-    Height = 41
+    Caption = 'Choose what to create:'
   end
-  object TabSheet1: TTabSheet
+  object PageControl: TPageControl
     Left = 8
-    Top = 56
-    Width = 337
-    Height = 41
+    Top = 26
+    Width = 464
+    Height = 176
+    object AllX: TTabSheet
+      Caption = 'All'
+      object Panel4: TPanel
+        Align = alClient
+        BevelOuter = bvNone
+        object All: TListView
+          Align = alClient
+          ReadOnly = True
+          LargeImages = ImageList
+          OnChange = WizardsChange
+          OnDblClick = AllDblClick
+        end
+      end
+    end
+    object TabSheet1: TTabSheet
+      Caption = 'Wizards'
+      object Panel1: TPanel
+        Align = alClient
+        BevelOuter = bvNone
+        object Wizards: TListView
+          Align = alClient
+          ReadOnly = True
+          LargeImages = ImageList
+          OnChange = WizardsChange
+          OnDblClick = AllDblClick
+        end
+      end
+    end
+    object TabSheet2: TTabSheet
+      Caption = 'Templates'
+      object Panel2: TPanel
+        Align = alClient
+        BevelOuter = bvNone
+        object Templates: TListView
+          Align = alClient
+          ReadOnly = True
+          LargeImages = ImageList
+          OnChange = WizardsChange
+          OnDblClick = AllDblClick
+        end
+      end
+    end
+    object TabSheet3: TTabSheet
+      Caption = 'Plug-Ins'
+      object Panel3: TPanel
+        Align = alClient
+        BevelOuter = bvNone
+        object PlugIns: TListView
+          Align = alClient
+          ReadOnly = True
+          LargeImages = ImageList
+          OnChange = WizardsChange
+          OnDblClick = AllDblClick
+        end
+      end
+    end
   end
-  object TabSheet2: TTabSheet
+  object GroupBox1: TGroupBox
     Left = 8
-    Top = 104
-    Width = 337
-    Height = 41
-  end
-  object TabSheet3: TTabSheet
-    Left = 8
-    Top = 152
-    Width = 337
-    Height = 41
+    Top = 208
+    Width = 464
+    Height = 64
+    Caption = 'Description'
+    object Hints: TLabel
+      Left = 8
+      Top = 18
+      Width = 448
+      Height = 40
+      WordWrap = True
+    end
   end
   object Label1: TLabel
     Left = 8
-    Top = 200
-    Caption = 'Label1:'
+    Top = 282
+    Caption = 'Project name:'
   end
   object ProjectName: TEdit
-    Left = 8
-    Top = 216
-    Width = 337
+    Left = 112
+    Top = 278
+    Width = 360
     Height = 21
   end
   object Label2: TLabel
     Left = 8
-    Top = 244
-    Caption = 'Label2:'
+    Top = 312
+    Caption = 'Project folder:'
   end
   object ProjectFolder: TEdit
-    Left = 8
-    Top = 260
-    Width = 337
+    Left = 112
+    Top = 308
+    Width = 279
     Height = 21
   end
+  object Button1: TButton
+    Left = 397
+    Top = 306
+    Width = 75
+    Height = 25
+    Caption = 'Browse...'
+    OnClick = Button1Click
+  end
   object Subfolder: TCheckBox
-    Left = 8
-    Top = 288
-    Width = 337
+    Left = 112
+    Top = 336
+    Width = 360
     Height = 17
-    Caption = 'Subfolder'
+    Caption = 'Create a subfolder named after the project'
   end
   object Label3: TLabel
-    Left = 8
-    Top = 310
-    Caption = 'Label3:'
+    Left = 112
+    Top = 356
+    Caption = 'The project files are written into the folder shown above,'
   end
   object Label4: TLabel
-    Left = 8
-    Top = 326
-    Caption = 'Label4:'
+    Left = 112
+    Top = 372
+    Caption = 'or into its subfolder of the project''s name when that box is checked.'
   end
   object Label5: TLabel
     Left = 8
-    Top = 342
-    Caption = 'Label5:'
-  end
-  object AllX: TTabSheet
-    Left = 8
-    Top = 358
-    Width = 337
-    Height = 41
-  end
-  object Label6: TLabel
-    Left = 8
-    Top = 406
-    Caption = 'Label6:'
-  end
-  object GroupBox1: TGroupBox
-    Left = 8
-    Top = 422
-    Width = 337
-    Height = 41
-  end
-  object Hints: TLabel
-    Left = 8
-    Top = 470
-    Caption = 'Hints:'
-  end
-  object Panel1: TPanel
-    Left = 8
-    Top = 486
-    Width = 337
-    Height = 41
-  end
-  object Wizards: TListView
-    Left = 8
-    Top = 534
-    Width = 337
-    Height = 121
-    OnChange = WizardsChange
-  end
-  object Panel2: TPanel
-    Left = 8
-    Top = 662
-    Width = 337
-    Height = 41
-  end
-  object Templates: TListView
-    Left = 8
-    Top = 710
-    Width = 337
-    Height = 121
-  end
-  object Panel3: TPanel
-    Left = 8
-    Top = 838
-    Width = 337
-    Height = 41
-  end
-  object PlugIns: TListView
-    Left = 8
-    Top = 886
-    Width = 337
-    Height = 121
-  end
-  object Panel4: TPanel
-    Left = 8
-    Top = 1014
-    Width = 337
-    Height = 41
-  end
-  object All: TListView
-    Left = 8
-    Top = 1062
-    Width = 337
-    Height = 121
-    OnDblClick = AllDblClick
-  end
-  object Button1: TButton
-    Left = 113
-    Top = 1198
-    Width = 75
-    Height = 25
-    Caption = 'Button1'
-    OnClick = Button1Click
+    Top = 402
+    Caption = 'An existing folder is emptied first.'
   end
   object OK: TBitBtn
-    Left = 193
-    Top = 1198
+    Left = 316
+    Top = 397
     Width = 75
     Height = 25
+    Default = True
     Kind = bkOK
+    ModalResult = mrNone
+    OnClick = AllDblClick
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 1198
+    Left = 397
+    Top = 397
     Width = 75
     Height = 25
     Kind = bkCancel

@@ -1,808 +1,957 @@
-object _J: T_J
+object Wizard: T_J
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = '_J'
-  ClientWidth = 353
-  ClientHeight = 2539
+  Caption = 'Project Wizard'
+  ClientWidth = 640
+  ClientHeight = 420
   Position = poScreenCenter
   OnShow = FormShow
   OnCreate = FormCreate
   OnCloseQuery = FormCloseQuery
-  object Notebook: TNotebook
-    Left = 8
-    Top = 8
-    Width = 337
-    Height = 41
-    OnPageChanged = NotebookPageChanged
-  end
   object ListPanel: TPanel
-    Left = 8
-    Top = 56
-    Width = 337
-    Height = 41
-  end
-  object ListView: TListView
-    Items.Strings = (
-      'Back'
-      'Application'
-      'Requirements'
-      'Features'
-      'Files'
-      'Shortcuts'
-      'Registry'
-      'Dialogs'
-      'Build'
-      'Next')
-    Left = 8
-    Top = 104
-    Width = 337
-    Height = 121
-    OnChange = ListViewChange
-  end
-  object Label1: TLabel
-    Left = 8
-    Top = 232
-    Caption = 'Label1:'
-  end
-  object Label2: TLabel
-    Left = 8
-    Top = 248
-    Caption = 'Label2:'
-  end
-  object ProductName: TEdit
-    Left = 8
-    Top = 264
-    Width = 337
-    Height = 21
-  end
-  object Label3: TLabel
-    Left = 8
-    Top = 292
-    Caption = 'Label3:'
-  end
-  object Manufacturer: TEdit
-    Left = 8
-    Top = 308
-    Width = 337
-    Height = 21
-  end
-  object Label4: TLabel
-    Left = 8
-    Top = 336
-    Caption = 'Label4:'
-  end
-  object Copyright: TEdit
-    Left = 8
-    Top = 352
-    Width = 337
-    Height = 21
-  end
-  object Label5: TLabel
-    Left = 8
-    Top = 380
-    Caption = 'Label5:'
-  end
-  object Website: TEdit
-    Left = 8
-    Top = 396
-    Width = 337
-    Height = 21
-  end
-  object Label7: TLabel
-    Left = 8
-    Top = 424
-    Caption = 'Label7:'
-  end
-  object Version: TEdit
-    Left = 8
-    Top = 440
-    Width = 337
-    Height = 21
-  end
-  object Label8: TLabel
-    Left = 8
-    Top = 468
-    Caption = 'Label8:'
-  end
-  object Image1: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Image2: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Image3: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label10: TLabel
-    Left = 8
-    Top = 484
-    Caption = 'Label10:'
-  end
-  object Bevel2: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label11: TLabel
-    Left = 8
-    Top = 500
-    Caption = 'Label11:'
-  end
-  object MinimumOS: TComboBox
-    Left = 8
-    Top = 516
-    Width = 337
-    Height = 21
-  end
-  object Label9: TLabel
-    Left = 8
-    Top = 544
-    Caption = 'Label9:'
-  end
-  object MinimumIE: TComboBox
-    Left = 8
-    Top = 560
-    Width = 337
-    Height = 21
-  end
-  object Label13: TLabel
-    Left = 8
-    Top = 588
-    Caption = 'Label13:'
-  end
-  object MinimumMem: TComboBox
-    Left = 8
-    Top = 604
-    Width = 337
-    Height = 21
-  end
-  object Label14: TLabel
-    Left = 8
-    Top = 632
-    Caption = 'Label14:'
-  end
-  object MinimumRes: TComboBox
-    Left = 8
-    Top = 648
-    Width = 337
-    Height = 21
-  end
-  object Label15: TLabel
-    Left = 8
-    Top = 676
-    Caption = 'Label15:'
-  end
-  object msi20: TCheckBox
-    Left = 8
-    Top = 692
-    Width = 337
-    Height = 17
-    Caption = 'msi20'
-  end
-  object dotNET: TCheckBox
-    Left = 8
-    Top = 714
-    Width = 337
-    Height = 17
-    Caption = 'dot NET'
-    OnClick = dotNETClick
-  end
-  object JSharp: TCheckBox
-    Left = 8
-    Top = 736
-    Width = 337
-    Height = 17
-    Caption = 'JSharp'
-    OnClick = JSharpClick
-  end
-  object Image4: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label12: TLabel
-    Left = 8
-    Top = 758
-    Caption = 'Label12:'
-  end
-  object Image5: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label17: TLabel
-    Left = 8
-    Top = 774
-    Caption = 'Label17:'
-  end
-  object Bevel3: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Features: TTreeView
-    Items.Strings = (
-      'All Features'
-      ' Default')
-    Left = 8
-    Top = 790
-    Width = 337
-    Height = 121
-    OnEditing = FeaturesEditing
-  end
-  object Image6: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label16: TLabel
-    Left = 8
-    Top = 918
-    Caption = 'Label16:'
-  end
-  object Image7: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label20: TLabel
-    Left = 8
-    Top = 934
-    Caption = 'Label20:'
-  end
-  object Bevel4: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Image8: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label22: TLabel
-    Left = 8
-    Top = 950
-    Caption = 'Label22:'
-  end
-  object Files: TListView
-    Left = 8
-    Top = 966
-    Width = 337
-    Height = 121
-  end
-  object Folders: TTreeView
-    Left = 8
-    Top = 1094
-    Width = 337
-    Height = 121
-    OnChange = FoldersChange
-  end
-  object FilesFeatures: TComboBoxEx
-    Left = 8
-    Top = 1222
-    Width = 337
-    Height = 21
-    OnChange = FilesFeaturesChange
-  end
-  object Label24: TLabel
-    Left = 8
-    Top = 1250
-    Caption = 'Label24:'
-  end
-  object Bevel5: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Image9: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Image10: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label26: TLabel
-    Left = 8
-    Top = 1266
-    Caption = 'Label26:'
-  end
-  object Shortcuts: TListView
-    Left = 8
-    Top = 1282
-    Width = 337
-    Height = 121
-    OnChange = ShortcutsChange
-    OnEdited = ShortcutsEdited
-  end
-  object StartMenu: TCheckBox
-    Left = 8
-    Top = 1410
-    Width = 337
-    Height = 17
-    Caption = 'Start Menu'
-    OnClick = StartMenuClick
-  end
-  object Desktop: TCheckBox
-    Left = 8
-    Top = 1432
-    Width = 337
-    Height = 17
-    Caption = 'Desktop'
-    OnClick = DesktopClick
-  end
-  object FileType: TCheckBox
-    Left = 8
-    Top = 1454
-    Width = 337
-    Height = 17
-    Caption = 'File Type'
-    OnClick = FileTypeClick
-  end
-  object FileTypeText: TEdit
-    Left = 8
-    Top = 1476
-    Width = 337
-    Height = 21
-    OnChange = FileTypeTextChange
-  end
-  object Image11: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label27: TLabel
-    Left = 8
-    Top = 1504
-    Caption = 'Label27:'
-  end
-  object Bevel6: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Image13: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label31: TLabel
-    Left = 8
-    Top = 1520
-    Caption = 'Label31:'
-  end
-  object Bevel7: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object RegFeatures: TComboBoxEx
-    Left = 8
-    Top = 1536
-    Width = 337
-    Height = 21
-    OnChange = RegFeaturesChange
-  end
-  object RegKeys: TTreeView
-    Left = 8
-    Top = 1564
-    Width = 337
-    Height = 121
-    OnChange = RegKeysChange
-    OnEditing = RegKeysEditing
-    OnEdited = RegKeysEdited
-  end
-  object RegValues: TListView
-    Left = 8
-    Top = 1692
-    Width = 337
-    Height = 121
-    OnDblClick = RegValuesDblClick
-  end
-  object Label34: TLabel
-    Left = 8
-    Top = 1820
-    Caption = 'Label34:'
-  end
-  object Image14: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label23: TLabel
-    Left = 8
-    Top = 1836
-    Caption = 'Label23:'
-  end
-  object Label28: TLabel
-    Left = 8
-    Top = 1852
-    Caption = 'Label28:'
-  end
-  object Image12: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label29: TLabel
-    Left = 8
-    Top = 1868
-    Caption = 'Label29:'
-  end
-  object Theme: TComboBox
-    Left = 8
-    Top = 1884
-    Width = 337
-    Height = 21
-    OnChange = ThemeChange
-  end
-  object GroupBox1: TGroupBox
-    Left = 8
-    Top = 1912
-    Width = 337
-    Height = 41
-  end
-  object DlgPreview: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Image15: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label35: TLabel
-    Left = 8
-    Top = 1960
-    Caption = 'Label35:'
-  end
-  object Bevel8: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Image16: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label37: TLabel
-    Left = 8
-    Top = 1976
-    Caption = 'Label37:'
-  end
-  object Image17: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object CDBuild: TRadioButton
-    Left = 8
-    Top = 1992
-    Width = 337
-    Height = 17
-    Caption = 'CDBuild'
-  end
-  object Label30: TLabel
-    Left = 8
-    Top = 2014
-    Caption = 'Label30:'
-  end
-  object Image18: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object SFXBuild: TRadioButton
-    Left = 8
-    Top = 2030
-    Width = 337
-    Height = 17
-    Caption = 'SFXBuild'
-  end
-  object Label38: TLabel
-    Left = 8
-    Top = 2052
-    Caption = 'Label38:'
-  end
-  object Image19: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object WebBuild: TRadioButton
-    Left = 8
-    Top = 2068
-    Width = 337
-    Height = 17
-    Caption = 'Web Build'
-  end
-  object Label39: TLabel
-    Left = 8
-    Top = 2090
-    Caption = 'Label39:'
-  end
-  object Label36: TLabel
-    Left = 8
-    Top = 2106
-    Caption = 'Label36:'
-  end
-  object CustomBuild: TCheckBox
-    Left = 8
-    Top = 2122
-    Width = 337
-    Height = 17
-    Caption = 'Custom Build'
-  end
-  object BuildFolder: TEdit
-    Left = 8
-    Top = 2144
-    Width = 337
-    Height = 21
-  end
-  object BuildNow: TCheckBox
-    Left = 8
-    Top = 2172
-    Width = 337
-    Height = 17
-    Caption = 'Build Now'
-  end
-  object Bevel1: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Maintenance: TRadioButton
-    Left = 8
-    Top = 2194
-    Width = 337
-    Height = 17
-    Caption = 'Maintenance'
-  end
-  object Uninstall: TRadioButton
-    Left = 8
-    Top = 2216
-    Width = 337
-    Height = 17
-    Caption = 'Uninstall'
-  end
-  object WarnPanel: TPanel
-    Left = 8
-    Top = 2238
-    Width = 337
-    Height = 41
-  end
-  object Image20: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label6: TLabel
-    Left = 8
-    Top = 2286
-    Caption = 'Label6:'
-  end
-  object DirectX: TCheckBox
-    Left = 8
-    Top = 2302
-    Width = 337
-    Height = 17
-    Caption = 'Direct X'
-    OnClick = DirectXClick
-  end
-  object MDAC: TCheckBox
-    Left = 8
-    Top = 2324
-    Width = 337
-    Height = 17
-    Caption = 'MDAC'
-  end
-  object VB: TCheckBox
-    Left = 8
-    Top = 2346
-    Width = 337
-    Height = 17
-    Caption = 'VB'
-  end
-  object VC: TCheckBox
-    Left = 8
-    Top = 2368
-    Width = 337
-    Height = 17
-    Caption = 'VC'
-  end
-  object CustomPanel: TPanel
-    Left = 8
-    Top = 2390
-    Width = 337
-    Height = 41
-  end
-  object Label18: TLabel
-    Left = 8
-    Top = 2438
-    Caption = 'Label18:'
-  end
-  object CustomSetup: TRadioButton
-    Left = 8
-    Top = 2454
-    Width = 337
-    Height = 17
-    Caption = 'Custom Setup'
-  end
-  object SingleSetup: TRadioButton
-    Left = 8
-    Top = 2476
-    Width = 337
-    Height = 17
-    Caption = 'Single Setup'
-  end
-  object NewFeature: TBitBtn
-    Left = -927
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'New Feature'
-    OnClick = NewFeatureClick
-  end
-  object RenameFeature: TBitBtn
-    Left = -847
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Rename Feature'
-    OnClick = RenameFeatureClick
-  end
-  object DeleteFeature: TBitBtn
-    Left = -767
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Delete Feature'
-    OnClick = DeleteFeatureClick
-  end
-  object AddFiles: TBitBtn
-    Left = -687
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Add Files'
-    OnClick = AddFilesClick
-  end
-  object AddFolder: TBitBtn
-    Left = -607
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Add Folder'
-    OnClick = AddFolderClick
-  end
-  object NewIcon: TBitBtn
-    Left = -527
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'New Icon'
-    OnClick = NewIconClick
-  end
-  object RenameIcon: TBitBtn
-    Left = -447
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Rename Icon'
-    OnClick = RenameIconClick
-  end
-  object DeleteIcon: TBitBtn
-    Left = -367
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Delete Icon'
-    OnClick = DeleteIconClick
-  end
-  object NewRegVal: TBitBtn
-    Left = -287
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'New Reg Val'
-    OnClick = NewRegValClick
-  end
-  object DelRegVal: TBitBtn
-    Left = -207
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Del Reg Val'
-    OnClick = DelRegValClick
-  end
-  object BitBtn9: TBitBtn
-    Left = -127
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Bit Btn9'
-    OnClick = BitBtn9Click
-  end
-  object BuildFolderBrowse: TBitBtn
-    Left = -47
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Build Folder Browse'
-    OnClick = BuildFolderBrowseClick
-  end
-  object DeleteFiles: TBitBtn
-    Left = 33
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Delete Files'
-    OnClick = DeleteFilesClick
-  end
-  object NewRegKey: TBitBtn
-    Left = 113
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'New Reg Key'
-    OnClick = NewRegKeyClick
-  end
-  object DelRegKey: TBitBtn
-    Left = 193
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Del Reg Key'
-    OnClick = DelRegKeyClick
-  end
-  object RenRegVal: TBitBtn
-    Left = 273
-    Top = 2506
-    Width = 75
-    Height = 25
-    Caption = 'Ren Reg Val'
-    OnClick = RenRegValClick
+    Width = 112
+    Align = alLeft
+    BevelOuter = bvNone
+    object ListView: TListView
+      Align = alClient
+      ReadOnly = True
+      LargeImages = ImageList
+      Items.Strings = (
+        'Back'
+        'Application'
+        'Requirements'
+        'Features'
+        'Files'
+        'Shortcuts'
+        'Registry'
+        'Dialogs'
+        'Build'
+        'Next')
+      OnChange = ListViewChange
+    end
+  end
+  object Notebook: TNotebook
+    Left = 112
+    Width = 528
+    Align = alClient
+    OnPageChanged = NotebookPageChanged
+    object TPage
+      Caption = 'Application'
+      object Image1: TImage
+        Left = 8
+        Top = 8
+        Width = 32
+        Height = 32
+      end
+      object Label1: TLabel
+        Left = 48
+        Top = 16
+        Caption = 'Describe the application this setup installs.'
+      end
+      object Image3: TImage
+        Left = 488
+        Top = 8
+        Width = 32
+        Height = 32
+      end
+      object Bevel1: TBevel
+        Left = 8
+        Top = 48
+        Width = 512
+        Height = 2
+      end
+      object Label2: TLabel
+        Left = 16
+        Top = 68
+        Caption = 'Product name:'
+      end
+      object ProductName: TEdit
+        Left = 140
+        Top = 64
+        Width = 360
+        Height = 21
+      end
+      object Label7: TLabel
+        Left = 16
+        Top = 100
+        Caption = 'Version:'
+      end
+      object Version: TEdit
+        Left = 140
+        Top = 96
+        Width = 120
+        Height = 21
+      end
+      object Label3: TLabel
+        Left = 16
+        Top = 132
+        Caption = 'Manufacturer:'
+      end
+      object Manufacturer: TEdit
+        Left = 140
+        Top = 128
+        Width = 360
+        Height = 21
+      end
+      object Label4: TLabel
+        Left = 16
+        Top = 164
+        Caption = 'Copyright:'
+      end
+      object Copyright: TEdit
+        Left = 140
+        Top = 160
+        Width = 360
+        Height = 21
+      end
+      object Label5: TLabel
+        Left = 16
+        Top = 196
+        Caption = 'Web site:'
+      end
+      object Website: TEdit
+        Left = 140
+        Top = 192
+        Width = 360
+        Height = 21
+      end
+      object Image2: TImage
+        Left = 8
+        Top = 236
+        Width = 32
+        Height = 32
+      end
+      object Label8: TLabel
+        Left = 48
+        Top = 240
+        Width = 460
+        Height = 40
+        WordWrap = True
+        Caption = 
+          'The web site is where a web build downloads the features and the' +
+          ' runtimes the target computer lacks.'
+      end
+    end
+    object TPage
+      Caption = 'Requirements'
+      object Image4: TImage
+        Left = 8
+        Top = 8
+        Width = 32
+        Height = 32
+      end
+      object Label10: TLabel
+        Left = 48
+        Top = 16
+        Caption = 'Choose what the target computer must have.'
+      end
+      object Bevel2: TBevel
+        Left = 8
+        Top = 48
+        Width = 512
+        Height = 2
+      end
+      object Label11: TLabel
+        Left = 16
+        Top = 68
+        Caption = 'Minimum operating system:'
+      end
+      object MinimumOS: TComboBox
+        Left = 200
+        Top = 64
+        Width = 300
+        Height = 21
+        Style = csDropDownList
+        Items.Strings = (
+          'No check'
+          'Windows 95'
+          'Windows 98'
+          'Windows 98 SE'
+          'Windows ME'
+          'Windows NT 4.0'
+          'Windows 2000'
+          'Windows XP'
+          'Windows Server 2003'
+          'Windows NT 3.51'
+          'Windows NT family')
+      end
+      object Label9: TLabel
+        Left = 16
+        Top = 100
+        Caption = 'Minimum browser:'
+      end
+      object MinimumIE: TComboBox
+        Left = 200
+        Top = 96
+        Width = 300
+        Height = 21
+        Style = csDropDownList
+        Items.Strings = (
+          'No check'
+          'Internet Explorer 3.0'
+          'Internet Explorer 3.01'
+          'Internet Explorer 3.02'
+          'Internet Explorer 4.0'
+          'Internet Explorer 4.01'
+          'Internet Explorer 4.01 SP1'
+          'Internet Explorer 4.01 SP2'
+          'Internet Explorer 5.0'
+          'Internet Explorer 5.01'
+          'Internet Explorer 5.01 SP1'
+          'Internet Explorer 5.01 SP2'
+          'Internet Explorer 5.5'
+          'Internet Explorer 5.5 SP1'
+          'Internet Explorer 5.5 SP2'
+          'Internet Explorer 6.0'
+          'Internet Explorer 6.0 SP1')
+      end
+      object Label13: TLabel
+        Left = 16
+        Top = 132
+        Caption = 'Minimum memory:'
+      end
+      object MinimumMem: TComboBox
+        Left = 200
+        Top = 128
+        Width = 300
+        Height = 21
+        Style = csDropDownList
+        Items.Strings = (
+          'No check'
+          '16 MB of memory'
+          '32 MB of memory'
+          '64 MB of memory'
+          '128 MB of memory'
+          '256 MB of memory'
+          '512 MB of memory'
+          '1024 MB of memory')
+      end
+      object Label14: TLabel
+        Left = 16
+        Top = 164
+        Caption = 'Minimum screen resolution:'
+      end
+      object MinimumRes: TComboBox
+        Left = 200
+        Top = 160
+        Width = 300
+        Height = 21
+        Style = csDropDownList
+        Items.Strings = (
+          'No check'
+          '640x480 screen resolution'
+          '800x600 screen resolution'
+          '1024x768 screen resolution'
+          '1152x864 screen resolution'
+          '1280x1024 screen resolution')
+      end
+      object Bevel3: TBevel
+        Left = 8
+        Top = 196
+        Width = 512
+        Height = 2
+      end
+      object Image5: TImage
+        Left = 8
+        Top = 204
+        Width = 32
+        Height = 32
+      end
+      object Label15: TLabel
+        Left = 48
+        Top = 208
+        Caption = 'Runtimes to install when missing:'
+      end
+      object Label12: TLabel
+        Left = 48
+        Top = 228
+        Width = 460
+        Height = 20
+        WordWrap = True
+        Caption = 'Setup looks for each runtime checked below and installs it before the application.'
+      end
+      object msi20: TCheckBox
+        Left = 48
+        Top = 256
+        Width = 220
+        Height = 17
+        Caption = 'Windows Installer 2.0'
+      end
+      object dotNET: TCheckBox
+        Left = 48
+        Top = 280
+        Width = 220
+        Height = 17
+        Caption = '.NET Framework 1.1'
+        OnClick = dotNETClick
+      end
+      object JSharp: TCheckBox
+        Left = 48
+        Top = 304
+        Width = 220
+        Height = 17
+        Caption = 'J# Runtime 1.1'
+        OnClick = JSharpClick
+      end
+      object DirectX: TCheckBox
+        Left = 48
+        Top = 328
+        Width = 220
+        Height = 17
+        Caption = 'DirectX 9'
+        OnClick = DirectXClick
+      end
+      object MDAC: TCheckBox
+        Left = 280
+        Top = 256
+        Width = 220
+        Height = 17
+        Caption = 'MDAC 2.8'
+      end
+      object VB: TCheckBox
+        Left = 280
+        Top = 280
+        Width = 220
+        Height = 17
+        Caption = 'Visual Basic 6 runtime'
+      end
+      object VC: TCheckBox
+        Left = 280
+        Top = 304
+        Width = 220
+        Height = 17
+        Caption = 'Visual C++ 6 runtime'
+      end
+      object Label17: TLabel
+        Left = 48
+        Top = 364
+        Width = 460
+        Height = 20
+        WordWrap = True
+        Caption = 'The runtimes are downloaded from the web site given on the Application page.'
+      end
+    end
+    object TPage
+      Caption = 'Features'
+      object Image6: TImage
+        Left = 8
+        Top = 8
+        Width = 32
+        Height = 32
+      end
+      object Label16: TLabel
+        Left = 48
+        Top = 16
+        Caption = 'Divide the application into features the user can choose from.'
+      end
+      object Features: TTreeView
+        Left = 16
+        Top = 56
+        Width = 360
+        Height = 340
+        Images = FeatureImages
+        Items.Strings = (
+          'All Features'
+          ' Default')
+        OnEditing = FeaturesEditing
+      end
+      object NewFeature: TBitBtn
+        Left = 392
+        Top = 56
+        Width = 120
+        Height = 25
+        Caption = 'New Feature'
+        OnClick = NewFeatureClick
+      end
+      object RenameFeature: TBitBtn
+        Left = 392
+        Top = 88
+        Width = 120
+        Height = 25
+        Caption = 'Rename'
+        OnClick = RenameFeatureClick
+      end
+      object DeleteFeature: TBitBtn
+        Left = 392
+        Top = 120
+        Width = 120
+        Height = 25
+        Caption = 'Delete'
+        OnClick = DeleteFeatureClick
+      end
+    end
+    object TPage
+      Caption = 'Files'
+      object Image7: TImage
+        Left = 8
+        Top = 8
+        Width = 32
+        Height = 32
+      end
+      object Label20: TLabel
+        Left = 48
+        Top = 16
+        Caption = 'Choose the files each feature installs, and the folder they go to.'
+      end
+      object Bevel4: TBevel
+        Left = 8
+        Top = 48
+        Width = 512
+        Height = 2
+      end
+      object Image8: TImage
+        Left = 16
+        Top = 60
+        Width = 24
+        Height = 24
+      end
+      object Label22: TLabel
+        Left = 48
+        Top = 66
+        Caption = 'Feature:'
+      end
+      object FilesFeatures: TComboBoxEx
+        Left = 112
+        Top = 62
+        Width = 300
+        Height = 21
+        Images = FeatureImages
+        OnChange = FilesFeaturesChange
+      end
+      object Folders: TTreeView
+        Left = 16
+        Top = 96
+        Width = 180
+        Height = 300
+        ReadOnly = True
+        Items.Strings = (
+          'Target Computer'
+          ' Program Files'
+          '  Common Files'
+          '  Application Folder'
+          ' Windows'
+          '  System')
+        OnChange = FoldersChange
+      end
+      object Files: TListView
+        Left = 204
+        Top = 96
+        Width = 308
+        Height = 264
+        ViewStyle = vsReport
+        MultiSelect = True
+        ReadOnly = True
+        Columns = <
+          item
+            Caption = 'File or folder'
+            Width = 300
+          end>
+      end
+      object AddFiles: TBitBtn
+        Left = 204
+        Top = 370
+        Width = 96
+        Height = 25
+        Caption = 'Add Files...'
+        OnClick = AddFilesClick
+      end
+      object AddFolder: TBitBtn
+        Left = 308
+        Top = 370
+        Width = 96
+        Height = 25
+        Caption = 'Add Folder...'
+        OnClick = AddFolderClick
+      end
+      object DeleteFiles: TBitBtn
+        Left = 416
+        Top = 370
+        Width = 96
+        Height = 25
+        Caption = 'Remove'
+        OnClick = DeleteFilesClick
+      end
+    end
+    object TPage
+      Caption = 'Shortcuts'
+      object Image9: TImage
+        Left = 8
+        Top = 8
+        Width = 32
+        Height = 32
+      end
+      object Label24: TLabel
+        Left = 48
+        Top = 16
+        Caption = 'Choose the installed files that get shortcuts.'
+      end
+      object Bevel5: TBevel
+        Left = 8
+        Top = 48
+        Width = 512
+        Height = 2
+      end
+      object Shortcuts: TListView
+        Left = 16
+        Top = 60
+        Width = 360
+        Height = 250
+        ViewStyle = vsReport
+        MultiSelect = True
+        RowSelect = True
+        Columns = <
+          item
+            Caption = 'Shortcut'
+            Width = 140
+          end
+          item
+            Caption = 'Target'
+            Width = 210
+          end>
+        OnChange = ShortcutsChange
+        OnEdited = ShortcutsEdited
+      end
+      object NewIcon: TBitBtn
+        Left = 392
+        Top = 60
+        Width = 120
+        Height = 25
+        Caption = 'New Shortcut...'
+        OnClick = NewIconClick
+      end
+      object RenameIcon: TBitBtn
+        Left = 392
+        Top = 92
+        Width = 120
+        Height = 25
+        Caption = 'Rename'
+        OnClick = RenameIconClick
+      end
+      object DeleteIcon: TBitBtn
+        Left = 392
+        Top = 124
+        Width = 120
+        Height = 25
+        Caption = 'Delete'
+        OnClick = DeleteIconClick
+      end
+      object Image10: TImage
+        Left = 16
+        Top = 320
+        Width = 24
+        Height = 24
+      end
+      object Label26: TLabel
+        Left = 48
+        Top = 326
+        Caption = 'For the selected shortcut:'
+      end
+      object StartMenu: TCheckBox
+        Left = 48
+        Top = 348
+        Width = 200
+        Height = 17
+        Caption = 'In the Start menu'
+        OnClick = StartMenuClick
+      end
+      object Desktop: TCheckBox
+        Left = 48
+        Top = 372
+        Width = 200
+        Height = 17
+        Caption = 'On the desktop'
+        OnClick = DesktopClick
+      end
+      object FileType: TCheckBox
+        Left = 260
+        Top = 348
+        Width = 250
+        Height = 17
+        Caption = 'Opens the files with this extension:'
+        OnClick = FileTypeClick
+      end
+      object FileTypeText: TEdit
+        Left = 278
+        Top = 370
+        Width = 100
+        Height = 21
+        OnChange = FileTypeTextChange
+      end
+    end
+    object TPage
+      Caption = 'Registry'
+      object Image11: TImage
+        Left = 8
+        Top = 8
+        Width = 32
+        Height = 32
+      end
+      object Label27: TLabel
+        Left = 48
+        Top = 16
+        Caption = 'Enter the registry values each feature writes.'
+      end
+      object Bevel6: TBevel
+        Left = 8
+        Top = 48
+        Width = 512
+        Height = 2
+      end
+      object Image13: TImage
+        Left = 16
+        Top = 60
+        Width = 24
+        Height = 24
+      end
+      object Label31: TLabel
+        Left = 48
+        Top = 66
+        Caption = 'Feature:'
+      end
+      object RegFeatures: TComboBoxEx
+        Left = 112
+        Top = 62
+        Width = 300
+        Height = 21
+        Images = FeatureImages
+        OnChange = RegFeaturesChange
+      end
+      object RegKeys: TTreeView
+        Left = 16
+        Top = 96
+        Width = 200
+        Height = 232
+        ReadOnly = True
+        Images = RegImages
+        Items.Strings = (
+          'Registry'
+          ' HKEY_CLASSES_ROOT'
+          ' HKEY_CURRENT_USER'
+          ' HKEY_LOCAL_MACHINE'
+          ' HKEY_USERS'
+          ' HKEY_CURRENT_CONFIG')
+        OnChange = RegKeysChange
+        OnEditing = RegKeysEditing
+        OnEdited = RegKeysEdited
+      end
+      object RegValues: TListView
+        Left = 224
+        Top = 96
+        Width = 288
+        Height = 232
+        ViewStyle = vsReport
+        MultiSelect = True
+        RowSelect = True
+        ReadOnly = True
+        SmallImages = RegImages
+        Columns = <
+          item
+            Caption = 'Name'
+            Width = 110
+          end
+          item
+            Caption = 'Data'
+            Width = 170
+          end>
+        OnDblClick = RegValuesDblClick
+      end
+      object NewRegKey: TBitBtn
+        Left = 16
+        Top = 336
+        Width = 98
+        Height = 25
+        Caption = 'New Key'
+        OnClick = NewRegKeyClick
+      end
+      object DelRegKey: TBitBtn
+        Left = 118
+        Top = 336
+        Width = 98
+        Height = 25
+        Caption = 'Delete Key'
+        OnClick = DelRegKeyClick
+      end
+      object NewRegVal: TBitBtn
+        Left = 224
+        Top = 336
+        Width = 92
+        Height = 25
+        Caption = 'New Value...'
+        OnClick = NewRegValClick
+      end
+      object RenRegVal: TBitBtn
+        Left = 322
+        Top = 336
+        Width = 92
+        Height = 25
+        Caption = 'Edit Value...'
+        OnClick = RenRegValClick
+      end
+      object DelRegVal: TBitBtn
+        Left = 420
+        Top = 336
+        Width = 92
+        Height = 25
+        Caption = 'Delete Value'
+        OnClick = DelRegValClick
+      end
+      object Bevel7: TBevel
+        Left = 8
+        Top = 370
+        Width = 512
+        Height = 2
+      end
+      object Image14: TImage
+        Left = 16
+        Top = 378
+        Width = 24
+        Height = 24
+      end
+      object Label34: TLabel
+        Left = 48
+        Top = 382
+        Caption = 'Add keys below a hive, then select a key to give it values.'
+      end
+    end
+    object TPage
+      Caption = 'Dialogs'
+      object Image12: TImage
+        Left = 8
+        Top = 8
+        Width = 32
+        Height = 32
+      end
+      object Label23: TLabel
+        Left = 48
+        Top = 16
+        Caption = 'Choose how the setup looks and what it offers.'
+      end
+      object Label28: TLabel
+        Left = 16
+        Top = 66
+        Caption = 'Dialog theme:'
+      end
+      object Theme: TComboBox
+        Left = 112
+        Top = 62
+        Width = 200
+        Height = 21
+        Style = csDropDownList
+        OnChange = ThemeChange
+      end
+      object BitBtn9: TBitBtn
+        Left = 320
+        Top = 60
+        Width = 100
+        Height = 25
+        Caption = 'Sampler...'
+        OnClick = BitBtn9Click
+      end
+      object GroupBox1: TGroupBox
+        Left = 16
+        Top = 96
+        Width = 240
+        Height = 200
+        Caption = 'Preview'
+        object DlgPreview: TImage
+          Left = 8
+          Top = 16
+          Width = 224
+          Height = 176
+          Stretch = True
+        end
+      end
+      object Label29: TLabel
+        Left = 272
+        Top = 96
+        Width = 240
+        Height = 32
+        WordWrap = True
+        Caption = 'When setup runs again on a computer that has the product:'
+      end
+      object Maintenance: TRadioButton
+        Left = 272
+        Top = 132
+        Width = 240
+        Height = 17
+        Caption = 'Offer to change, repair or remove it'
+      end
+      object Uninstall: TRadioButton
+        Left = 272
+        Top = 156
+        Width = 240
+        Height = 17
+        Caption = 'Ask whether to remove it'
+      end
+      object CustomPanel: TPanel
+        Left = 264
+        Top = 188
+        Width = 256
+        Height = 76
+        BevelOuter = bvNone
+        object Label18: TLabel
+          Left = 8
+          Top = 4
+          Caption = 'On a first install:'
+        end
+        object CustomSetup: TRadioButton
+          Left = 8
+          Top = 24
+          Width = 240
+          Height = 17
+          Caption = 'Let the user choose the features'
+        end
+        object SingleSetup: TRadioButton
+          Left = 8
+          Top = 48
+          Width = 240
+          Height = 17
+          Caption = 'Install all features without asking'
+        end
+      end
+      object WarnPanel: TPanel
+        Left = 16
+        Top = 308
+        Width = 496
+        Height = 48
+        BevelOuter = bvNone
+        object Image20: TImage
+          Left = 4
+          Top = 8
+          Width = 32
+          Height = 32
+        end
+        object Label6: TLabel
+          Left = 44
+          Top = 6
+          Width = 444
+          Height = 36
+          WordWrap = True
+          Caption = 
+            'This theme shows only the registration and destination dialogs:' +
+            ' it offers no choice of features and installs no runtimes.'
+        end
+      end
+    end
+    object TPage
+      Caption = 'Build'
+      object Image15: TImage
+        Left = 8
+        Top = 8
+        Width = 32
+        Height = 32
+      end
+      object Label35: TLabel
+        Left = 48
+        Top = 16
+        Caption = 'Choose how the setup is built.'
+      end
+      object Bevel8: TBevel
+        Left = 8
+        Top = 48
+        Width = 512
+        Height = 2
+      end
+      object Image16: TImage
+        Left = 16
+        Top = 56
+        Width = 24
+        Height = 24
+      end
+      object Label37: TLabel
+        Left = 48
+        Top = 62
+        Caption = 'Build type:'
+      end
+      object Image17: TImage
+        Left = 16
+        Top = 84
+        Width = 24
+        Height = 24
+      end
+      object CDBuild: TRadioButton
+        Left = 48
+        Top = 86
+        Width = 300
+        Height = 17
+        Caption = 'Uncompressed'
+      end
+      object Label30: TLabel
+        Left = 66
+        Top = 106
+        Caption = 'A folder holding the setup and its files, for a CD or a network share.'
+      end
+      object Image18: TImage
+        Left = 16
+        Top = 130
+        Width = 24
+        Height = 24
+      end
+      object SFXBuild: TRadioButton
+        Left = 48
+        Top = 132
+        Width = 300
+        Height = 17
+        Caption = 'Single file'
+      end
+      object Label38: TLabel
+        Left = 66
+        Top = 152
+        Caption = 'One self-extracting program that holds everything.'
+      end
+      object Image19: TImage
+        Left = 16
+        Top = 176
+        Width = 24
+        Height = 24
+      end
+      object WebBuild: TRadioButton
+        Left = 48
+        Top = 178
+        Width = 300
+        Height = 17
+        Caption = 'Web'
+      end
+      object Label39: TLabel
+        Left = 66
+        Top = 198
+        Caption = 'A small program that downloads the chosen features from the web site.'
+      end
+      object Label36: TLabel
+        Left = 16
+        Top = 236
+        Caption = 'Where to build:'
+      end
+      object CustomBuild: TCheckBox
+        Left = 16
+        Top = 256
+        Width = 300
+        Height = 17
+        Caption = 'Build into this folder instead of the project folder:'
+      end
+      object BuildFolder: TEdit
+        Left = 34
+        Top = 280
+        Width = 380
+        Height = 21
+      end
+      object BuildFolderBrowse: TBitBtn
+        Left = 424
+        Top = 278
+        Width = 88
+        Height = 25
+        Caption = 'Browse...'
+        OnClick = BuildFolderBrowseClick
+      end
+      object BuildNow: TCheckBox
+        Left = 16
+        Top = 324
+        Width = 400
+        Height = 17
+        Caption = 'Build the setup as soon as the wizard finishes'
+      end
+    end
   end
   object ImageList: TImageList
   end
@@ -810,11 +959,13 @@ object _J: T_J
   end
   object FileImages: TImageList
   end
-  object Timer: TTimer
-    OnTimer = TimerTimer
+  object RegImages: TImageList
   end
   object FilesAddDialog: TOpenDialog
+    Options = [ofHideReadOnly, ofAllowMultiSelect, ofFileMustExist, ofEnableSizing]
+    Title = 'Add Files'
   end
-  object RegImages: TImageList
+  object Timer: TTimer
+    OnTimer = TimerTimer
   end
 end

@@ -1,45 +1,61 @@
-object _K: T_K
+object WizardBrowse: T_K
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = '_K'
-  ClientWidth = 353
-  ClientHeight = 333
+  Caption = 'Choose the Shortcut''s Target'
+  ClientWidth = 520
+  ClientHeight = 340
   Position = poScreenCenter
   OnShow = FormShow
   OnCreate = FormCreate
-  object Folders: TTreeView
+  object FilesFeatures: TComboBoxEx
     Left = 8
     Top = 8
-    Width = 337
-    Height = 121
+    Width = 364
+    Height = 21
+    Images = FeatureImages
+    OnChange = FilesFeaturesChange
+  end
+  object Folders: TTreeView
+    Left = 8
+    Top = 40
+    Width = 180
+    Height = 256
+    ReadOnly = True
+    Items.Strings = (
+      'Target Computer'
+      ' Program Files'
+      '  Common Files'
+      '  Application Folder'
+      ' Windows'
+      '  System')
     OnChange = FoldersChange
   end
   object Files: TListView
-    Left = 8
-    Top = 136
-    Width = 337
-    Height = 121
+    Left = 196
+    Top = 40
+    Width = 316
+    Height = 256
+    ViewStyle = vsReport
+    ReadOnly = True
+    Columns = <
+      item
+        Caption = 'Installed file or folder'
+        Width = 300
+      end>
     OnDblClick = FilesDblClick
   end
-  object FilesFeatures: TComboBoxEx
-    Left = 8
-    Top = 264
-    Width = 337
-    Height = 21
-    OnChange = FilesFeaturesChange
-  end
   object OK: TBitBtn
-    Left = 193
-    Top = 300
+    Left = 356
+    Top = 306
     Width = 75
     Height = 25
     Kind = bkOK
     OnClick = OKClick
   end
   object Cancel: TBitBtn
-    Left = 273
-    Top = 300
+    Left = 437
+    Top = 306
     Width = 75
     Height = 25
     Kind = bkCancel

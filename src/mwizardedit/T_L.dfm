@@ -1,53 +1,53 @@
-object _L: T_L
+object WizardEdit: T_L
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = '_L'
-  ClientWidth = 353
-  ClientHeight = 159
+  Caption = 'Registry Value'
+  ClientWidth = 360
+  ClientHeight = 150
   Position = poScreenCenter
   OnShow = FormShow
   object Label1: TLabel
     Left = 8
-    Top = 8
-    Caption = 'Label1:'
-  end
-  object Label2: TLabel
-    Left = 8
-    Top = 24
-    Caption = 'Label2:'
+    Top = 12
+    Caption = 'Value name (empty for the key''s default value):'
   end
   object ValueName: TEdit
     Left = 8
-    Top = 40
-    Width = 337
+    Top = 28
+    Width = 344
     Height = 21
     OnChange = ValueNameChange
   end
+  object Label2: TLabel
+    Left = 8
+    Top = 58
+    Caption = 'Value data:'
+  end
   object ValueData: TEdit
     Left = 8
-    Top = 68
-    Width = 337
+    Top = 74
+    Width = 344
     Height = 21
   end
   object ValueWord: TCheckBox
     Left = 8
-    Top = 96
-    Width = 337
+    Top = 102
+    Width = 344
     Height = 17
-    Caption = 'Value Word'
+    Caption = 'Write the data as a number (DWORD)'
     OnClick = ValueWordClick
   end
   object BitBtn1: TBitBtn
-    Left = 193
-    Top = 126
+    Left = 196
+    Top = 118
     Width = 75
     Height = 25
     Kind = bkOK
   end
   object BitBtn2: TBitBtn
-    Left = 273
-    Top = 126
+    Left = 277
+    Top = 118
     Width = 75
     Height = 25
     Kind = bkCancel
