@@ -37,8 +37,8 @@ public class NewProjectTests : IDisposable
             f.ProjectName.Text = name;
             f.ProjectFolder.Text = root;
             more?.Invoke(f);
-            f.OK.PerformClick();
-            if (f.ModalResult == Borland.Vcl.Controls.TModalResult.mrNone) f.BitBtn2.PerformClick();
+            try { f.OK.PerformClick(); }
+            finally { if (f.ModalResult == Borland.Vcl.Controls.TModalResult.mrNone) f.BitBtn2.PerformClick(); }
             done = true;
         });
         Ui.Run(() => qualara.Unit.ui.Other1Click(qualara.Unit.ui));
@@ -74,10 +74,12 @@ public class NewProjectTests : IDisposable
         Assert.Empty(Directory.GetFileSystemEntries(root));
     }
 
-    [Fact]
-    public void TemplateProjectIsCopiedRenamedAndOpened()
+    [Theory]
+    [InlineData("Win32 Script")]
+    [InlineData(".NET Script")]
+    public void TemplateProjectIsCopiedRenamedAndOpened(string kind)
     {
-        Create("Win32 Script", "App");
+        Create(kind, "App");
         string dir = Path.Combine(root, "App");
         Assert.Equal(new[] { "App.mia", "App.mpr" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(s => s));
         string[] mpr = Lines(Path.Combine(dir, "App.mpr"));
@@ -88,18 +90,89 @@ public class NewProjectTests : IDisposable
         Assert.Contains("APPLY INSTALL (get result into variable SUCCESS )", Script());
     }
 
-    [Fact]
-    public void PlugInSkeletonGetsItsRegistrationRewritten()
+    [Theory]
+    [InlineData("Visual C++ Plug-In", "mIDEPlug.cpp", "Debug/readme.txt")]
+    [InlineData("Delphi Plug-In", "mIDEPlug.dpr", "2copy/PlugIntf.pas")]
+    public void PlugInSkeletonGetsItsRegistrationRewritten(string kind, string source, string copied)
     {
         Ui.AnswerMessage("No");
-        Create("Visual C++ Plug-In", "MyPlug");
+        Create(kind, "MyPlug");
         string dir = Path.Combine(root, "MyPlug");
-        Assert.True(File.Exists(Path.Combine(dir, "mIDEPlug.cpp")));
-        Assert.True(File.Exists(Path.Combine(dir, "Debug", "readme.txt")));
+        Assert.True(File.Exists(Path.Combine(dir, source)));
+        Assert.True(File.Exists(Path.Combine(dir, copied)));
         Assert.False(File.Exists(Path.Combine(dir, "registerx.reg")));
         string reg = File.ReadAllText(Path.Combine(dir, "register.reg"));
         Assert.Contains("\\Plug-Ins\\MyPlug]", reg);
         Assert.Contains("@=\"" + (root + "\\MyPlug\\mIDEPlug.dll").Replace("\\", "\\\\") + "\"", reg);
         Assert.DoesNotContain("%%%", reg);
+    }
+
+    static void Next(mwizard.T_J w) => w.ListView.Items[w.ListView.Items.Count - 1].Selected = true;
+
+    [Fact]
+    public void WizardWritesAndOpensAProjectWhoseScriptRenders()
+    {
+        string app = Path.Combine(root, "app.exe");
+        File.WriteAllText(app, "program");
+        Ui.AnswerMessage("Open", null, app);
+        Ui.When(mwizardbrowse.Unit.WizardBrowse, k =>
+        {
+            k.FilesFeatures.ItemIndex = 1;
+            k.FilesFeaturesChange(k);
+            k.Files.Items[0].Selected = true;
+            k.OK.PerformClick();
+        });
+        Ui.When(mwizardedit.Unit.WizardEdit, e =>
+        {
+            e.ValueName.Text = "Size";
+            e.ValueData.Text = "42";
+            e.ValueWord.Checked = true;
+            e.BitBtn1.PerformClick();
+        });
+        Ui.When(mwizard.Unit.Wizard, w =>
+        {
+            w.Manufacturer.Text = "Acme";
+            Next(w);
+            w.MinimumOS.ItemIndex = 7;
+            w.msi20.Checked = false;
+            Next(w);
+            Next(w);
+            Assert.Equal("Files", w.Notebook.ActivePage);
+            w.FilesFeatures.ItemIndex = 1;
+            w.FilesFeaturesChange(w);
+            w.AddFiles.PerformClick();
+            Next(w);
+            w.NewIcon.PerformClick();
+            w.Shortcuts.Items[0].Selected = true;
+            w.Desktop.Checked = true;
+            Next(w);
+            w.RegFeatures.ItemIndex = 1;
+            w.RegFeaturesChange(w);
+            w.RegKeys.Items[2].Selected = true;
+            w.NewRegKey.PerformClick();
+            w.NewRegVal.PerformClick();
+            Next(w);
+            Next(w);
+            w.BuildNow.Checked = false;
+            Next(w);
+        });
+        Create("Project Wizard", "Demo");
+
+        string dir = Path.Combine(root, "Demo");
+        string[] mpr = Lines(Path.Combine(dir, "Demo.mpr")), mia = Lines(Path.Combine(dir, "Demo.mia")), script = Script();
+        Assert.Equal("Demo.mia", mpr[0]);
+        Assert.Equal(new[] { "welcome.dfm", "welcome.dfm.miaf" }, mpr.Where(l => l.StartsWith("welcome")));
+        Assert.True(File.Exists(Path.Combine(dir, "componentstree.dfm")));
+        int lines = Array.IndexOf(mia, "$");
+        Assert.Equal(lines, script.Length);
+        int[] ends = mpr.Select((l, i) => l == "$" ? i : -1).Where(i => i >= 0).ToArray();
+        Assert.Equal(lines, ends[2] - ends[1] - 1);
+        Assert.Contains("CHECKOS\n25\n", string.Join("\n", mia));
+        Assert.Contains("New Key\nSize\n42\nFALSE\nTRUE", string.Join("\n", mia));
+        foreach (string line in new[] { "DEFINE COMPONENT: Default", "GET COMPONENT Default SELECTION into VARIABLE SELECTED",
+            "INSTALL FILES " + app + " to $TARGETDIR$", "CREATE SHORTCUT $SHORTCUTFOLDER$\\app to $TARGETDIR$\\app.exe",
+            "CREATE SHORTCUT $DESKTOPDIR$\\app to $TARGETDIR$\\app.exe", "WRITE REGISTRY KEY HKCU\\New Key\\Size, 42",
+            "IF VARIABLE CHECKOS not Equals TRUE", "SET VARIABLE TARGETDIR TO $PROGRAMFILES$\\Acme Demo", "DISPLAY DIALOG: welcome" })
+            Assert.Contains(line, script);
     }
 }

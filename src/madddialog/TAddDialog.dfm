@@ -16,16 +16,16 @@ object AddDialog: TAddDialog
   object Auto: TRadioButton
     Left = 8
     Top = 32
-    Width = 160
+    Width = 196
     Height = 17
     Caption = 'Every dialog of the theme'
     Checked = True
     OnClick = AutoClick
   end
   object Themes: TComboBox
-    Left = 176
+    Left = 212
     Top = 30
-    Width = 216
+    Width = 180
     Height = 21
     Style = csDropDownList
   end

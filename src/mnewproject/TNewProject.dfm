@@ -82,11 +82,11 @@ object NewProject: TNewProject
     Height = 64
     Caption = 'Description'
     object Hints: TLabel
+      WordWrap = True
       Left = 8
       Top = 18
       Width = 448
       Height = 40
-      WordWrap = True
     end
   end
   object Label1: TLabel
@@ -129,12 +129,12 @@ object NewProject: TNewProject
   object Label3: TLabel
     Left = 112
     Top = 356
-    Caption = 'The project files are written into the folder shown above,'
+    Caption = 'Script projects: <name>.mpr with the script <name>.mia.'
   end
   object Label4: TLabel
     Left = 112
     Top = 372
-    Caption = 'or into its subfolder of the project''s name when that box is checked.'
+    Caption = 'Plug-in projects: their source files and register.reg.'
   end
   object Label5: TLabel
     Left = 8

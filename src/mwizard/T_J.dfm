@@ -4,14 +4,14 @@ object Wizard: T_J
   BorderStyle = bsDialog
   Caption = 'Project Wizard'
   ClientWidth = 640
-  ClientHeight = 420
+  ClientHeight = 500
   Position = poScreenCenter
   OnShow = FormShow
   OnCreate = FormCreate
   OnCloseQuery = FormCloseQuery
   object ListPanel: TPanel
-    Width = 112
-    Align = alLeft
+    Height = 76
+    Align = alTop
     BevelOuter = bvNone
     object ListView: TListView
       Align = alClient
@@ -32,9 +32,10 @@ object Wizard: T_J
     end
   end
   object Notebook: TNotebook
-    Left = 112
+    Left = 56
+    Top = 80
     Width = 528
-    Align = alClient
+    Height = 420
     OnPageChanged = NotebookPageChanged
     object TPage
       Caption = 'Application'
@@ -123,11 +124,11 @@ object Wizard: T_J
         Height = 32
       end
       object Label8: TLabel
+        WordWrap = True
         Left = 48
         Top = 240
         Width = 460
         Height = 40
-        WordWrap = True
         Caption = 
           'The web site is where a web build downloads the features and the' +
           ' runtimes the target computer lacks.'
@@ -264,11 +265,11 @@ object Wizard: T_J
         Caption = 'Runtimes to install when missing:'
       end
       object Label12: TLabel
+        WordWrap = True
         Left = 48
         Top = 228
         Width = 460
         Height = 20
-        WordWrap = True
         Caption = 'Setup looks for each runtime checked below and installs it before the application.'
       end
       object msi20: TCheckBox
@@ -324,11 +325,11 @@ object Wizard: T_J
         Caption = 'Visual C++ 6 runtime'
       end
       object Label17: TLabel
+        WordWrap = True
         Left = 48
         Top = 364
         Width = 460
         Height = 20
-        WordWrap = True
         Caption = 'The runtimes are downloaded from the web site given on the Application page.'
       end
     end
@@ -763,11 +764,11 @@ object Wizard: T_J
         end
       end
       object Label29: TLabel
+        WordWrap = True
         Left = 272
         Top = 96
         Width = 240
         Height = 32
-        WordWrap = True
         Caption = 'When setup runs again on a computer that has the product:'
       end
       object Maintenance: TRadioButton
@@ -823,11 +824,11 @@ object Wizard: T_J
           Height = 32
         end
         object Label6: TLabel
+          WordWrap = True
           Left = 44
           Top = 6
           Width = 444
           Height = 36
-          WordWrap = True
           Caption = 
             'This theme shows only the registration and destination dialogs:' +
             ' it offers no choice of features and installs no runtimes.'

@@ -4,7 +4,7 @@ object WizardEdit: T_L
   BorderStyle = bsDialog
   Caption = 'Registry Value'
   ClientWidth = 360
-  ClientHeight = 150
+  ClientHeight = 164
   Position = poScreenCenter
   OnShow = FormShow
   object Label1: TLabel
@@ -40,14 +40,14 @@ object WizardEdit: T_L
   end
   object BitBtn1: TBitBtn
     Left = 196
-    Top = 118
+    Top = 130
     Width = 75
     Height = 25
     Kind = bkOK
   end
   object BitBtn2: TBitBtn
     Left = 277
-    Top = 118
+    Top = 130
     Width = 75
     Height = 25
     Kind = bkCancel
