@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using Borland.Vcl.Forms;
 using Xunit;
-using SWF = System.Windows.Forms;
 
 /// <summary>
 /// The new-project dialog's jobs, each through File &gt; New Project &gt; Other: a blank project, a
@@ -28,7 +26,7 @@ public class NewProjectTests : IDisposable
     }
 
     /// <summary>Opens the dialog as File &gt; New Project &gt; Other does, picks a project kind, names it and confirms.</summary>
-    void Create(string kind, string name, Action<mnewproject.TNewProject> more = null)
+    void Create(string kind, string name)
     {
         bool done = false;
         Ui.When(Dialog, f =>
@@ -36,7 +34,6 @@ public class NewProjectTests : IDisposable
             for (int i = 0; i < f.All.Items.Count; i++) if (f.All.Items[i].Caption == kind) f.All.Items[i].Selected = true;
             f.ProjectName.Text = name;
             f.ProjectFolder.Text = root;
-            more?.Invoke(f);
             try { f.OK.PerformClick(); }
             finally { if (f.ModalResult == Borland.Vcl.Controls.TModalResult.mrNone) f.BitBtn2.PerformClick(); }
             done = true;
