@@ -40,10 +40,5 @@ namespace mscriptexec
 		{
 			throw new NotImplementedException("PENDING");
 		}
-
-		public static void CompileMSI(string MsiFile, mbuildthread.TBuildThread Thread, bool WebBuild)
-		{
-			throw new NotImplementedException("PENDING");
-		}
 	}
 }
