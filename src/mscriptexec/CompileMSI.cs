@@ -209,7 +209,9 @@ namespace mscriptexec
 							T.Add("RemoveRegistry", "Registry" + i, Root, RegKey, F(1) == "1" ? Fmt(F(4)) : "-", T.Component(Refs.get_Strings(i), "TARGETDIR", 0, "", Feature));
 						break;
 					case "Edit INI File":
-						// Action 0 writes the entry, any other deletes it. No folder is the Windows folder.
+						// Action 0 writes the value, 1 deletes it; 2 (delete section) has no installer table. No
+						// folder is the Windows folder.
+						if (F(3) == "2") break;
 						Dir = T.Dir(null, F(1) == "" ? "$WINDIR$" : F(1), out Src);
 						Comp = T.Component(Refs.get_Strings(i), Dir, 0, "", Feature);
 						T.Add(F(3) == "0" ? "IniFile" : "RemoveIniFile", "IniFile" + i, T.ShortLong(F(2)), F(1) == "" ? "" : Dir, F(4), F(5), Fmt(F(6)), F(3) == "0" ? "0" : "2", Comp);
