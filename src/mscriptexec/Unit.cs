@@ -31,9 +31,5 @@ namespace mscriptexec
 			return Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.UpperCase(Value), "TRUE") == 0;
 		}
 
-		public static void CompileMSI(string MsiFile, mbuildthread.TBuildThread Thread, bool WebBuild)
-		{
-			throw new NotImplementedException("PENDING");
-		}
 	}
 }
