@@ -120,7 +120,7 @@ public class CompileMsiTests
             WriteScript(dir + "s.mia", "Web Media Block", Q("", "", "FALSE"), "Install Files", Files("a"),
                 "Web Media Block", Q("EXTRAS", "http://127.0.0.1/extras.7zip", "FALSE"), "Install Files", Files("b"),
                 "Web Media Block", Q("HOSTED", "http://127.0.0.1/hosted.7zip", "TRUE"), "Install Files", Files("c"));
-            Ui.Run(() => { ui.CreateNewProject(); qualara.Unit.ProjectStruct.BuildLayout = 2; for (int i = 0; i < 6; i++) qualara.Unit.Breakpoints.Add("");
+            Ui.Run(() => { ui.CreateNewProject(); qualara.Unit.ProjectStruct.BuildLayout = 2; qualara.Unit.ProjectStruct.Name = "Web Test"; qualara.Unit.ProjectStruct.Manufacturer = "Tester"; for (int i = 0; i < 6; i++) qualara.Unit.Breakpoints.Add("");
                 ui.LoadScript(dir + "s.mia"); });
 
             string msi = Compile();
