@@ -373,8 +373,22 @@ namespace Borland.Vcl.StdCtrls
         /// <summary>Width in pixels the horizontal scroll bar scrolls over.</summary>
         public int ScrollWidth
         {
-            get => LB.HorizontalExtent;
-            set { LB.HorizontalScrollbar = value > 0; LB.HorizontalExtent = value; }
+            get => scrollWidth;
+            set
+            {
+                // The framework repaints the list at once when its scroll range changes; Windows
+                // repaints later, from the message loop, and the program relies on that.
+                scrollWidth = value;
+                if (LB.IsHandleCreated) LB.BeginInvoke((Action)ApplyScrollWidth); else ApplyScrollWidth();
+            }
+        }
+
+        int scrollWidth;
+
+        void ApplyScrollWidth()
+        {
+            LB.HorizontalScrollbar = scrollWidth > 0;
+            LB.HorizontalExtent = scrollWidth;
         }
 
         public bool MultiSelect
