@@ -2,43 +2,52 @@ object _7: T_7
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = '_7'
-  ClientWidth = 353
-  ClientHeight = 273
+  Caption = 'Build Project'
+  ClientWidth = 457
+  ClientHeight = 329
   Position = poScreenCenter
   OnShow = FormShow
   object GroupBox1: TGroupBox
     Left = 8
     Top = 8
-    Width = 337
-    Height = 41
-  end
-  object Settings: TMemo
-    Left = 8
-    Top = 56
-    Width = 337
-    Height = 81
-    ScrollBars = ssVertical
+    Width = 441
+    Height = 97
+    Caption = 'Settings'
+    object Settings: TMemo
+      Left = 8
+      Top = 18
+      Width = 425
+      Height = 71
+      ReadOnly = True
+      ScrollBars = ssVertical
+      TabStop = False
+    end
   end
   object Output: TMemo
     Left = 8
-    Top = 144
-    Width = 337
-    Height = 81
+    Top = 112
+    Width = 441
+    Height = 177
+    ReadOnly = True
     ScrollBars = ssVertical
+    TabStop = False
   end
   object Cancel: TBitBtn
-    Left = 273
-    Top = 240
+    Left = 374
+    Top = 297
     Width = 75
     Height = 25
     Kind = bkCancel
     OnClick = CancelClick
   end
   object Timer: TTimer
+    Enabled = False
+    Interval = 100
     OnTimer = TimerTimer
   end
   object CancelTimer: TTimer
+    Enabled = False
+    Interval = 10
     OnTimer = CancelTimerTimer
   end
 end

@@ -2,459 +2,569 @@ object _3: T_3
   Left = 200
   Top = 120
   BorderStyle = bsDialog
-  Caption = '_3'
-  ClientWidth = 353
-  ClientHeight = 1715
+  Caption = 'Project Options'
+  ClientWidth = 569
+  ClientHeight = 377
   Position = poScreenCenter
   OnShow = FormShow
   OnCreate = FormCreate
   object Tree: TTreeView
     Left = 8
     Top = 8
-    Width = 337
-    Height = 121
+    Width = 161
+    Height = 329
+    HideSelection = False
+    ReadOnly = True
+    Items.Strings = (
+      'Build'
+      ' Compression'
+      ' Output'
+      'Product'
+      ' Summary Information'
+      ' Add/Remove Programs')
     OnChange = TreeChange
   end
   object Notebook: TNotebook
-    Left = 8
-    Top = 136
-    Width = 337
-    Height = 41
-  end
-  object GroupBox1: TGroupBox
-    Left = 8
-    Top = 184
-    Width = 337
-    Height = 41
-  end
-  object Label1: TLabel
-    Left = 8
-    Top = 232
-    Caption = 'Label1:'
-  end
-  object Label2: TLabel
-    Left = 8
-    Top = 248
-    Caption = 'Label2:'
-  end
-  object Label3: TLabel
-    Left = 8
-    Top = 264
-    Caption = 'Label3:'
-  end
-  object Image1: TImage
-    Left = 352
+    Left = 176
     Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Image2: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object GroupBox2: TGroupBox
-    Left = 8
-    Top = 280
-    Width = 337
-    Height = 41
-  end
-  object Label4: TLabel
-    Left = 8
-    Top = 328
-    Caption = 'Label4:'
-  end
-  object Profiles: TListBox
-    Left = 8
-    Top = 344
-    Width = 337
-    Height = 121
-    OnDblClick = ProfilesDblClick
-  end
-  object Label5: TLabel
-    Left = 8
-    Top = 472
-    Caption = 'Label5:'
-  end
-  object Image3: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-    OnClick = Image3Click
-  end
-  object GroupBox3: TGroupBox
-    Left = 8
-    Top = 488
-    Width = 337
-    Height = 41
-  end
-  object Label6: TLabel
-    Left = 8
-    Top = 536
-    Caption = 'Label6:'
-  end
-  object ProjectFolder: TRadioButton
-    Left = 8
-    Top = 552
-    Width = 337
-    Height = 17
-    Caption = 'Project Folder'
-    OnClick = ProjectFolderClick
-  end
-  object CustomFolder: TRadioButton
-    Left = 8
-    Top = 574
-    Width = 337
-    Height = 17
-    Caption = 'Custom Folder'
-  end
-  object BuildFolder: TEdit
-    Left = 8
-    Top = 596
-    Width = 337
-    Height = 21
-  end
-  object GroupBox4: TGroupBox
-    Left = 8
-    Top = 624
-    Width = 337
-    Height = 41
-  end
-  object Label8: TLabel
-    Left = 8
-    Top = 672
-    Caption = 'Label8:'
-  end
-  object Manufacturer: TEdit
-    Left = 8
-    Top = 688
-    Width = 337
-    Height = 21
-  end
-  object Label9: TLabel
-    Left = 8
-    Top = 716
-    Caption = 'Label9:'
-  end
-  object ProductName: TEdit
-    Left = 8
-    Top = 732
-    Width = 337
-    Height = 21
-  end
-  object Label11: TLabel
-    Left = 8
-    Top = 760
-    Caption = 'Label11:'
-  end
-  object ProductVersion: TEdit
-    Left = 8
-    Top = 776
-    Width = 337
-    Height = 21
-  end
-  object Label12: TLabel
-    Left = 8
-    Top = 804
-    Caption = 'Label12:'
-  end
-  object UpgradeCode: TEdit
-    Left = 8
-    Top = 820
-    Width = 337
-    Height = 21
-  end
-  object Label13: TLabel
-    Left = 8
-    Top = 848
-    Caption = 'Label13:'
-  end
-  object Label10: TLabel
-    Left = 8
-    Top = 864
-    Caption = 'Label10:'
-  end
-  object ProductCode: TEdit
-    Left = 8
-    Top = 880
-    Width = 337
-    Height = 21
-  end
-  object Language: TComboBox
-    Left = 8
-    Top = 908
-    Width = 337
-    Height = 21
-  end
-  object GroupBox5: TGroupBox
-    Left = 8
-    Top = 936
-    Width = 337
-    Height = 41
-  end
-  object Label14: TLabel
-    Left = 8
-    Top = 984
-    Caption = 'Label14:'
-  end
-  object Title: TEdit
-    Left = 8
-    Top = 1000
-    Width = 337
-    Height = 21
-  end
-  object Label15: TLabel
-    Left = 8
-    Top = 1028
-    Caption = 'Label15:'
-  end
-  object Subject: TEdit
-    Left = 8
-    Top = 1044
-    Width = 337
-    Height = 21
-  end
-  object Label16: TLabel
-    Left = 8
-    Top = 1072
-    Caption = 'Label16:'
-  end
-  object Author: TEdit
-    Left = 8
-    Top = 1088
-    Width = 337
-    Height = 21
-  end
-  object Label17: TLabel
-    Left = 8
-    Top = 1116
-    Caption = 'Label17:'
-  end
-  object Comments: TEdit
-    Left = 8
-    Top = 1132
-    Width = 337
-    Height = 21
-  end
-  object Label7: TLabel
-    Left = 8
-    Top = 1160
-    Caption = 'Label7:'
-  end
-  object Revision: TEdit
-    Left = 8
-    Top = 1176
-    Width = 337
-    Height = 21
-  end
-  object GroupBox6: TGroupBox
-    Left = 8
-    Top = 1204
-    Width = 337
-    Height = 41
-  end
-  object Label18: TLabel
-    Left = 8
-    Top = 1252
-    Caption = 'Label18:'
-  end
-  object Label19: TLabel
-    Left = 8
-    Top = 1268
-    Caption = 'Label19:'
-  end
-  object Label20: TLabel
-    Left = 8
-    Top = 1284
-    Caption = 'Label20:'
-  end
-  object Label21: TLabel
-    Left = 8
-    Top = 1300
-    Caption = 'Label21:'
-  end
-  object Label23: TLabel
-    Left = 8
-    Top = 1316
-    Caption = 'Label23:'
-  end
-  object arComments: TEdit
-    Left = 8
-    Top = 1332
-    Width = 337
-    Height = 21
-  end
-  object arContact: TEdit
-    Left = 8
-    Top = 1360
-    Width = 337
-    Height = 21
-  end
-  object arHelpLink: TEdit
-    Left = 8
-    Top = 1388
-    Width = 337
-    Height = 21
-  end
-  object arUpdates: TEdit
-    Left = 8
-    Top = 1416
-    Width = 337
-    Height = 21
-  end
-  object arPublisher: TEdit
-    Left = 8
-    Top = 1444
-    Width = 337
-    Height = 21
-  end
-  object Label22: TLabel
-    Left = 8
-    Top = 1472
-    Caption = 'Label22:'
-  end
-  object Image4: TImage
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Bevel1: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Debug: TCheckBox
-    Left = 8
-    Top = 1488
-    Width = 337
-    Height = 17
-    Caption = 'Debug'
-  end
-  object CD: TRadioButton
-    Left = 8
-    Top = 1510
-    Width = 337
-    Height = 17
-    Caption = 'CD'
-  end
-  object SFX: TRadioButton
-    Left = 8
-    Top = 1532
-    Width = 337
-    Height = 17
-    Caption = 'SFX'
-  end
-  object Web: TRadioButton
-    Left = 8
-    Top = 1554
-    Width = 337
-    Height = 17
-    Caption = 'Web'
-  end
-  object AutoUpdate: TCheckBox
-    Left = 8
-    Top = 1576
-    Width = 337
-    Height = 17
-    Caption = 'Auto Update'
-  end
-  object Bevel2: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Bevel3: TBevel
-    Left = 352
-    Top = 8
-    Width = 1
-    Height = 1
-  end
-  object Label24: TLabel
-    Left = 8
-    Top = 1598
-    Caption = 'Label24:'
-  end
-  object BuildFilename: TEdit
-    Left = 8
-    Top = 1614
-    Width = 337
-    Height = 21
-  end
-  object Label25: TLabel
-    Left = 8
-    Top = 1642
-    Caption = 'Label25:'
-  end
-  object Label26: TLabel
-    Left = 8
-    Top = 1658
-    Caption = 'Label26:'
+    Width = 385
+    Height = 329
+    object TPage
+      Caption = 'Build'
+      object GroupBox1: TGroupBox
+        Left = 0
+        Top = 0
+        Width = 385
+        Height = 329
+        Caption = 'Deployment Type'
+        object Image1: TImage
+          Left = 344
+          Top = 20
+          Width = 32
+          Height = 32
+        end
+        object CD: TRadioButton
+          Left = 12
+          Top = 24
+          Width = 320
+          Height = 17
+          Caption = 'Uncompressed directory layout'
+        end
+        object Label1: TLabel
+          Left = 30
+          Top = 44
+          Width = 340
+          Height = 28
+          AutoSize = False
+          Caption = 'The setup program, its run-time files and the database in a folder, for CDs and network shares.'
+        end
+        object SFX: TRadioButton
+          Left = 12
+          Top = 84
+          Width = 320
+          Height = 17
+          Caption = 'Compressed single self-installing EXE'
+        end
+        object Label2: TLabel
+          Left = 30
+          Top = 104
+          Width = 340
+          Height = 28
+          AutoSize = False
+          Caption = 'Everything compressed into one program that unpacks and starts the setup.'
+        end
+        object Web: TRadioButton
+          Left = 12
+          Top = 144
+          Width = 320
+          Height = 17
+          Caption = 'Compressed web-based EXE'
+        end
+        object Label3: TLabel
+          Left = 30
+          Top = 164
+          Width = 340
+          Height = 28
+          AutoSize = False
+          Caption = 'A small setup program; each web media block is a separate archive it downloads when needed.'
+        end
+        object Image2: TImage
+          Left = 344
+          Top = 140
+          Width = 32
+          Height = 32
+        end
+        object Bevel1: TBevel
+          Left = 12
+          Top = 204
+          Width = 361
+          Height = 2
+        end
+        object Debug: TCheckBox
+          Left = 12
+          Top = 216
+          Width = 361
+          Height = 17
+          Caption = 'Debug build (keep the intermediate files)'
+        end
+      end
+    end
+    object TPage
+      Caption = 'Compression'
+      object GroupBox2: TGroupBox
+        Left = 0
+        Top = 0
+        Width = 385
+        Height = 329
+        Caption = 'Compression'
+        object Label4: TLabel
+          Left = 12
+          Top = 20
+          Width = 200
+          Height = 13
+          Caption = 'Compression &profile:'
+          FocusControl = Profiles
+        end
+        object Profiles: TListBox
+          Left = 12
+          Top = 38
+          Width = 273
+          Height = 201
+          OnDblClick = ProfilesDblClick
+        end
+        object Button1: TButton
+          Left = 296
+          Top = 38
+          Width = 77
+          Height = 25
+          Caption = '&New...'
+          OnClick = Button1Click
+        end
+        object Button2: TButton
+          Left = 296
+          Top = 70
+          Width = 77
+          Height = 25
+          Caption = '&Edit...'
+          OnClick = Button2Click
+        end
+        object Button3: TButton
+          Left = 296
+          Top = 102
+          Width = 77
+          Height = 25
+          Caption = '&Refresh'
+          OnClick = Button3Click
+        end
+        object Label5: TLabel
+          Left = 12
+          Top = 248
+          Width = 273
+          Height = 42
+          AutoSize = False
+          Caption = 'A profile holds the compression settings used for the run-time files, the single-file setup and the web media blocks.'
+        end
+        object Image3: TImage
+          Left = 296
+          Top = 248
+          Width = 32
+          Height = 32
+          OnClick = Image3Click
+        end
+      end
+    end
+    object TPage
+      Caption = 'Output'
+      object GroupBox3: TGroupBox
+        Left = 0
+        Top = 0
+        Width = 385
+        Height = 329
+        Caption = 'Output'
+        object Label6: TLabel
+          Left = 12
+          Top = 20
+          Width = 300
+          Height = 13
+          Caption = 'Build the installer in:'
+        end
+        object ProjectFolder: TRadioButton
+          Left = 12
+          Top = 40
+          Width = 361
+          Height = 17
+          Caption = 'The project''s folder'
+          OnClick = ProjectFolderClick
+        end
+        object CustomFolder: TRadioButton
+          Left = 12
+          Top = 62
+          Width = 361
+          Height = 17
+          Caption = 'This folder:'
+          OnClick = ProjectFolderClick
+        end
+        object BuildFolder: TEdit
+          Left = 30
+          Top = 84
+          Width = 259
+          Height = 21
+        end
+        object BuildFolderBrowse: TButton
+          Left = 296
+          Top = 82
+          Width = 77
+          Height = 25
+          Caption = '&Browse...'
+          OnClick = BuildFolderBrowseClick
+        end
+        object Label25: TLabel
+          Left = 30
+          Top = 112
+          Width = 343
+          Height = 13
+          Caption = 'The installer goes to Release\<deployment type>\ below this folder.'
+        end
+        object Bevel2: TBevel
+          Left = 12
+          Top = 136
+          Width = 361
+          Height = 2
+        end
+        object Label24: TLabel
+          Left = 12
+          Top = 148
+          Width = 300
+          Height = 13
+          Caption = 'Setup file &name (no extension):'
+          FocusControl = BuildFilename
+        end
+        object BuildFilename: TEdit
+          Left = 12
+          Top = 166
+          Width = 277
+          Height = 21
+        end
+        object Label26: TLabel
+          Left = 12
+          Top = 192
+          Width = 361
+          Height = 13
+          Caption = 'Left empty, the project''s name is used.'
+        end
+        object Bevel3: TBevel
+          Left = 12
+          Top = 216
+          Width = 361
+          Height = 2
+        end
+        object AutoUpdate: TCheckBox
+          Left = 12
+          Top = 228
+          Width = 361
+          Height = 17
+          Caption = 'New product code and revision code with each build'
+        end
+      end
+    end
+    object TPage
+      Caption = 'Product'
+      object GroupBox4: TGroupBox
+        Left = 0
+        Top = 0
+        Width = 385
+        Height = 329
+        Caption = 'Product'
+        object Label8: TLabel
+          Left = 12
+          Top = 24
+          Width = 100
+          Height = 13
+          Caption = '&Manufacturer:'
+          FocusControl = Manufacturer
+        end
+        object Manufacturer: TEdit
+          Left = 116
+          Top = 20
+          Width = 257
+          Height = 21
+        end
+        object Label9: TLabel
+          Left = 12
+          Top = 56
+          Width = 100
+          Height = 13
+          Caption = 'Product &name:'
+          FocusControl = ProductName
+        end
+        object ProductName: TEdit
+          Left = 116
+          Top = 52
+          Width = 257
+          Height = 21
+        end
+        object Label11: TLabel
+          Left = 12
+          Top = 88
+          Width = 100
+          Height = 13
+          Caption = 'Product &version:'
+          FocusControl = ProductVersion
+        end
+        object ProductVersion: TEdit
+          Left = 116
+          Top = 84
+          Width = 257
+          Height = 21
+        end
+        object Label12: TLabel
+          Left = 12
+          Top = 120
+          Width = 100
+          Height = 13
+          Caption = '&Upgrade code:'
+          FocusControl = UpgradeCode
+        end
+        object UpgradeCode: TEdit
+          Left = 116
+          Top = 116
+          Width = 257
+          Height = 21
+        end
+        object Label10: TLabel
+          Left = 12
+          Top = 152
+          Width = 100
+          Height = 13
+          Caption = 'Product &code:'
+          FocusControl = ProductCode
+        end
+        object ProductCode: TEdit
+          Left = 116
+          Top = 148
+          Width = 177
+          Height = 21
+        end
+        object Button4: TButton
+          Left = 298
+          Top = 146
+          Width = 75
+          Height = 25
+          Caption = 'New &Code'
+          OnClick = Button4Click
+        end
+        object Label13: TLabel
+          Left = 12
+          Top = 188
+          Width = 100
+          Height = 13
+          Caption = 'Setup &language:'
+          FocusControl = Language
+        end
+        object Language: TComboBox
+          Left = 116
+          Top = 184
+          Width = 257
+          Height = 21
+          Style = csDropDownList
+        end
+      end
+    end
+    object TPage
+      Caption = 'Summary Information'
+      object GroupBox5: TGroupBox
+        Left = 0
+        Top = 0
+        Width = 385
+        Height = 329
+        Caption = 'Summary Information'
+        object Label14: TLabel
+          Left = 12
+          Top = 24
+          Width = 100
+          Height = 13
+          Caption = '&Title:'
+          FocusControl = Title
+        end
+        object Title: TEdit
+          Left = 116
+          Top = 20
+          Width = 257
+          Height = 21
+        end
+        object Label15: TLabel
+          Left = 12
+          Top = 56
+          Width = 100
+          Height = 13
+          Caption = '&Subject:'
+          FocusControl = Subject
+        end
+        object Subject: TEdit
+          Left = 116
+          Top = 52
+          Width = 257
+          Height = 21
+        end
+        object Label16: TLabel
+          Left = 12
+          Top = 88
+          Width = 100
+          Height = 13
+          Caption = '&Author:'
+          FocusControl = Author
+        end
+        object Author: TEdit
+          Left = 116
+          Top = 84
+          Width = 257
+          Height = 21
+        end
+        object Label17: TLabel
+          Left = 12
+          Top = 120
+          Width = 100
+          Height = 13
+          Caption = '&Comments:'
+          FocusControl = Comments
+        end
+        object Comments: TEdit
+          Left = 116
+          Top = 116
+          Width = 257
+          Height = 21
+        end
+        object Label7: TLabel
+          Left = 12
+          Top = 152
+          Width = 100
+          Height = 13
+          Caption = '&Revision code:'
+          FocusControl = Revision
+        end
+        object Revision: TEdit
+          Left = 116
+          Top = 148
+          Width = 177
+          Height = 21
+        end
+        object Button5: TButton
+          Left = 298
+          Top = 146
+          Width = 75
+          Height = 25
+          Caption = 'New C&ode'
+          OnClick = Button5Click
+        end
+      end
+    end
+    object TPage
+      Caption = 'Add/Remove Programs'
+      object GroupBox6: TGroupBox
+        Left = 0
+        Top = 0
+        Width = 385
+        Height = 329
+        Caption = 'Add/Remove Programs'
+        object Image4: TImage
+          Left = 12
+          Top = 20
+          Width = 32
+          Height = 32
+        end
+        object Label22: TLabel
+          Left = 52
+          Top = 24
+          Width = 321
+          Height = 28
+          AutoSize = False
+          Caption = 'What the list of installed programs shows about this product.'
+        end
+        object Label18: TLabel
+          Left = 12
+          Top = 68
+          Width = 100
+          Height = 13
+          Caption = '&Publisher:'
+          FocusControl = arPublisher
+        end
+        object arPublisher: TEdit
+          Left = 116
+          Top = 64
+          Width = 257
+          Height = 21
+        end
+        object Label19: TLabel
+          Left = 12
+          Top = 100
+          Width = 100
+          Height = 13
+          Caption = 'C&ontact:'
+          FocusControl = arContact
+        end
+        object arContact: TEdit
+          Left = 116
+          Top = 96
+          Width = 257
+          Height = 21
+        end
+        object Label20: TLabel
+          Left = 12
+          Top = 132
+          Width = 100
+          Height = 13
+          Caption = '&Help link:'
+          FocusControl = arHelpLink
+        end
+        object arHelpLink: TEdit
+          Left = 116
+          Top = 128
+          Width = 257
+          Height = 21
+        end
+        object Label21: TLabel
+          Left = 12
+          Top = 164
+          Width = 100
+          Height = 13
+          Caption = '&Updates link:'
+          FocusControl = arUpdates
+        end
+        object arUpdates: TEdit
+          Left = 116
+          Top = 160
+          Width = 257
+          Height = 21
+        end
+        object Label23: TLabel
+          Left = 12
+          Top = 196
+          Width = 100
+          Height = 13
+          Caption = '&Comments:'
+          FocusControl = arComments
+        end
+        object arComments: TEdit
+          Left = 116
+          Top = 192
+          Width = 257
+          Height = 21
+        end
+      end
+    end
   end
   object BitBtn1: TBitBtn
-    Left = -287
-    Top = 1682
+    Left = 406
+    Top = 345
     Width = 75
     Height = 25
     Kind = bkOK
   end
   object BitBtn2: TBitBtn
-    Left = -207
-    Top = 1682
+    Left = 486
+    Top = 345
     Width = 75
     Height = 25
     Kind = bkCancel
-  end
-  object Button1: TButton
-    Left = -127
-    Top = 1682
-    Width = 75
-    Height = 25
-    Caption = 'Button1'
-    OnClick = Button1Click
-  end
-  object BuildFolderBrowse: TButton
-    Left = -47
-    Top = 1682
-    Width = 75
-    Height = 25
-    Caption = 'Build Folder Browse'
-    OnClick = BuildFolderBrowseClick
-  end
-  object Button3: TButton
-    Left = 33
-    Top = 1682
-    Width = 75
-    Height = 25
-    Caption = 'Button3'
-    OnClick = Button3Click
-  end
-  object Button2: TButton
-    Left = 113
-    Top = 1682
-    Width = 75
-    Height = 25
-    Caption = 'Button2'
-    OnClick = Button2Click
-  end
-  object Button4: TButton
-    Left = 193
-    Top = 1682
-    Width = 75
-    Height = 25
-    Caption = 'Button4'
-    OnClick = Button4Click
-  end
-  object Button5: TButton
-    Left = 273
-    Top = 1682
-    Width = 75
-    Height = 25
-    Caption = 'Button5'
-    OnClick = Button5Click
   end
 end

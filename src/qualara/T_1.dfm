@@ -486,6 +486,7 @@ object ui: T_1
       end
       object BatchBuild1: TMenuItem
         Caption = 'B&atch Build...'
+        OnClick = BatchBuild1Click
       end
       object N3: TMenuItem
         Caption = '-'
