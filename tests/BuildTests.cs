@@ -102,10 +102,10 @@ public class BuildTests : IDisposable
     {
         Load(2);
         string log = Build(() => qualara.Unit.ui.Build1Click(qualara.Unit.ui));
-        Assert.Contains("Compressed web media block extras", log);
+        Assert.Contains("Compressed web media block Extras", log);
         Assert.True(File.Exists(Out("Web/p.exe")), log);
-        Assert.Contains("a.txt", List(Out("Web/data/extras.7zip")));
-        Assert.False(Directory.Exists(Out("Web/data/extras")));
+        Assert.Contains("a.txt", List(Out("Web/data/Extras.7zip")));
+        Assert.False(Directory.Exists(Out("Web/data/Extras")));
     }
 
     [Fact]

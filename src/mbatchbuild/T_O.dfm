@@ -11,7 +11,7 @@ object _O: T_O
     Top = 8
     Width = 305
     Height = 13
-    Caption = 'Build the project once for each deployment type checked:'
+    Caption = 'Build the project for each deployment type checked:'
   end
   object Image2: TImage
     Left = 16

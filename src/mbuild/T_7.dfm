@@ -11,13 +11,13 @@ object _7: T_7
     Left = 8
     Top = 8
     Width = 441
-    Height = 97
+    Height = 113
     Caption = 'Settings'
     object Settings: TMemo
       Left = 8
       Top = 18
       Width = 425
-      Height = 71
+      Height = 87
       ReadOnly = True
       ScrollBars = ssVertical
       TabStop = False
@@ -25,9 +25,9 @@ object _7: T_7
   end
   object Output: TMemo
     Left = 8
-    Top = 112
+    Top = 128
     Width = 441
-    Height = 177
+    Height = 161
     ReadOnly = True
     ScrollBars = ssVertical
     TabStop = False

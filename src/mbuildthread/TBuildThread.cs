@@ -297,9 +297,11 @@ namespace mbuildthread
 							Codex.LoadPlugIns();
 							NewReference = new TStringList();
 							CollectedFolders = new TStringList();
+							// The folders keep their case, as this file system tells case apart;
+							// IndexOf ignores case, so each block is still listed once.
 							for (idx = 1; idx != mautomate.Unit.thScriptFetches.Count + 1; idx += 1)
-								if ((System.String.Compare(mautomate.Unit.thScriptFetches[idx - 1], "") != 0) & (mautomate.Unit.thProhibitedScriptFetches.IndexOf(mautomate.Unit.thScriptFetches[idx - 1]) == (-1) && (NewReference.IndexOf(SysUtils.LowerCase(mautomate.Unit.thBuildToFolder + "data\\" + mautomate.Unit.thScriptFetches[idx - 1]) + "*.*") == (-1))))
-									NewReference.Add(SysUtils.LowerCase(mautomate.Unit.thBuildToFolder + "data\\" + mautomate.Unit.thScriptFetches[idx - 1]) + "*.*");
+								if ((System.String.Compare(mautomate.Unit.thScriptFetches[idx - 1], "") != 0) & (mautomate.Unit.thProhibitedScriptFetches.IndexOf(mautomate.Unit.thScriptFetches[idx - 1]) == (-1) && (NewReference.IndexOf(mautomate.Unit.thBuildToFolder + "data\\" + mautomate.Unit.thScriptFetches[idx - 1] + "*.*") == (-1))))
+									NewReference.Add(mautomate.Unit.thBuildToFolder + "data\\" + mautomate.Unit.thScriptFetches[idx - 1] + "*.*");
 							for (idx = 1; idx != NewReference.Count + 1; idx += 1)
 							{
 								s = new StringBuilder(260);

@@ -3,7 +3,7 @@ object _3: T_3
   Top = 120
   BorderStyle = bsDialog
   Caption = 'Project Options'
-  ClientWidth = 569
+  ClientWidth = 617
   ClientHeight = 377
   Position = poScreenCenter
   OnShow = FormShow
@@ -11,7 +11,7 @@ object _3: T_3
   object Tree: TTreeView
     Left = 8
     Top = 8
-    Width = 161
+    Width = 185
     Height = 329
     HideSelection = False
     ReadOnly = True
@@ -25,20 +25,20 @@ object _3: T_3
     OnChange = TreeChange
   end
   object Notebook: TNotebook
-    Left = 176
+    Left = 200
     Top = 8
-    Width = 385
+    Width = 409
     Height = 329
     object TPage
       Caption = 'Build'
       object GroupBox1: TGroupBox
         Left = 0
         Top = 0
-        Width = 385
+        Width = 409
         Height = 329
         Caption = 'Deployment Type'
         object Image1: TImage
-          Left = 344
+          Left = 368
           Top = 20
           Width = 32
           Height = 32
@@ -53,9 +53,9 @@ object _3: T_3
         object Label1: TLabel
           Left = 30
           Top = 44
-          Width = 340
-          Height = 28
           AutoSize = False
+          Width = 364
+          Height = 28
           Caption = 'The setup program, its run-time files and the database in a folder, for CDs and network shares.'
         end
         object SFX: TRadioButton
@@ -68,9 +68,9 @@ object _3: T_3
         object Label2: TLabel
           Left = 30
           Top = 104
-          Width = 340
-          Height = 28
           AutoSize = False
+          Width = 364
+          Height = 28
           Caption = 'Everything compressed into one program that unpacks and starts the setup.'
         end
         object Web: TRadioButton
@@ -83,13 +83,13 @@ object _3: T_3
         object Label3: TLabel
           Left = 30
           Top = 164
-          Width = 340
-          Height = 28
           AutoSize = False
+          Width = 364
+          Height = 28
           Caption = 'A small setup program; each web media block is a separate archive it downloads when needed.'
         end
         object Image2: TImage
-          Left = 344
+          Left = 368
           Top = 140
           Width = 32
           Height = 32
@@ -97,13 +97,13 @@ object _3: T_3
         object Bevel1: TBevel
           Left = 12
           Top = 204
-          Width = 361
+          Width = 385
           Height = 2
         end
         object Debug: TCheckBox
           Left = 12
           Top = 216
-          Width = 361
+          Width = 385
           Height = 17
           Caption = 'Debug build (keep the intermediate files)'
         end
@@ -114,7 +114,7 @@ object _3: T_3
       object GroupBox2: TGroupBox
         Left = 0
         Top = 0
-        Width = 385
+        Width = 409
         Height = 329
         Caption = 'Compression'
         object Label4: TLabel
@@ -128,12 +128,12 @@ object _3: T_3
         object Profiles: TListBox
           Left = 12
           Top = 38
-          Width = 273
+          Width = 297
           Height = 201
           OnDblClick = ProfilesDblClick
         end
         object Button1: TButton
-          Left = 296
+          Left = 320
           Top = 38
           Width = 77
           Height = 25
@@ -141,7 +141,7 @@ object _3: T_3
           OnClick = Button1Click
         end
         object Button2: TButton
-          Left = 296
+          Left = 320
           Top = 70
           Width = 77
           Height = 25
@@ -149,7 +149,7 @@ object _3: T_3
           OnClick = Button2Click
         end
         object Button3: TButton
-          Left = 296
+          Left = 320
           Top = 102
           Width = 77
           Height = 25
@@ -159,13 +159,13 @@ object _3: T_3
         object Label5: TLabel
           Left = 12
           Top = 248
-          Width = 273
-          Height = 42
           AutoSize = False
+          Width = 297
+          Height = 42
           Caption = 'A profile holds the compression settings used for the run-time files, the single-file setup and the web media blocks.'
         end
         object Image3: TImage
-          Left = 296
+          Left = 320
           Top = 248
           Width = 32
           Height = 32
@@ -178,7 +178,7 @@ object _3: T_3
       object GroupBox3: TGroupBox
         Left = 0
         Top = 0
-        Width = 385
+        Width = 409
         Height = 329
         Caption = 'Output'
         object Label6: TLabel
@@ -191,7 +191,7 @@ object _3: T_3
         object ProjectFolder: TRadioButton
           Left = 12
           Top = 40
-          Width = 361
+          Width = 385
           Height = 17
           Caption = 'The project''s folder'
           OnClick = ProjectFolderClick
@@ -199,7 +199,7 @@ object _3: T_3
         object CustomFolder: TRadioButton
           Left = 12
           Top = 62
-          Width = 361
+          Width = 385
           Height = 17
           Caption = 'This folder:'
           OnClick = ProjectFolderClick
@@ -207,11 +207,11 @@ object _3: T_3
         object BuildFolder: TEdit
           Left = 30
           Top = 84
-          Width = 259
+          Width = 283
           Height = 21
         end
         object BuildFolderBrowse: TButton
-          Left = 296
+          Left = 320
           Top = 82
           Width = 77
           Height = 25
@@ -221,14 +221,14 @@ object _3: T_3
         object Label25: TLabel
           Left = 30
           Top = 112
-          Width = 343
+          Width = 367
           Height = 13
-          Caption = 'The installer goes to Release\<deployment type>\ below this folder.'
+          Caption = 'The files go to Release\<deployment type>\ in this folder.'
         end
         object Bevel2: TBevel
           Left = 12
           Top = 136
-          Width = 361
+          Width = 385
           Height = 2
         end
         object Label24: TLabel
@@ -242,26 +242,26 @@ object _3: T_3
         object BuildFilename: TEdit
           Left = 12
           Top = 166
-          Width = 277
+          Width = 301
           Height = 21
         end
         object Label26: TLabel
           Left = 12
           Top = 192
-          Width = 361
+          Width = 385
           Height = 13
           Caption = 'Left empty, the project''s name is used.'
         end
         object Bevel3: TBevel
           Left = 12
           Top = 216
-          Width = 361
+          Width = 385
           Height = 2
         end
         object AutoUpdate: TCheckBox
           Left = 12
           Top = 228
-          Width = 361
+          Width = 385
           Height = 17
           Caption = 'New product code and revision code with each build'
         end
@@ -272,7 +272,7 @@ object _3: T_3
       object GroupBox4: TGroupBox
         Left = 0
         Top = 0
-        Width = 385
+        Width = 409
         Height = 329
         Caption = 'Product'
         object Label8: TLabel
@@ -286,7 +286,7 @@ object _3: T_3
         object Manufacturer: TEdit
           Left = 116
           Top = 20
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label9: TLabel
@@ -300,7 +300,7 @@ object _3: T_3
         object ProductName: TEdit
           Left = 116
           Top = 52
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label11: TLabel
@@ -314,7 +314,7 @@ object _3: T_3
         object ProductVersion: TEdit
           Left = 116
           Top = 84
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label12: TLabel
@@ -328,7 +328,7 @@ object _3: T_3
         object UpgradeCode: TEdit
           Left = 116
           Top = 116
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label10: TLabel
@@ -342,12 +342,12 @@ object _3: T_3
         object ProductCode: TEdit
           Left = 116
           Top = 148
-          Width = 177
+          Width = 281
           Height = 21
         end
         object Button4: TButton
-          Left = 298
-          Top = 146
+          Left = 322
+          Top = 174
           Width = 75
           Height = 25
           Caption = 'New &Code'
@@ -355,7 +355,7 @@ object _3: T_3
         end
         object Label13: TLabel
           Left = 12
-          Top = 188
+          Top = 212
           Width = 100
           Height = 13
           Caption = 'Setup &language:'
@@ -363,8 +363,8 @@ object _3: T_3
         end
         object Language: TComboBox
           Left = 116
-          Top = 184
-          Width = 257
+          Top = 208
+          Width = 281
           Height = 21
           Style = csDropDownList
         end
@@ -375,7 +375,7 @@ object _3: T_3
       object GroupBox5: TGroupBox
         Left = 0
         Top = 0
-        Width = 385
+        Width = 409
         Height = 329
         Caption = 'Summary Information'
         object Label14: TLabel
@@ -389,7 +389,7 @@ object _3: T_3
         object Title: TEdit
           Left = 116
           Top = 20
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label15: TLabel
@@ -403,7 +403,7 @@ object _3: T_3
         object Subject: TEdit
           Left = 116
           Top = 52
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label16: TLabel
@@ -417,7 +417,7 @@ object _3: T_3
         object Author: TEdit
           Left = 116
           Top = 84
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label17: TLabel
@@ -431,7 +431,7 @@ object _3: T_3
         object Comments: TEdit
           Left = 116
           Top = 116
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label7: TLabel
@@ -445,12 +445,12 @@ object _3: T_3
         object Revision: TEdit
           Left = 116
           Top = 148
-          Width = 177
+          Width = 281
           Height = 21
         end
         object Button5: TButton
-          Left = 298
-          Top = 146
+          Left = 322
+          Top = 174
           Width = 75
           Height = 25
           Caption = 'New C&ode'
@@ -463,7 +463,7 @@ object _3: T_3
       object GroupBox6: TGroupBox
         Left = 0
         Top = 0
-        Width = 385
+        Width = 409
         Height = 329
         Caption = 'Add/Remove Programs'
         object Image4: TImage
@@ -475,9 +475,9 @@ object _3: T_3
         object Label22: TLabel
           Left = 52
           Top = 24
-          Width = 321
-          Height = 28
           AutoSize = False
+          Width = 345
+          Height = 28
           Caption = 'What the list of installed programs shows about this product.'
         end
         object Label18: TLabel
@@ -491,7 +491,7 @@ object _3: T_3
         object arPublisher: TEdit
           Left = 116
           Top = 64
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label19: TLabel
@@ -505,7 +505,7 @@ object _3: T_3
         object arContact: TEdit
           Left = 116
           Top = 96
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label20: TLabel
@@ -519,7 +519,7 @@ object _3: T_3
         object arHelpLink: TEdit
           Left = 116
           Top = 128
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label21: TLabel
@@ -533,7 +533,7 @@ object _3: T_3
         object arUpdates: TEdit
           Left = 116
           Top = 160
-          Width = 257
+          Width = 281
           Height = 21
         end
         object Label23: TLabel
@@ -547,21 +547,21 @@ object _3: T_3
         object arComments: TEdit
           Left = 116
           Top = 192
-          Width = 257
+          Width = 281
           Height = 21
         end
       end
     end
   end
   object BitBtn1: TBitBtn
-    Left = 406
+    Left = 454
     Top = 345
     Width = 75
     Height = 25
     Kind = bkOK
   end
   object BitBtn2: TBitBtn
-    Left = 486
+    Left = 534
     Top = 345
     Width = 75
     Height = 25

@@ -502,10 +502,13 @@ namespace Borland.Vcl.Buttons
             get => kind;
             set
             {
+                // As the VCL: setting the kind it already has changes nothing; a change at run time
+                // also gives the kind's caption.
+                if (value == kind) return;
                 kind = value;
                 string[] captions = { null, "OK", "Cancel", "&Help", "&Yes", "&No", "&Close", "Abort", "&Retry", "&Ignore", "&All" };
                 TModalResult[] results = { TModalResult.mrNone, TModalResult.mrOk, TModalResult.mrCancel, TModalResult.mrNone, TModalResult.mrYes, TModalResult.mrNo, TModalResult.mrNone, TModalResult.mrAbort, TModalResult.mrRetry, TModalResult.mrIgnore, TModalResult.mrAll };
-                if (captions[(int)value] != null && string.IsNullOrEmpty(Caption)) Caption = captions[(int)value];
+                if (captions[(int)value] != null && (string.IsNullOrEmpty(Caption) || !Loading)) Caption = captions[(int)value];
                 ModalResult = results[(int)value];
                 if (value == TBitBtnKind.bkCancel) Cancel = true;
             }
