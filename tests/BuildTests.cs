@@ -30,7 +30,7 @@ public class BuildTests : IDisposable
         File.WriteAllText(Path.Combine(dir, "a.txt"), "payload");
         File.WriteAllLines(Path.Combine(dir, "p.mia"), new[] { "Web Media Block", "Install Files", "$", "{A}", "{B}", "$",
             "{A}", "Extras", "http://127.0.0.1/", "FALSE",
-            "{B}", dir + "\\a.txt", "FALSE", "$TARGETDIR$", "FALSE", "FALSE", "FALSE", "TRUE", "FALSE", "FALSE", "FALSE", "FALSE", "FALSE", "$",
+            "{B}", "a.txt", "FALSE", "$TARGETDIR$", "FALSE", "FALSE", "FALSE", "TRUE", "FALSE", "FALSE", "FALSE", "FALSE", "FALSE", "$",
             "", "", "$", "Extras\\", "Extras\\", "$" });
         string mpr = Path.Combine(dir, "p.mpr");
         File.WriteAllLines(mpr, new[] { "p.mia", "$", "readme.txt", "$", "", "", "$", "$", layout.ToString(), profile, "TRUE", "", "Maker", "Sample", Code,
@@ -80,7 +80,7 @@ public class BuildTests : IDisposable
         Assert.True(File.Exists(Out("Uncompressed/data/p.msi")));
         string setup = File.ReadAllText(Out("Uncompressed/p.exe"));
         Assert.Contains("$\r\n" + Code + "\r\nSample\r\n", setup);
-        Assert.EndsWith("$\r\n0\r\n$\r\n", setup.Substring(setup.LastIndexOf("$\r\n0\r\n")));
+        Assert.EndsWith("$\r\n0\r\n$\r\n", setup);
         Assert.Equal(File.ReadAllText(Path.Combine(mUtils.Unit.EXEDIR, "trans/translations.German")), File.ReadAllText(Out("Uncompressed/mia.dll")));
         Assert.Contains("readme.txt", List(Out("Uncompressed/p.res")));
     }
