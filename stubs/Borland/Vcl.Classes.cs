@@ -1,5 +1,6 @@
 // Stand-in for Borland's VCL for .NET runtime (Borland.Vcl.Classes): string lists, lists, file
-// streams, the component base and the queue that TThread.Synchronize hands calls through.
+// streams, the component base with the components it owns, reading a form layout from a file, and
+// the queue that TThread.Synchronize hands calls through.
 namespace Borland.Vcl.Classes
 {
     using System;
@@ -386,11 +387,23 @@ namespace Borland.Vcl.Classes
         public TComponent FOwner;
         public string Name = "";
 
-        public TComponent(Component AOwner) { FOwner = AOwner as TComponent; }
+        readonly List<TComponent> components = new List<TComponent>();
+
+        public TComponent(Component AOwner)
+        {
+            FOwner = AOwner as TComponent;
+            FOwner?.components.Add(this);
+        }
+
         public TComponent() { }
+
+        /// <summary>The components this one owns, in the order they were created.</summary>
+        public int ComponentCount => components.Count;
+        public TComponent get_Components(int Index) => components[Index];
 
         public new virtual void Dispose()
         {
+            FOwner?.components.Remove(this);
             Disposed_ = true;
             base.Dispose();
         }
@@ -443,6 +456,14 @@ namespace Borland.Vcl.Classes
                 proc.Signal?.Set();
                 ran = true;
             }
+        }
+
+        /// <summary>Reads a layout file (the text form format) into Instance, a form made empty by its
+        /// CreateNew constructor: its components are created and its properties set.</summary>
+        public static TComponent ReadComponentResFile(string FileName, TComponent Instance)
+        {
+            Borland.Vcl.Forms.DfmReader.LoadFile(FileName, (Borland.Vcl.Forms.TCustomForm)Instance);
+            return Instance;
         }
 
         public static bool IntToIdent(int Int, ref string Ident, TIdentMapEntry[] Map)

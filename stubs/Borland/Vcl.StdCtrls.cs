@@ -373,8 +373,22 @@ namespace Borland.Vcl.StdCtrls
         /// <summary>Width in pixels the horizontal scroll bar scrolls over.</summary>
         public int ScrollWidth
         {
-            get => LB.HorizontalExtent;
-            set { LB.HorizontalScrollbar = value > 0; LB.HorizontalExtent = value; }
+            get => scrollWidth;
+            set
+            {
+                // The framework repaints the list at once when its scroll range changes; Windows
+                // repaints later, from the message loop, and the program relies on that.
+                scrollWidth = value;
+                if (LB.IsHandleCreated) LB.BeginInvoke((Action)ApplyScrollWidth); else ApplyScrollWidth();
+            }
+        }
+
+        int scrollWidth;
+
+        void ApplyScrollWidth()
+        {
+            LB.HorizontalScrollbar = scrollWidth > 0;
+            LB.HorizontalExtent = scrollWidth;
         }
 
         public bool MultiSelect
@@ -502,10 +516,13 @@ namespace Borland.Vcl.Buttons
             get => kind;
             set
             {
+                // As the VCL: setting the kind it already has changes nothing; a change at run time
+                // also gives the kind's caption.
+                if (value == kind) return;
                 kind = value;
                 string[] captions = { null, "OK", "Cancel", "&Help", "&Yes", "&No", "&Close", "Abort", "&Retry", "&Ignore", "&All" };
                 TModalResult[] results = { TModalResult.mrNone, TModalResult.mrOk, TModalResult.mrCancel, TModalResult.mrNone, TModalResult.mrYes, TModalResult.mrNo, TModalResult.mrNone, TModalResult.mrAbort, TModalResult.mrRetry, TModalResult.mrIgnore, TModalResult.mrAll };
-                if (captions[(int)value] != null && string.IsNullOrEmpty(Caption)) Caption = captions[(int)value];
+                if (captions[(int)value] != null && (string.IsNullOrEmpty(Caption) || !Loading)) Caption = captions[(int)value];
                 ModalResult = results[(int)value];
                 if (value == TBitBtnKind.bkCancel) Cancel = true;
             }
