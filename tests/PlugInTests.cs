@@ -67,6 +67,39 @@ public class PlugInTests : IDisposable
     }
 
     [Fact]
+    public void BuildCopiesThePlugInsRunTimeLibraryToTheProject()
+    {
+        string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "plug" + Guid.NewGuid().ToString("N")) + "/";
+        System.IO.Directory.CreateDirectory(dir);
+        try
+        {
+            Ui.Run(() =>
+            {
+                ui.Actions.ItemIndex = ui.Actions.Items.IndexOf("Test Check");
+                ui.ActionsDblClick(ui.Actions);
+                Unit.ProjectStruct.Name = "Plug Test";
+                Unit.ProjectStruct.Manufacturer = "Tester";
+                Unit.CurrentProjectName = dir + "p.mpr";
+                mUtils.Unit.PROJDIR = dir;
+                ui.SaveProject1Click(ui);
+            });
+            // A failed build keeps its dialog open; its Close button ends it.
+            var build = mbuild.Unit.Build;
+            Ui.When(build, f =>
+            {
+                var t = new System.Windows.Forms.Timer { Interval = 50 };
+                t.Tick += (o, e) => { if (f.Cancel.Kind == Borland.Vcl.Buttons.TBitBtnKind.bkClose) f.Cancel.PerformClick(); if (!f.IsModal) t.Dispose(); };
+                t.Start();
+            });
+            Ui.Run(() => ui.Build1Click(ui));
+            string log = Ui.Run(() => build.Output.Lines.Text);
+            Assert.True(System.IO.File.Exists(dir + "libplugin.so"), log);
+            Assert.True(System.IO.File.Exists(dir + "Release/Uncompressed/p.msi"), log);
+        }
+        finally { System.IO.Directory.Delete(dir, true); }
+    }
+
+    [Fact]
     public void PlugInsListShowsTheRegisteredPlugInAndItsAbout()
     {
         string about = null;
