@@ -113,11 +113,25 @@ static class Ui
     public static void AnswerMessage(string button, Action<string> text = null, string fileName = null)
     {
         SWF.Form box = null;
-        Poll(() => (box = FindDialog()) != null, () =>
+        Run(() =>
         {
-            text?.Invoke(Texts(box));
-            if (fileName != null) NameBox(box).Text = fileName;
-            Click(box, button);
+            // The button is clicked on every tick until the dialog is gone: a click that comes
+            // while the dialog is still opening is lost.
+            var timer = new SWF.Timer { Interval = 30 };
+            timer.Tick += (s, e) =>
+            {
+                if (box != null && !box.Visible) { timer.Stop(); timer.Dispose(); return; }
+                var found = FindDialog();
+                if (found == null) return;
+                if (box == null)
+                {
+                    box = found;
+                    text?.Invoke(Texts(box));
+                    if (fileName != null) NameBox(box).Text = fileName;
+                }
+                Click(box, button);
+            };
+            timer.Start();
         });
     }
 
