@@ -92,10 +92,10 @@ public class CompileTests
         try
         {
             Scripts.Open(dir, null, null, "Set Variable:\"A\",\"1\"");
-            Ui.Run(() => { qualara.Unit.ProjectStruct.Name = ""; qualara.Unit.ProjectStruct.Version = "1.0"; });
+            Ui.Run(() => { qualara.Unit.ProjectStruct.Name = ""; qualara.Unit.ProjectStruct.Version = "1.0 beta"; });
             string msg = null;
             Assert.Equal(2, Ui.Run(() => mscriptexec.Unit.CompileScript(qualara.Unit.ScriptTypes, qualara.Unit.ScriptReferences, qualara.Unit.ScriptComments, qualara.Unit.GlobalLists, ref msg)));
-            Assert.Equal("The product has no name.\r\nThe product version must be three numbers such as 1.0.0 (at most 255.255.65535).\r\n", msg);
+            Assert.Equal("The product has no name.\r\nThe product version must be up to three numbers such as 1.0.0 (at most 255.255.65535).\r\n", msg);
         }
         finally { Directory.Delete(dir, true); }
     }

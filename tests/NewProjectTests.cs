@@ -150,8 +150,16 @@ public class NewProjectTests : IDisposable
             w.NewRegVal.PerformClick();
             Next(w);
             Next(w);
-            w.BuildNow.Checked = false;
+            w.BuildNow.Checked = true;
             Next(w);
+        });
+        // "Build now" builds the new project; a failed build would keep its dialog open.
+        string buildLog = null;
+        Ui.When(mbuild.Unit.Build, b =>
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 50 };
+            t.Tick += (o, e) => { buildLog = b.Output.Lines.Text; if (b.Cancel.Kind == Borland.Vcl.Buttons.TBitBtnKind.bkClose) b.Cancel.PerformClick(); if (!b.IsModal) t.Dispose(); };
+            t.Start();
         });
         Create("Project Wizard", "Demo");
 
@@ -171,5 +179,6 @@ public class NewProjectTests : IDisposable
             "CREATE SHORTCUT $DESKTOPDIR$\\app to $TARGETDIR$\\app.exe", "WRITE REGISTRY KEY HKCU\\New Key\\Size, 42",
             "IF VARIABLE CHECKOS not Equals TRUE", "SET VARIABLE TARGETDIR TO $PROGRAMFILES$\\Acme Demo", "DISPLAY DIALOG: welcome" })
             Assert.Contains(line, script);
+        Assert.True(File.Exists(Path.Combine(dir, "Release", "Uncompressed", "Demo.msi")), buildLog);
     }
 }

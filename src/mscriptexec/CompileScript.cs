@@ -118,10 +118,13 @@ namespace mscriptexec
 			if (String.IsNullOrEmpty(P.Name)) Msg = Msg + "The product has no name.\r\n";
 			if (String.IsNullOrEmpty(P.Manufacturer)) Msg = Msg + "The product has no manufacturer.\r\n";
 			if (!IsGuid(P.Code)) Msg = Msg + "The product code is not a GUID.\r\n";
-			if (!IsGuid(P.UpgradeCode)) Msg = Msg + "The upgrade code is not a GUID.\r\n";
+			// A product without an upgrade code (the Project Wizard makes them) is not upgraded.
+			if (!String.IsNullOrEmpty(P.UpgradeCode) && !IsGuid(P.UpgradeCode)) Msg = Msg + "The upgrade code is not a GUID.\r\n";
 			if (!IsGuid(P.Revision)) Msg = Msg + "The package code (revision) is not a GUID.\r\n";
-			if (!System.Text.RegularExpressions.Regex.IsMatch(P.Version ?? "", @"^(25[0-5]|2[0-4]\d|1?\d?\d)\.(25[0-5]|2[0-4]\d|1?\d?\d)\.\d{1,5}$") || int.Parse(P.Version.Substring(P.Version.LastIndexOf('.') + 1)) > 65535)
-				Msg = Msg + "The product version must be three numbers such as 1.0.0 (at most 255.255.65535).\r\n";
+			// Windows Installer versions: major.minor.build, the minor and build parts optional (the
+			// Project Wizard starts at 1.0), at most 255.255.65535.
+			if (!System.Text.RegularExpressions.Regex.IsMatch(P.Version ?? "", @"^(25[0-5]|2[0-4]\d|1?\d?\d)(\.(25[0-5]|2[0-4]\d|1?\d?\d)(\.\d{1,5})?)?$") || (P.Version.Split('.').Length == 3 && int.Parse(P.Version.Split('.')[2]) > 65535))
+				Msg = Msg + "The product version must be up to three numbers such as 1.0.0 (at most 255.255.65535).\r\n";
 			if (!P.BuildInFolder && String.IsNullOrEmpty(P.BuildCustomFolder)) Msg = Msg + "No build folder is set.\r\n";
 			if (Msg.Length > 0)
 			{
