@@ -9,39 +9,6 @@ using SWF = System.Windows.Forms;
 /// <summary>The project manager, window layouts and the IDE options.</summary>
 public class IdeTests
 {
-    /// <summary>Types a path into the next file dialog shown and clicks Open.</summary>
-    static void AnswerFile(string path)
-    {
-        Ui.Run(() =>
-        {
-            var timer = new SWF.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (SWF.Form f in SWF.Application.OpenForms)
-                {
-                    if (!f.Visible || !f.Modal || f.Tag is TCustomForm) continue;
-                    timer.Stop();
-                    timer.Dispose();
-                    FileNameBox(f).Text = path;
-                    Ui.Click(f, "Open");
-                    return;
-                }
-            };
-            timer.Start();
-        });
-    }
-
-    static SWF.ComboBox FileNameBox(SWF.Control c)
-    {
-        foreach (SWF.Control child in c.Controls)
-        {
-            if (child is SWF.ComboBox b && b.DropDownStyle == SWF.ComboBoxStyle.DropDown) return b;
-            var found = FileNameBox(child);
-            if (found != null) return found;
-        }
-        return null;
-    }
-
     [Fact]
     public void ProjectManagerAddsAndRemovesSupportFile()
     {
@@ -62,7 +29,7 @@ public class IdeTests
                 pm.PopupMenuPopup(pm.PopupMenu);
             });
             Assert.True(Ui.Run(() => pm.AddFilestoProject1.Enabled && !pm.AddDialogstoProject1.Enabled));
-            AnswerFile(dir + "in/readme.txt");
+            Ui.AnswerMessage("Open", null, dir + "in/readme.txt");
             Ui.Run(() => pm.AddFilestoProject1Click(pm));
             Assert.True(File.Exists(dir + "readme.txt"));
             Assert.Equal("readme.txt", Ui.Run(() => qualara.Unit.SupportFiles.Text.Trim()));
