@@ -23,12 +23,7 @@ namespace mapplychanges
 		/// </summary>
 		public void FormShow(System.Object Sender)
 		{
-			string Value = Dialog.Text;
-			Dialog.Items.Clear();
-			for (int i = 1; i <= qualara.Unit.DialogFiles.Count; i++)
-				if (Borland.Vcl.SysUtils.Unit.LowerCase(Borland.Vcl.SysUtils.Unit.ExtractFileExt(qualara.Unit.DialogFiles.get_Strings(i - 1))) == ".dfm")
-					Dialog.Items.Add(mUtils.Unit.ExtractFileNameOnly(qualara.Unit.DialogFiles.get_Strings(i - 1)));
-			Dialog.Text = Value;
+			qualara.Unit.ListDialogs(Dialog);
 			qualara.Unit.ListVariables(Variable);
 			Dialog.SetFocus();
 		}

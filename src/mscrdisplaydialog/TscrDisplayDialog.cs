@@ -28,10 +28,7 @@ namespace mscrdisplaydialog
 		/// </summary>
 		public void FormShow(System.Object Sender)
 		{
-			Dialog.Items.Clear();
-			for (int i = 1; i <= qualara.Unit.DialogFiles.Count; i++)
-				if (Borland.Vcl.SysUtils.Unit.LowerCase(Borland.Vcl.SysUtils.Unit.ExtractFileExt(qualara.Unit.DialogFiles.get_Strings(i - 1))) == ".dfm")
-					Dialog.Items.Add(mUtils.Unit.ExtractFileNameOnly(qualara.Unit.DialogFiles.get_Strings(i - 1)));
+			qualara.Unit.ListDialogs(Dialog);
 			Dialog.Text = Unit.DialogForceValue;
 			Unit.DialogForceValue = "";
 			qualara.Unit.ListVariables(Variable);

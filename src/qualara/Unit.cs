@@ -102,6 +102,20 @@ namespace qualara
 		}
 
 		/// <summary>
+		/// Refills a combo box with the project's dialogs (its .dfm files, without extension),
+		/// keeping the text it shows.
+		/// </summary>
+		public static void ListDialogs(Borland.Vcl.StdCtrls.TComboBox Combo)
+		{
+			string Value = Combo.Text;
+			Combo.Items.Clear();
+			for (int i = 1; i <= DialogFiles.Count; i++)
+				if (Borland.Vcl.SysUtils.Unit.LowerCase(Borland.Vcl.SysUtils.Unit.ExtractFileExt(DialogFiles.get_Strings(i - 1))) == ".dfm")
+					Combo.Items.Add(mUtils.Unit.ExtractFileNameOnly(DialogFiles.get_Strings(i - 1)));
+			Combo.Text = Value;
+		}
+
+		/// <summary>
 		/// The debugger, called before each script line runs: shows the line and the watches, and
 		/// while stepping or on a breakpoint waits until Run, Step or Reset. Returns false once Reset
 		/// asked the run to stop.
