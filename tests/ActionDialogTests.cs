@@ -47,6 +47,9 @@ public class ActionDialogTests
         return string.Join("|", fields);
     }
 
+    /// <summary>Fills a memo as typing does: under Mono a Return there leaves a bare line feed in the box.</summary>
+    static void Typed(Borland.Vcl.StdCtrls.TMemo memo, string text) => System.Windows.Forms.Control.FromHandle(memo.Handle).Text = text;
+
     static object[] K<T>(string kind, Func<T> form, Action<T> fill, string line, Func<TStringList> list, string record) where T : TCustomForm
     {
         return new object[] { kind, (Action)(() => Answer(form(), fill)), line, list, record };
@@ -64,11 +67,11 @@ public class ActionDialogTests
             "ELSE IF VARIABLE NAME Contains x", () => Q.xIf, "NAME|1|x|FALSE"),
         Plain("Else", "ELSE"), Plain("End", "END"), Plain("Hide Dialog", "HIDE DIALOG"), Plain("Wizard Loop", "WIZARD LOOP"),
         Plain("Terminate Install", "TERMINATE INSTALLATION"), Plain("Reboot Computer", "REBOOT COMPUTER"),
-        K("MessageBox", () => mscrmessagebox.Unit.scrMessageBox, f => { f.Title.Text = "Setup"; f.Message.Text = "One\r\nTwo"; f.Icon.ItemIndex = 3; f.Buttons.ItemIndex = 4; f.Variable.Text = "ANSWER"; },
+        K("MessageBox", () => mscrmessagebox.Unit.scrMessageBox, f => { f.Title.Text = "Setup"; Typed(f.Message, "One\nTwo"); f.Icon.ItemIndex = 3; f.Buttons.ItemIndex = 4; f.Variable.Text = "ANSWER"; },
             "MESSAGEBOX: Setup, One$NEWLINE$Two", () => Q.xMessageBox, "Setup|One$NEWLINE$Two|3|4|ANSWER"),
         K("Display Dialog", () => mscrdisplaydialog.Unit.scrDisplayDialog, f => { f.Dialog.Text = f.Dialog.Items.get_Strings(0); f.Variable.Text = "WIZARD"; f.IfVariable.Text = "SHOWIT"; f.vFalse.Checked = true; },
             "DISPLAY DIALOG: welcome (if variable SHOWIT is FALSE)", () => Q.DisplayDialog, "welcome|WIZARD|TRUE|SHOWIT|FALSE|TRUE"),
-        K("Define Component", () => mscrdefinecomponent.Unit.scrDefineComponent, f => { f.ComponentName.Text = "Docs"; f.Selection.Checked = false; f.Description.Text = "Help\r\nSamples"; },
+        K("Define Component", () => mscrdefinecomponent.Unit.scrDefineComponent, f => { f.ComponentName.Text = "Docs"; f.Selection.Checked = false; Typed(f.Description, "Help\nSamples"); },
             "DEFINE COMPONENT: Docs", () => Q.DefComponent, "Docs|FALSE|Help$NEWLINE$Samples"),
         K("Set Component State", () => mscrsetcomponent.Unit.scrSetComponent, f => { f.ComponentName.Text = "Docs"; f.Selection.Checked = false; },
             "DESELECT COMPONENT: Docs", () => Q.SetComponent, "Docs|FALSE"),

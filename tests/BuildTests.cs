@@ -113,11 +113,18 @@ public class BuildTests : IDisposable
     {
         Load(0);
         var b = mbuild.Unit.Build;
-        Ui.Run(() => b.Output.OnChange = s => { if (b.Output.Lines.Count == 1) b.Cancel.PerformClick(); });
+        // Clicked as the window system clicks it: the dialog stays until the build thread has stopped.
+        bool openAtAbort = false;
+        Ui.Run(() => b.Output.OnChange = s =>
+        {
+            if (b.Output.Lines.Count == 1) ((SWF.Button)SWF.Control.FromHandle(b.Cancel.Handle)).PerformClick();
+            if (b.Output.Lines.Text.Contains("Aborted by user")) openAtAbort = b.IsModal;
+        });
         try
         {
             string log = Build(() => qualara.Unit.ui.Build1Click(qualara.Unit.ui));
             Assert.EndsWith("Error during build: Aborted by user\r\n", log);
+            Assert.True(openAtAbort);
             Assert.False(File.Exists(Out("Uncompressed/p.msi")));
         }
         finally { Ui.Run(() => b.Output.OnChange = null); }

@@ -74,6 +74,14 @@ public class MainWindowTests : IDisposable
         Ui.Run(() => ui.Delete1Click(ui));
         Assert.Equal(new[] { "// changed" }, Lines());
         Assert.True(Ui.Run(() => Unit.Dirty && Unit.SetVariable.Count == 0 && Unit.ScriptTypes.Count == 1));
+        // An action without settings goes in at once, no dialog covering the list: every row is
+        // drawn again once the script is complete, not only the new current line.
+        var drawn = new System.Collections.Generic.Dictionary<int, bool>();
+        System.Windows.Forms.DrawItemEventHandler record = (s, e) => drawn[e.Index] = Unit.IndentHash.Count == ui.Script.Items.Count;
+        var list = Ui.Run(() => (System.Windows.Forms.ListBox)System.Windows.Forms.Control.FromHandle(ui.Script.Handle));
+        Ui.Run(() => { list.DrawItem += record; ui.Actions.ItemIndex = ui.Actions.Items.IndexOf("End"); ui.ActionsDblClick(ui.Actions); });
+        try { Ui.WaitFor(() => drawn.Count == 2 && drawn.Values.All(complete => complete)); }
+        finally { Ui.Run(() => list.DrawItem -= record); }
     }
 
     [Fact]
@@ -171,20 +179,35 @@ public class MainWindowTests : IDisposable
     {
         string project = Path.Combine(dir, "Named.mpr");
         Ui.Run(() => { Unit.CurrentProjectName = project; mUtils.Unit.PROJDIR = dir + "/"; ui.SaveProject1Click(ui); });
+        StartShows(project, "Setup Script IDE - Named");
+    }
+
+    [Fact]
+    public void ProjectWithAnActionWhosePlugInIsNotInstalledStartsWithAMessage()
+    {
+        string project = Path.Combine(dir, "Named.mpr");
+        Ui.Run(() => { Unit.CurrentProjectName = project; mUtils.Unit.PROJDIR = dir + "/"; ui.SaveProject1Click(ui); });
+        File.WriteAllLines(Path.Combine(dir, "Named.mia"), new[] { "Absent Plug", "$", "{A}", "$", "{A}", "x", "a.so\\b.so", "$", "", "$", "", "$" });
+        StartShows(project, "Attempt to render unsupported command!");
+    }
+
+    /// <summary>Starts the program on the project as its start command does; a window of it must show the text while it runs.</summary>
+    static void StartShows(string project, string text)
+    {
         var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(T_1).Assembly.Location + "\" \"" + project + "\"") { UseShellExecute = false, RedirectStandardError = true };
         using (var program = System.Diagnostics.Process.Start(start))
         {
             try
             {
                 string windows = "";
-                for (int i = 0; i < 300 && !windows.Contains("Setup Script IDE - Named"); i++)
+                for (int i = 0; i < 300 && !program.HasExited && !windows.Contains(text); i++)
                 {
                     System.Threading.Thread.Sleep(200);
                     var list = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
                     windows = list.StandardOutput.ReadToEnd();
                     list.WaitForExit();
                 }
-                Assert.Contains("Setup Script IDE - Named", windows);
+                Assert.Contains(text, windows);
             }
             finally { if (!program.HasExited) program.Kill(); else throw new Exception("exited " + program.ExitCode + program.StandardError.ReadToEnd()); }
         }

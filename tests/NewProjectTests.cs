@@ -133,6 +133,11 @@ public class NewProjectTests : IDisposable
             w.MinimumOS.ItemIndex = 7;
             w.msi20.Checked = false;
             Next(w);
+            // Two features added and the last deleted: its neighbour is then current, and goes next.
+            for (int i = 0; i < 2; i++) { w.Features.Selected = w.Features.Items[0]; w.NewFeature.PerformClick(); }
+            w.DeleteFeature.PerformClick();
+            w.DeleteFeature.PerformClick();
+            Assert.Equal("All Features,Default", string.Join(",", w.Features.Items.Select(n => n.Text)));
             Next(w);
             Assert.Equal("Files", w.Notebook.ActivePage);
             w.FilesFeatures.ItemIndex = 1;

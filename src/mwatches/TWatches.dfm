@@ -1,5 +1,5 @@
 object Watches: TWatches
-  Left = 200
+  Left = 600
   Top = 420
   BorderStyle = bsSizeToolWin
   Caption = 'Watches'

@@ -54,7 +54,14 @@ namespace Borland.Vcl.ComCtrls
         public void Expand(bool Recurse) { if (Recurse) N.ExpandAll(); else N.Expand(); }
         public void Collapse(bool Recurse) { if (Recurse) N.Collapse(false); else N.Collapse(); }
         public void EditText() { N.TreeView.LabelEdit = true; N.BeginEdit(); }
-        public void Delete() => N.Remove();
+        /// <summary>Deleting the tree's current node makes its next sibling, else the previous one, else its parent current.</summary>
+        public void Delete()
+        {
+            var tree = N.TreeView;
+            var neighbour = tree != null && tree.SelectedNode == N ? N.NextNode ?? N.PrevNode ?? N.Parent : null;
+            N.Remove();
+            if (neighbour != null) tree.SelectedNode = neighbour;
+        }
         public void DeleteChildren() => N.Nodes.Clear();
         public TTreeNode getFirstChild() => N.Nodes.Count > 0 ? Of(N.Nodes[0]) : null;
         public void MakeVisible() => N.EnsureVisible();
@@ -484,7 +491,13 @@ namespace Borland.Vcl.ComCtrls
         public int ImageIndex;
         public TToolButtonStyle Style;
         public TToolButton(Component AOwner) : base(AOwner) { }
-        protected override SWF.Control CreateControl() => new SWF.Button { FlatStyle = SWF.FlatStyle.Flat, AutoSize = true, AutoSizeMode = SWF.AutoSizeMode.GrowAndShrink, Margin = new SWF.Padding(0) };
+        protected override SWF.Control CreateControl() => new ToolButtonControl { FlatStyle = SWF.FlatStyle.Flat, AutoSize = true, AutoSizeMode = SWF.AutoSizeMode.GrowAndShrink, Margin = new SWF.Padding(0) };
+
+        /// <summary>As in the VCL, a tool button is a graphic control: clicking it leaves the focus where it was.</summary>
+        class ToolButtonControl : SWF.Button
+        {
+            public ToolButtonControl() { SetStyle(SWF.ControlStyles.Selectable, false); }
+        }
 
         /// <summary>A button linked to a menu item does what the item does.</summary>
         protected internal override void Click()

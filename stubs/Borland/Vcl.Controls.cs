@@ -58,6 +58,8 @@ namespace Borland.Vcl.Controls
             Ctl.MouseDown += (s, e) => MouseDown(e);
             Ctl.MouseMove += (s, e) => MouseMove(e);
             Ctl.MouseUp += (s, e) => OnMouseUp?.Invoke(this, Button(e.Button), Shift(), e.X, e.Y);
+            // Any control is asked, through its OnDragOver, whether it takes a drop.
+            Ctl.AllowDrop = true;
             Ctl.DragEnter += (s, e) => DragOverEvent(e, TDragState.dsDragEnter);
             Ctl.DragOver += (s, e) => DragOverEvent(e, TDragState.dsDragMove);
             Ctl.DragDrop += (s, e) => DragDropEvent(e);

@@ -190,8 +190,8 @@ namespace Borland.Vcl.Dialogs
             var label = new SWF.Label { Text = "Fi&nd what:", Location = new Point(8, 12), AutoSize = true };
             text = new SWF.TextBox { Location = new Point(80, 8), Width = 180 };
             var group = new SWF.GroupBox { Text = "Direction", Location = new Point(120, 36), Size = new Size(140, 50) };
-            var up = new SWF.RadioButton { Text = "&Up", Location = new Point(8, 20), AutoSize = true };
-            down = new SWF.RadioButton { Text = "&Down", Location = new Point(64, 20), AutoSize = true, Checked = true };
+            var up = new SWF.RadioButton { Text = "&Up", Location = new Point(8, 20), Width = 56 };
+            down = new SWF.RadioButton { Text = "&Down", Location = new Point(64, 20), Width = 68, Checked = true };
             group.Controls.Add(up);
             group.Controls.Add(down);
             var next = new SWF.Button { Text = "&Find Next", Location = new Point(272, 8), Width = 80 };

@@ -91,7 +91,8 @@ namespace Borland.Vcl.Forms
             Form.Owner = this;
             Form.Visible = false;
             Form.KeyPreview = true;
-            Form.StartPosition = SWF.FormStartPosition.WindowsDefaultLocation;
+            // Position poDesigned, the VCL's default: the form opens where its Left and Top put it.
+            Form.StartPosition = SWF.FormStartPosition.Manual;
             Form.Activated += (s, e) => { Application.ActiveForm = this; OnActivate?.Invoke(this); };
             Form.Resize += (s, e) => { if (!Loading) OnResize?.Invoke(this); };
             // Moves the program makes (also when the window system reports them later) are not drags.
@@ -438,7 +439,8 @@ namespace Borland.Vcl.Forms
         {
             if (MainForm == null) return;
             running = true;
-            MainForm.Show();
+            try { MainForm.Show(); }
+            catch (Exception E) { HandleException(E); }
             SWF.Application.Run(MainForm.Form);
             running = false;
             Terminated = true;
@@ -470,10 +472,12 @@ namespace Borland.Vcl.Forms
             {
                 int left = 12;
                 if (icon != null) { box.Controls.Add(new SWF.PictureBox { Image = icon.ToBitmap(), Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(32, 32) }); left = 56; }
-                var label = new SWF.Label { Text = Text ?? "", AutoSize = true, MaximumSize = new System.Drawing.Size(420, 0), Location = new System.Drawing.Point(left, 16), UseMnemonic = false };
+                // The text wraps at 420 pixels; the label is sized to hold all its lines.
+                var label = new SWF.Label { Text = Text ?? "", Location = new System.Drawing.Point(left, 16), UseMnemonic = false };
+                label.Size = SWF.TextRenderer.MeasureText(label.Text, label.Font, new System.Drawing.Size(420, 0), SWF.TextFormatFlags.WordBreak | SWF.TextFormatFlags.NoPrefix);
                 box.Controls.Add(label);
                 int result = buttons.Length == 1 ? 1 : Array.IndexOf(all, buttons[buttons.Length - 1]);
-                int top = Math.Max(56, 28 + label.PreferredSize.Height);
+                int top = Math.Max(56, 28 + label.Height);
                 for (int i = 0; i < buttons.Length; i++)
                 {
                     int id = Array.IndexOf(all, buttons[i]);

@@ -117,10 +117,11 @@ namespace Borland.Vcl.Graphics
             using (var p = new Pen(Unit.ToColor(Pen.Color))) G().DrawRectangle(p, X1, Y1, X2 - X1 - 1, Y2 - Y1 - 1);
         }
 
+        /// <summary>Draws the text with its cell's top left at (X, Y), unclipped: the framework's measured box would cut off underscores.</summary>
         public void TextOut(int X, int Y, string Text)
         {
             using (var f = Font.ToFont())
-                System.Windows.Forms.TextRenderer.DrawText(G(), Text ?? "", f, new Point(X, Y), Unit.ToColor(Font.Color), System.Windows.Forms.TextFormatFlags.NoPrefix);
+                System.Windows.Forms.TextRenderer.DrawText(G(), Text ?? "", f, new Point(X, Y), Unit.ToColor(Font.Color), System.Windows.Forms.TextFormatFlags.NoPrefix | System.Windows.Forms.TextFormatFlags.NoClipping);
         }
 
         public void TextRect(Types.TRect Rect, int X, int Y, string Text)

@@ -127,6 +127,9 @@ namespace Borland.Vcl.StdCtrls
         }
 
         public TStrings Lines { get => lines; set => lines.Assign(value); }
+
+        /// <summary>The text with CR LF between lines, as a Windows memo has it (the framework's memo gives a bare LF).</summary>
+        public override string Text { get => Ctl.Text.Replace("\r\n", "\n").Replace("\n", "\r\n"); set => base.Text = value; }
         public bool WordWrap { get => T.WordWrap; set => T.WordWrap = value; }
         public bool WantReturns { get => T.AcceptsReturn; set => T.AcceptsReturn = value; }
 
@@ -166,10 +169,11 @@ namespace Borland.Vcl.StdCtrls
             set { if (value) DeferToForm(f => f.Form.AcceptButton = (SWF.IButtonControl)Ctl); }
         }
 
+        /// <summary>Esc clicks the button; the click's result stays the button's own ModalResult.</summary>
         public bool Cancel
         {
             get => false;
-            set { if (value) DeferToForm(f => f.Form.CancelButton = (SWF.IButtonControl)Ctl); }
+            set { if (value) DeferToForm(f => { f.Form.CancelButton = (SWF.IButtonControl)Ctl; ((SWF.Button)Ctl).DialogResult = SWF.DialogResult.None; }); }
         }
 
         void DeferToForm(Action<Forms.TCustomForm> a)
@@ -347,7 +351,7 @@ namespace Borland.Vcl.StdCtrls
 
         public TCustomListBox(Component AOwner) : base(AOwner)
         {
-            items = new ItemStrings(LB.Items, LB.Items.AddRange) { Changed = ClampCaret };
+            items = new ItemStrings(LB.Items, LB.Items.AddRange) { Changed = ItemsChanged };
             canvas.GraphicsSource = () => Ctl.CreateGraphics();
             LB.IntegralHeight = false;
             LB.DrawItem += DrawItemEvent;
@@ -357,9 +361,14 @@ namespace Borland.Vcl.StdCtrls
 
         protected override SWF.Control CreateControl() => new SWF.ListBox();
 
-        void ClampCaret()
+        /// <summary>
+        /// Keeps the caret on an item, and has the whole list repainted from the message loop, as
+        /// Windows does once the program has finished changing its items and what they draw from.
+        /// </summary>
+        void ItemsChanged()
         {
             if (caret >= LB.Items.Count) caret = LB.Items.Count - 1;
+            if (LB.IsHandleCreated) LB.BeginInvoke((Action)LB.Invalidate);
         }
 
         public TStrings Items { get => items; set => items.Assign(value); }
