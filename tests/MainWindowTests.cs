@@ -175,25 +175,21 @@ public class MainWindowTests : IDisposable
     }
 
     [Fact]
-    public void ProjectNamedOnTheCommandLineOpensAtStart()
-    {
-        string project = Path.Combine(dir, "Named.mpr");
-        Ui.Run(() => { Unit.CurrentProjectName = project; mUtils.Unit.PROJDIR = dir + "/"; ui.SaveProject1Click(ui); });
-        StartShows(project, "Setup Script IDE - Named");
-    }
+    public void ProjectNamedOnTheCommandLineOpensAtStart() => StartShows(null, "Setup Script IDE - Named");
 
     [Fact]
-    public void ProjectWithAnActionWhosePlugInIsNotInstalledStartsWithAMessage()
+    public void ProjectWithAnActionWhosePlugInIsNotInstalledStartsWithAMessage() =>
+        StartShows(new[] { "Absent Plug", "$", "{A}", "$", "{A}", "x", "a.so\\b.so", "$", "", "$", "", "$" }, "Attempt to render unsupported command!");
+
+    /// <summary>
+    /// Saves the project Named (its script file then replaced by script, when given) and starts the
+    /// program on it as its start command does; a window of it must show the text while it runs.
+    /// </summary>
+    void StartShows(string[] script, string text)
     {
         string project = Path.Combine(dir, "Named.mpr");
         Ui.Run(() => { Unit.CurrentProjectName = project; mUtils.Unit.PROJDIR = dir + "/"; ui.SaveProject1Click(ui); });
-        File.WriteAllLines(Path.Combine(dir, "Named.mia"), new[] { "Absent Plug", "$", "{A}", "$", "{A}", "x", "a.so\\b.so", "$", "", "$", "", "$" });
-        StartShows(project, "Attempt to render unsupported command!");
-    }
-
-    /// <summary>Starts the program on the project as its start command does; a window of it must show the text while it runs.</summary>
-    static void StartShows(string project, string text)
-    {
+        if (script != null) File.WriteAllLines(Path.Combine(dir, "Named.mia"), script);
         var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(T_1).Assembly.Location + "\" \"" + project + "\"") { UseShellExecute = false, RedirectStandardError = true };
         using (var program = System.Diagnostics.Process.Start(start))
         {
