@@ -61,20 +61,22 @@ public class IdeTests
             {
                 pm.Show();
                 pm.ManualDock(ui.LeftDockPanel);
+                ui.LeftDockPanel.Width = 260;
                 watches.Show();
                 watches.ManualFloat(new TRect(300, 200, 600, 400));
+                watches.Close();
             });
             Ui.When(msavelayout.Unit.SaveLayout, f => { f.Layout.Text = name; f.BitBtn1.PerformClick(); });
             Ui.Run(() => ui.SaveCurrentLayout1Click(ui));
             Assert.True(File.Exists(file));
             Assert.Equal(name, Ui.Run(() => ui.Layouts.Text));
 
-            // Rearranged: the project manager floats and the watches dock at the bottom.
-            Ui.Run(() => { pm.ManualFloat(new TRect(50, 50, 250, 350)); watches.ManualDock(ui.BottomDockPanel); });
+            // Rearranged: the project manager floats and the watches show docked at the bottom.
+            Ui.Run(() => { pm.ManualFloat(new TRect(50, 50, 250, 350)); watches.Show(); watches.ManualDock(ui.BottomDockPanel); });
             Assert.Equal(0, Ui.Run(() => ui.LeftDockPanel.Width));
             Ui.Run(() => ui.LayoutsChange(ui.Layouts));
-            Assert.True(Ui.Run(() => Equals(pm.HostDockSite, ui.LeftDockPanel) && pm.Visible && ui.SplitterLeft.Visible && ui.LeftDockPanel.Width > 0));
-            Assert.True(Ui.Run(() => watches.HostDockSite == null && watches.Visible && watches.Left == 300 && watches.Width == 300));
+            Assert.True(Ui.Run(() => Equals(pm.HostDockSite, ui.LeftDockPanel) && pm.Visible && ui.SplitterLeft.Visible && ui.LeftDockPanel.Width == 260));
+            Assert.True(Ui.Run(() => watches.HostDockSite == null && !watches.Showing && watches.Left == 300 && watches.Width == 300));
             Assert.Equal(0, Ui.Run(() => ui.BottomDockPanel.Height));
 
             Ui.When(mdeletelayout.Unit.DeleteLayout, f => { f.Layout.ItemIndex = f.Layout.Items.IndexOf(name); f.BitBtn1.PerformClick(); });

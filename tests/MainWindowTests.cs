@@ -210,14 +210,26 @@ public class MainWindowTests : IDisposable
     }
 
     [Fact]
-    public void ExitWithUnsavedChangesAsksFirst()
+    public void ExitWithUnsavedChangesAsksFirstAndKeepsTheRecentProjects()
     {
-        string asked = null;
-        Insert("Comment", "unsaved");
-        Ui.AnswerMessage("No", t => asked = t);
-        Ui.Run(() => ui.Exit1Click(ui));
-        Assert.Contains("Save changes to current project?", asked);
-        Assert.True(Ui.Run(() => Borland.Vcl.Forms.Unit.Application.Terminated));
-        Ui.Run(() => Borland.Vcl.Forms.Unit.Application.Terminated = false);
+        string asked = null, settings = mUtils.Unit.EXEDIR + "settings.txt", recent = Path.Combine(dir, "recent.mpr");
+        byte[] saved = File.Exists(settings) ? File.ReadAllBytes(settings) : null;
+        try
+        {
+            Insert("Comment", "unsaved");
+            Ui.Run(() => ui.AddToMRUF(recent));
+            Ui.AnswerMessage("No", t => asked = t);
+            Ui.Run(() => ui.Exit1Click(ui));
+            Assert.Contains("Save changes to current project?", asked);
+            Assert.True(Ui.Run(() => Borland.Vcl.Forms.Unit.Application.Terminated));
+            // The next start's File > Reopen lists the projects of this session.
+            Ui.Run(() => { Unit.MRUF.Clear(); ui.LoadUISettings(); ui.RepaintMRUF(); });
+            Assert.Equal("&1 " + recent, Ui.Run(() => ui.Reopen.get_Items(0).Caption));
+        }
+        finally
+        {
+            Ui.Run(() => Borland.Vcl.Forms.Unit.Application.Terminated = false);
+            if (saved != null) File.WriteAllBytes(settings, saved); else File.Delete(settings);
+        }
     }
 }

@@ -72,11 +72,14 @@ public class NewProjectTests : IDisposable
     }
 
     [Theory]
-    [InlineData("Win32 Script")]
-    [InlineData(".NET Script")]
-    public void TemplateProjectIsCopiedRenamedAndOpened(string kind)
+    [InlineData("Win32 Script", 0)]
+    [InlineData(".NET Script", 2)]
+    public void TemplateProjectIsCopiedRenamedAndOpenedWithItsPrerequisites(string kind, int framework)
     {
-        Create(kind, "App");
+        // The templates' prerequisites are the Project Wizard's plug-in actions.
+        string[] keys = { PlugInTests.Register("Windows Installer", "CHECK/INSTALL Windows Installer"), PlugInTests.Register(".NET Framework", "CHECK/INSTALL .NET Framework") };
+        try { Create(kind, "App"); }
+        finally { foreach (string key in keys) Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(key, false); }
         string dir = Path.Combine(root, "App");
         Assert.Equal(new[] { "App.mia", "App.mpr" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(s => s));
         string[] mpr = Lines(Path.Combine(dir, "App.mpr"));
@@ -85,6 +88,10 @@ public class NewProjectTests : IDisposable
         Assert.Equal("App", Ui.Run(() => qualara.Unit.ProjectStruct.Name));
         Assert.Contains("SET VARIABLE TARGETDIR TO C:\\Program Files\\My Application", Script());
         Assert.Contains("APPLY INSTALL (get result into variable SUCCESS )", Script());
+        Assert.Equal(2, Script().Count(l => l == "CHECK/INSTALL Windows Installer"));
+        Assert.Equal(framework, Script().Count(l => l == "CHECK/INSTALL .NET Framework"));
+        string error = null;
+        Assert.Equal(-1, Ui.Run(() => mscriptexec.Unit.CompileScript(qualara.Unit.ScriptTypes, qualara.Unit.ScriptReferences, qualara.Unit.ScriptComments, qualara.Unit.GlobalLists, ref error)));
     }
 
     [Theory]

@@ -25,22 +25,32 @@ public class PlugInTests : IDisposable
         throw new Exception("no plug-in key");
     }
 
-    public PlugInTests()
+    /// <summary>Registers the replacement plug-in under the action's name and returns its key.</summary>
+    public static string Register(string action, string script)
     {
-        key = PlugInKey() + "\\Test Check";
+        string key = PlugInKey() + "\\" + action;
         using (var k = Registry.LocalMachine.CreateSubKey(key))
         {
             k.SetValue("", mUtils.Unit.EXEDIR + "libplugin.so");
-            k.SetValue("Action", "Test Check");
-            k.SetValue("Script", "CHECK TEST PLUG-IN");
+            k.SetValue("Action", action);
+            k.SetValue("Script", script);
             k.SetValue("Execute", "libplugin.so");
         }
         // The main window lists the registered plug-ins' actions when it is shown, as at a start.
-        if (Ui.Run(() => ui.Actions.Items.IndexOf("Test Check")) == -1)
+        var ui = Ui.Start();
+        if (Ui.Run(() => ui.Actions.Items.IndexOf(action)) == -1)
         {
-            Ui.When(mnewproject.Unit.NewProject, f => f.ModalResult = Borland.Vcl.Controls.TModalResult.mrCancel);
+            bool answered = false;
+            Ui.When(mnewproject.Unit.NewProject, f => { f.ModalResult = Borland.Vcl.Controls.TModalResult.mrCancel; answered = true; });
             Ui.Run(() => ui.FormShow(ui));
+            Ui.WaitFor(() => answered);
         }
+        return key;
+    }
+
+    public PlugInTests()
+    {
+        key = Register("Test Check", "CHECK TEST PLUG-IN");
         Ui.Run(() => ui.CreateNewProject());
     }
 
@@ -67,7 +77,7 @@ public class PlugInTests : IDisposable
     }
 
     [Fact]
-    public void BuildCopiesThePlugInsRunTimeLibraryToTheProject()
+    public void BuildCopiesThePlugInsRunTimeLibraryToTheProjectAndPacksItOnce()
     {
         string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "plug" + Guid.NewGuid().ToString("N")) + "/";
         System.IO.Directory.CreateDirectory(dir);
@@ -75,7 +85,9 @@ public class PlugInTests : IDisposable
         {
             Ui.Run(() =>
             {
+                // Two actions of the plug-in list its run-time library twice.
                 ui.Actions.ItemIndex = ui.Actions.Items.IndexOf("Test Check");
+                ui.ActionsDblClick(ui.Actions);
                 ui.ActionsDblClick(ui.Actions);
                 Unit.ProjectStruct.Name = "Plug Test";
                 Unit.ProjectStruct.Manufacturer = "Tester";
@@ -95,6 +107,7 @@ public class PlugInTests : IDisposable
             string log = Ui.Run(() => build.Output.Lines.Text);
             Assert.True(System.IO.File.Exists(dir + "libplugin.so"), log);
             Assert.True(System.IO.File.Exists(dir + "Release/Uncompressed/p.msi"), log);
+            Assert.DoesNotContain("Error during build", log);
         }
         finally { System.IO.Directory.Delete(dir, true); }
     }

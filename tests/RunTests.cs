@@ -285,6 +285,22 @@ end";
     }
 
     [Fact]
+    public void AFailingActionIsReportedAndEndsTheRun()
+    {
+        string dir = Scripts.NewFolder();
+        var ui = Ui.Start();
+        try
+        {
+            Scripts.Open(dir, null, null, "Write to Text File:\"\",\"oops\",\"FALSE\",\"TRUE\"", "Set Variable:\"B\",\"after\"");
+            var reported = Assert.Throws<Exception>(() => Ui.Run(() => ui.Run2Click(ui)));
+            Assert.StartsWith("An event handler failed", reported.Message);
+            Assert.False(Ui.Run(() => qualara.Unit.Running));
+            Assert.Null(Scripts.Var("B"));
+        }
+        finally { Directory.Delete(dir, true); }
+    }
+
+    [Fact]
     public void ProgramsPlugInsAndWebMediaRun()
     {
         string dir = Scripts.NewFolder(), media = Path.Combine(Path.GetTempPath(), "scripttest");

@@ -116,9 +116,10 @@ namespace mscriptexec
 		}
 
 		/// <summary>
-		/// Runs the script on this machine until it ends, Terminate Install is reached or the
-		/// debugger's Callback, asked before each line, returns false. Commented lines are passed
-		/// over. Callback may be null (no debugging). The script's variables are in Variables.
+		/// Runs the script on this machine until it ends, Terminate Install is reached, an action
+		/// fails (its error is reported) or the debugger's Callback, asked before each line,
+		/// returns false. Commented lines are passed over. Callback may be null (no debugging). The
+		/// script's variables are in Variables.
 		/// </summary>
 		public static void RunScript(TStringList Types, TStringList References, TStringList Comments, TStringList Fetches, TList GlobalLists, TRunScriptCallback Callback, string MsiPath)
 		{
@@ -170,53 +171,60 @@ namespace mscriptexec
 			// then tested and an Else entered; reached from the end of a branch, they leave the
 			// block.
 			bool Failed = false;
-			while (Line < Count)
+			try
 			{
-				if (Commented(Comments, Line))
+				while (Line < Count)
 				{
-					Line++;
-					continue;
+					if (Commented(Comments, Line))
+					{
+						Line++;
+						continue;
+					}
+					if (Callback != null && !Callback(Line)) break;
+					string Kind = Types.get_Strings(Line);
+					bool Tested = Failed;
+					int Go = Line + 1;
+					rRef = References.get_Strings(Line);
+					Failed = false;
+					switch (Kind)
+					{
+						case "If":
+							Failed = !Test();
+							break;
+						case "Else If":
+							if (!Tested) Go = EndOf[Line] + 1;
+							else Failed = !Test();
+							break;
+						case "Else":
+							if (!Tested) Go = EndOf[Line] + 1;
+							break;
+						case "GoTo Label":
+							Go = Labels[F(lgLabel, 1)];
+							break;
+						case "Terminate Install":
+							Go = Count;
+							break;
+						case "Reboot Computer":
+							// EWX_REBOOT; the run ends if the machine really restarts.
+							if (Borland.Vcl.Windows.Unit.ExitWindowsEx(2, 0)) Go = Count;
+							break;
+						case "Display Dialog":
+							Go = DisplayDialog(Line, Types, References, Comments, EndOf);
+							break;
+						case "Web Media Block":
+							if (!FetchMedia()) Go = Count;
+							break;
+						default:
+							RunStep(Kind);
+							break;
+					}
+					if (Failed) Go = Next[Line];
+					Line = Go;
 				}
-				if (Callback != null && !Callback(Line)) break;
-				string Kind = Types.get_Strings(Line);
-				bool Tested = Failed;
-				int Go = Line + 1;
-				rRef = References.get_Strings(Line);
-				Failed = false;
-				switch (Kind)
-				{
-					case "If":
-						Failed = !Test();
-						break;
-					case "Else If":
-						if (!Tested) Go = EndOf[Line] + 1;
-						else Failed = !Test();
-						break;
-					case "Else":
-						if (!Tested) Go = EndOf[Line] + 1;
-						break;
-					case "GoTo Label":
-						Go = Labels[F(lgLabel, 1)];
-						break;
-					case "Terminate Install":
-						Go = Count;
-						break;
-					case "Reboot Computer":
-						// EWX_REBOOT; the run ends if the machine really restarts.
-						if (Borland.Vcl.Windows.Unit.ExitWindowsEx(2, 0)) Go = Count;
-						break;
-					case "Display Dialog":
-						Go = DisplayDialog(Line, Types, References, Comments, EndOf);
-						break;
-					case "Web Media Block":
-						if (!FetchMedia()) Go = Count;
-						break;
-					default:
-						RunStep(Kind);
-						break;
-				}
-				if (Failed) Go = Next[Line];
-				Line = Go;
+			}
+			catch (Exception Error)
+			{
+				Borland.Vcl.Forms.Unit.Application.HandleException(Error);
 			}
 			HideDialog();
 		}

@@ -318,7 +318,8 @@ namespace qualara
 		}
 
 		/// <summary>
-		/// Reads what SaveControlState wrote and docks, floats, shows or hides the window to match.
+		/// Reads what SaveControlState wrote and docks, floats, shows or hides the window to match,
+		/// at its saved size.
 		/// </summary>
 		public void LoadControlState(ref Borland.Delphi.System.Text F, Borland.Vcl.Forms.TForm Form)
 		{
@@ -334,6 +335,9 @@ namespace qualara
 			else if (Borland.Delphi.System.Unit.bbo(host, "RIGHT") == 0) Form.ManualDock(RightDockPanel);
 			else if (Borland.Delphi.System.Unit.bbo(host, "BOTTOM") == 0) Form.ManualDock(BottomDockPanel);
 			else Form.ManualFloat(r);
+			// A docked window shown gets the size it had back through its dock site.
+			if (shown && object.Equals(Form.HostDockSite, BottomDockPanel)) BottomDockPanel.Height = r.Bottom - r.Top;
+			else if (shown && Form.HostDockSite != null) Form.HostDockSite.Width = r.Right - r.Left;
 		}
 	}
 }

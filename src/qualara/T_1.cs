@@ -146,11 +146,12 @@ namespace qualara
         public Borland.Vcl.Menus.TMenuItem InstallAwareontheWeb1;
 
         /// <summary>
-        /// Ends the application only when IsSafeToCloseProject agrees. Otherwise the window stays
-        /// open with the project untouched.
+        /// Ends the application only when IsSafeToCloseProject agrees, keeping the IDE's settings as
+        /// closing the window does (Terminate runs no OnClose). Otherwise the window stays open with
+        /// the project untouched.
         /// </summary>
         public void Exit1Click(object Sender) {
-            if ( IsSafeToCloseProject() ) Borland.Vcl.Forms.Unit.Application.Terminate();
+            if ( IsSafeToCloseProject() ) { SaveUISettings(); Borland.Vcl.Forms.Unit.Application.Terminate(); }
         }
 
         public void About1Click(object Sender) => mabout.Unit.about.ShowModal();

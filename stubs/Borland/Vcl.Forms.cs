@@ -89,6 +89,8 @@ namespace Borland.Vcl.Forms
         void Init()
         {
             Form.Owner = this;
+            // A form starts hidden, as in the VCL, until it is shown.
+            FVisible = false;
             Form.Visible = false;
             Form.KeyPreview = true;
             // Position poDesigned, the VCL's default: the form opens where its Left and Top put it.
@@ -118,7 +120,8 @@ namespace Borland.Vcl.Forms
                 var site = c.Tag as TWinControl;
                 if (site != null && site.DockSite && c.Visible)
                 {
-                    var zone = c.RectangleToScreen(c.ClientRectangle);
+                    // From the site's bounds: a collapsed site's own window may still be where it was.
+                    var zone = parent.RectangleToScreen(c.Bounds);
                     zone.Inflate(10, 10);
                     if (zone.Contains(at)) return site;
                 }
@@ -316,6 +319,8 @@ namespace Borland.Vcl.Forms
             Form.Parent = null;
             Form.Dock = SWF.DockStyle.None;
             Form.TopLevel = true;
+            // Mono shows a form when it is made top-level; a hidden one stays hidden.
+            Form.Visible = false;
             // A window that was a child gets a top-level window of its own again.
             if (docked && Form.IsHandleCreated) Form.Recreate();
             Form.FormBorderStyle = SWF.FormBorderStyle.SizableToolWindow;

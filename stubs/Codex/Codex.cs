@@ -72,7 +72,8 @@ namespace ZalnoZa.Codex
                 // 7-Zip reads *.* literally (names with a dot); the caller means every file.
                 args.Add(ToolPath(Borland.Vcl.SysUtils.Unit.ExtractFilePath(r)) + (mask == "*.*" ? "*" : mask));
             }
-            args.AddRange(Items(Files).Select(ToolPath));
+            // A file listed more than once is packed once.
+            args.AddRange(Items(Files).Select(ToolPath).Distinct());
             File.Delete(ToolPath(Archive));
             Run7z(args, false).WaitForExit();
         }
