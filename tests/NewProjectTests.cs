@@ -79,7 +79,7 @@ public class NewProjectTests : IDisposable
         // The templates' prerequisites are the Project Wizard's plug-in actions.
         string[] keys = { PlugInTests.Register("Windows Installer", "CHECK/INSTALL Windows Installer"), PlugInTests.Register(".NET Framework", "CHECK/INSTALL .NET Framework") };
         try { Create(kind, "App"); }
-        finally { foreach (string key in keys) Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(key, false); }
+        finally { foreach (string key in keys.Where(k => k != null)) Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(key, false); }
         string dir = Path.Combine(root, "App");
         Assert.Equal(new[] { "App.mia", "App.mpr" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(s => s));
         string[] mpr = Lines(Path.Combine(dir, "App.mpr"));

@@ -25,11 +25,12 @@ public class PlugInTests : IDisposable
         throw new Exception("no plug-in key");
     }
 
-    /// <summary>Registers the replacement plug-in under the action's name and returns its key.</summary>
+    /// <summary>Registers the replacement plug-in under the action's name and returns its key; a registration found is left as it is and null returned.</summary>
     public static string Register(string action, string script)
     {
         string key = PlugInKey() + "\\" + action;
-        using (var k = Registry.LocalMachine.CreateSubKey(key))
+        bool found = Registry.LocalMachine.OpenSubKey(key) != null;
+        if (!found) using (var k = Registry.LocalMachine.CreateSubKey(key))
         {
             k.SetValue("", mUtils.Unit.EXEDIR + "libplugin.so");
             k.SetValue("Action", action);
@@ -45,7 +46,7 @@ public class PlugInTests : IDisposable
             Ui.Run(() => ui.FormShow(ui));
             Ui.WaitFor(() => answered);
         }
-        return key;
+        return found ? null : key;
     }
 
     public PlugInTests()
