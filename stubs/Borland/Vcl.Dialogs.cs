@@ -4,6 +4,7 @@ namespace Borland.Vcl.Dialogs
 {
     using System;
     using System.ComponentModel;
+    using System.IO;
     using System.Drawing;
     using SWF = System.Windows.Forms;
     using Borland.Delphi.System;
@@ -115,6 +116,8 @@ namespace Borland.Vcl.Dialogs
                 string dir = (InitialDir ?? "").Replace('\\', '/');
                 if (dir.Length > 0) d.InitialDirectory = dir;
                 else if (SysUtils.Unit.ExtractFilePath(FileName).Length > 0) d.InitialDirectory = SysUtils.Unit.ExtractFilePath(FileName).Replace('\\', '/');
+                // Mono falls back on the desktop folder where the one it last showed is gone; Windows on the current one.
+                else if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Desktop))) d.InitialDirectory = Environment.CurrentDirectory;
                 if (!string.IsNullOrEmpty(Filter)) { d.Filter = Filter; d.FilterIndex = FilterIndex; }
                 if (!string.IsNullOrEmpty(DefaultExt)) d.DefaultExt = DefaultExt;
                 if (!string.IsNullOrEmpty(Title)) d.Title = Title;
