@@ -101,6 +101,9 @@ public class MainWindowTests : IDisposable
     [Fact]
     public void LinesAreCopiedPastedMovedAndCommentedOut()
     {
+        // Nothing copied pastes nothing into the empty script, and selects no line.
+        Ui.Run(() => { ui.Script.SetFocus(); ui.Copy1Click(ui); ui.Paste1Click(ui); });
+        Assert.Empty(Lines());
         Insert("Comment", "b");
         Insert("Comment", "a");
         Select(0);
@@ -117,6 +120,10 @@ public class MainWindowTests : IDisposable
         Select(0);
         Ui.Run(() => ui.MoveDown2Click(ui));
         Assert.Equal(new[] { "// a", "// b" }, Lines());
+        // The whole script cut and pasted back keeps its order, the last line current.
+        Ui.Run(() => { ui.Script.SelectAll(); ui.Cut1Click(ui); ui.Paste1Click(ui); });
+        Assert.Equal(new[] { "// a", "// b" }, Lines());
+        Assert.Equal(1, Ui.Run(() => ui.Script.ItemIndex));
         Select(1);
         Ui.Run(() => ui.CommentOutIn2Click(ui));
         Assert.Equal("// // b", Lines()[1]);

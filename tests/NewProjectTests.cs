@@ -142,9 +142,14 @@ public class NewProjectTests : IDisposable
             Next(w);
             // Two features added and the last deleted: its neighbour is then current, and goes next.
             for (int i = 0; i < 2; i++) { w.Features.Selected = w.Features.Items[0]; w.NewFeature.PerformClick(); }
+            // The last gets a child with a file; the child's rows go with it, not onto another feature.
+            w.NewFeature.PerformClick();
+            w.AddFile(4, 3, app);
+            w.Features.Selected = w.Features.Items[3];
             w.DeleteFeature.PerformClick();
             w.DeleteFeature.PerformClick();
             Assert.Equal("All Features,Default", string.Join(",", w.Features.Items.Select(n => n.Text)));
+            Assert.Equal(0, mwizard.Unit.slFiles.Count);
             Next(w);
             Assert.Equal("Files", w.Notebook.ActivePage);
             w.FilesFeatures.ItemIndex = 1;
@@ -189,7 +194,7 @@ public class NewProjectTests : IDisposable
         foreach (string line in new[] { "DEFINE COMPONENT: Default", "GET COMPONENT Default SELECTION into VARIABLE SELECTED",
             "INSTALL FILES " + app + " to $TARGETDIR$", "CREATE SHORTCUT $SHORTCUTFOLDER$\\app to $TARGETDIR$\\app.exe",
             "CREATE SHORTCUT $DESKTOPDIR$\\app to $TARGETDIR$\\app.exe", "WRITE REGISTRY KEY HKCU\\New Key\\Size, 42",
-            "IF VARIABLE CHECKOS not Equals TRUE", "SET VARIABLE TARGETDIR TO $PROGRAMFILES$\\Acme Demo", "DISPLAY DIALOG: welcome" })
+            "IF VARIABLE CHECKOS not Equals TRUE", "IF VARIABLE SHORTCUTFILESALL Equals ", "SET VARIABLE TARGETDIR TO $PROGRAMFILES$\\Acme Demo", "DISPLAY DIALOG: welcome" })
             Assert.Contains(line, script);
         Assert.True(File.Exists(Path.Combine(dir, "Release", "Uncompressed", "Demo.msi")), buildLog);
     }

@@ -33,4 +33,27 @@ public class ThreadTests
         Assert.NotSame(main, w.ExecuteThread);
         Assert.Same(main, w.SyncThread);
     }
+
+    class Looper : TThread
+    {
+        public Looper() : base(true) { }
+        protected override void Execute() { while (!Terminated) Thread.Sleep(5); }
+    }
+
+    [Fact]
+    public void PriorityReadsBackAndASuspendedThreadResumesAndEndsWhenDisposed()
+    {
+        var t = new Looper();
+        t.Priority = TThreadPriority.tpHighest;
+        Assert.Equal(TThreadPriority.tpHighest, t.Priority);
+        Thread handle = t.Handle;
+        t.Resume();
+        t.Suspend();
+        t.Resume();
+        t.Suspend();
+        var disposing = new Thread(t.Dispose);
+        disposing.Start();
+        Assert.True(disposing.Join(10000), "Dispose waits for a thread left suspended");
+        Assert.False(handle.IsAlive);
+    }
 }

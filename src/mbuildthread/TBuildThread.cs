@@ -285,13 +285,13 @@ namespace mbuildthread
 						Codex.CreateMergedArchive(mautomate.Unit.thBuildToFolder + "sfx.7zip", NewReference.CommaText, CollectedFolders.CommaText, mautomate.Unit.thProjectStruct.CompressProfile);
 						NewReference.Free();
 						CollectedFolders.Free();
+						Codex.FreePlugIns();
 						if (!SysUtils.FileExists(mautomate.Unit.thBuildToFolder + "sfx.7zip"))
 							throw new Exception("Unable to build setup files");
 						Unit.UpdateString = "Compressed setup files";
 						this.Synchronize(DisplayUpdate);
 						if (Unit.Cancelled)
 							throw new Exception("Aborted by user");
-						Codex.FreePlugIns();
 						if ((Unit.BuildForm == 2))
 						{
 							Codex.LoadPlugIns();
@@ -313,10 +313,11 @@ namespace mbuildthread
 								Borland.Delphi.System.TObjectHelper.Free(s);
 								if (!SysUtils.FileExists(mUtils.Unit.DeAssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1])) + ".7zip"))
 								{
+									Exception failed = new Exception("Unable to build web media block " + mUtils.Unit.ExtractFileNameOnly(mUtils.Unit.DeAssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1]))));
 									CollectedFolders.Free();
 									NewReference.Free();
 									Codex.FreePlugIns();
-									throw new Exception("Unable to build web media block " + mUtils.Unit.ExtractFileNameOnly(mUtils.Unit.DeAssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1]))));
+									throw failed;
 								}
 
 								// The folder is wiped three times before RemoveDirectory, and

@@ -787,14 +787,14 @@ namespace mnewproject
 				// Initialize Setup variables
 				mautomate.Unit.EmitAddCommand("Comment", "\"Initialize Setup Globals\"");
 				// Values used as folder and setting codes by the generated script. The
-				// SHORTCUTFILES test falls back to the per-user shortcut folder when the all-users
+				// SHORTCUTFILESALL test falls back to the per-user shortcut folder when the all-users
 				// one is empty.
 				mautomate.Unit.EmitAddCommand("Get System Settings", "\"ISNT\",\"18\"");
 				mautomate.Unit.EmitAddCommand("Get Folder Location", "\"PROGRAMFILES\",\"20\",\"FALSE\"");
 				mautomate.Unit.EmitAddCommand("Set Variable", "\"COMMONFILES\",\"$PROGRAMFILES$\\Common Files\\\"");
 				mautomate.Unit.EmitAddCommand("Get Folder Location", "\"SHORTCUTFILESALL\",\"14\",\"TRUE\"");
 				mautomate.Unit.EmitAddCommand("Get Folder Location", "\"SHORTCUTFILES\",\"14\",\"FALSE\"");
-				mautomate.Unit.EmitAddCommand("If", "\"SHORTCUTFILES\",\"0\",\"\",\"FALSE\"");
+				mautomate.Unit.EmitAddCommand("If", "\"SHORTCUTFILESALL\",\"0\",\"\",\"FALSE\"");
 				mautomate.Unit.EmitAddCommand("Set Variable", "\"SHORTCUTFILESALL\",\"$SHORTCUTFILES$\"");
 				mautomate.Unit.EmitAddCommand("End", "");
 				mautomate.Unit.EmitAddCommand("Get Folder Location", "\"DESKTOPDIR\",\"17\",\"FALSE\"");

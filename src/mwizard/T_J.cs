@@ -240,7 +240,7 @@ namespace mwizard
 				StartMenu.Enabled = Shortcuts.SelCount == 1;
 				Desktop.Enabled = Shortcuts.SelCount == 1;
 				FileType.Enabled = Shortcuts.SelCount == 1;
-				FileTypeText.Enabled = Shortcuts.SelCount == 1 && FileType.Enabled ;
+				FileTypeText.Enabled = Shortcuts.SelCount == 1 && FileType.Checked ;
 				NewRegKey.Enabled = RegKeys.Selected  != null  && RegKeys.Selected.AbsoluteIndex != 0;
 				// Only keys at least two levels below the top node can be deleted or hold values.
 				// The top node and its direct children (the root hives) are fixed.
@@ -266,8 +266,11 @@ namespace mwizard
 			/// </summary>
 			public void DeleteFeatureClick(object Sender) 
 			{
-				// Descendant nodes are deleted with this node, but only this index's rows are
-				// removed here.
+				// Descendant nodes are deleted with this node, so their rows go too. Each removal
+				// shifts the later indices down by one, so each descendant in turn stands just after
+				// this node.
+				for (int a = Features.Selected.AbsoluteIndex + 1; a < Features.Items.Count && Features.Items [a].Level > Features.Selected.Level; a++)
+					RemoveComponent(Features.Selected.AbsoluteIndex + 1);
 				RemoveComponent(Features.Selected.AbsoluteIndex);
 				Features.Selected.Delete ();
 			}

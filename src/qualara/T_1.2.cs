@@ -449,7 +449,7 @@ public void RightDockPanelDockDrop(object Sender, Borland.Vcl.Controls.TDragDock
 public void BottomDockPanelDockDrop(object Sender, Borland.Vcl.Controls.TDragDockObject Source, int X, int Y)
 {
 	SplitterBottom.Visible = true;
-	BottomDockPanel.Top = SplitterBottom.Top + SplitterRight.Height;
+	BottomDockPanel.Top = SplitterBottom.Top + SplitterBottom.Height;
 	BottomDockPanel.AutoSize = false;
 }
 public void BottomDockPanelUnDock(object Sender, Borland.Vcl.Controls.TControl Client, Borland.Vcl.Controls.TWinControl NewTarget, ref bool Allow)

@@ -442,10 +442,12 @@ namespace qualara
                 int position = 0;
                 int pasted = 0;
                 int insertAt = Script.ItemIndex;
+                // With no line selected the block goes in after the last line.
+                if ( insertAt == -1 ) insertAt = Script.Items.Count;
                 while ( position < Unit.OpaqueClipboard.Count ) {
-                    // insertAt is -1 when no line is selected. The record is then appended, and
-                    // the other parallel lists are appended too so every list keeps one entry per
-                    // line.
+                    // insertAt is the line count when no line is selected, so the block still goes
+                    // in by Insert and keeps its order. The append branch, for an insertAt of -1,
+                    // appends to the other parallel lists too so every list keeps one entry per line.
                     if ( insertAt != -1 ) {
                         Unit.ScriptTypes.Insert(insertAt, Unit.OpaqueClipboard.get_Strings(position));
                         Unit.RenderCache.Insert(insertAt, "");
@@ -482,14 +484,14 @@ namespace qualara
                 RenderScript();
                 RehashIndents();
                 // The new selection is the line after the pasted block. If that would fall past
-                // the end, for instance when appending with insertAt -1, it becomes the last line:
-                // insertAt 0 plus Count-1.
+                // the end, for instance when pasting after the last line, it becomes the last line:
+                // insertAt 0 plus Count-1. A script still empty has no line to select.
                 if ( insertAt + pasted >= Script.Items.Count ) {
                     insertAt = 0;
                     pasted = Script.Items.Count - 1;
                 }
                 Script.ItemIndex = insertAt + pasted;
-                Script[insertAt + pasted] = true;
+                if ( Script.Items.Count != 0 ) Script[insertAt + pasted] = true;
             }
         }
 

@@ -85,7 +85,7 @@ public abstract class TThread : System.IDisposable
                 }
 
                 i = (TThreadPriority)(byte)((byte)i+1);
-            } while (!(i == Borland.Vcl.Classes.TThreadPriority.tpHighest));
+            } while (!(i > Borland.Vcl.Classes.TThreadPriority.tpHighest));
         }
         catch (System.Exception e_1)
         {
@@ -322,7 +322,7 @@ public abstract class TThread : System.IDisposable
                     if (!FFinished)
                     {
                         Terminate();
-                        if (!FHandle.IsAlive)
+                        while (FSuspended)
                             Resume();
 
                         WaitFor();
@@ -351,7 +351,10 @@ public abstract class TThread : System.IDisposable
                 if (FSuspendCount == 0)
                 {
                     if (!FStarted)
+                    {
+                        FStarted = true;
                         FHandle.Start();
+                    }
 
                     else
                         FHandle.Resume();
