@@ -115,13 +115,13 @@ namespace madddialog
 					Borland.Vcl.Windows.Unit.CopyFile((AllDialogs.get_Strings((I - 1)) + ".miaf"),(DestPath + Borland.Vcl.SysUtils.Unit.ExtractFileName(AllDialogs.get_Strings((I - 1))) + ".miaf"),(LongBool)0);
 					if ((Borland.Vcl.SysUtils.Unit.FileExists(AllDialogs.get_Strings((I - 1)) + ".baggage")))
 					{
-						Borland.Delphi.System.Unit.bap(ref F,AllDialogs.get_Strings((I - 1)) + ".baggage");
-						Borland.Delphi.System.Unit.bas(F);
+						Borland.Delphi.System.Unit.AssignFile(ref F,AllDialogs.get_Strings((I - 1)) + ".baggage");
+						Borland.Delphi.System.Unit.Reset(F);
 						// Only the first line of .baggage is used, as the path of one support
 						// file.
 						L = F.ReadWideString();
 						F.ReadLn();
-						Borland.Delphi.System.Unit.baq(F);
+						Borland.Delphi.System.Unit.CloseFile(F);
 						// A bare file name is resolved against the layout's own folder, e.g.
 						// "logo.bmp" beside "c:\dialogs\blue\welcome.dfm" becomes
 						// "c:\dialogs\blue\logo.bmp".
@@ -132,10 +132,10 @@ namespace madddialog
 						Borland.Vcl.Windows.Unit.CopyFile(L,(DestPath + Borland.Vcl.SysUtils.Unit.ExtractFileName(L)),(LongBool)0);
 						// The copied .baggage is rewritten to point at the support file's new full
 						// path in the destination folder.
-						Borland.Delphi.System.Unit.bap(ref F,DestPath + Borland.Vcl.SysUtils.Unit.ExtractFileName(AllDialogs.get_Strings((I - 1))) + ".baggage");
-						Borland.Delphi.System.Unit.bat(F);
+						Borland.Delphi.System.Unit.AssignFile(ref F,DestPath + Borland.Vcl.SysUtils.Unit.ExtractFileName(AllDialogs.get_Strings((I - 1))) + ".baggage");
+						Borland.Delphi.System.Unit.Rewrite(F);
 						F.WriteWideString(DestPath + Borland.Vcl.SysUtils.Unit.ExtractFileName(L), 0).WriteLn();
-						Borland.Delphi.System.Unit.baq(F);
+						Borland.Delphi.System.Unit.CloseFile(F);
 						// Support files are added by name only. A name already listed is added
 						// again.
 						qualara.Unit.SupportFiles.Add(Borland.Vcl.SysUtils.Unit.ExtractFileName(L));

@@ -52,18 +52,18 @@ namespace mnewproject
 			// change kind, clears the hint, which disables OK.
 			if (Change == Borland.Vcl.ComCtrls.TItemChange.ctState && Item.Selected)
 			{
-				if (Borland.Delphi.System.Unit.bbo(Item.Caption, "Project Wizard") == 0) Hints.Caption = "The project wizard will guide you through the creation of a setup visually. You may then further refine the setup in the script editor.";
-				if (Borland.Delphi.System.Unit.bbo(Item.Caption, "Blank Script") == 0) Hints.Caption = "Generates a blank setup script. Useful for creating custom actions and/or highly customized installations.";
-				if (Borland.Delphi.System.Unit.bbo(Item.Caption, "Win32 Script") == 0) Hints.Caption = "Generates a setup script for a typical Win32 Application, with support for installing the Windows Installer runtime.";
-				if (Borland.Delphi.System.Unit.bbo(Item.Caption, ".NET Script") == 0) Hints.Caption = "Generates a setup script for a typical .NET Application, with support for installing the Windows Installer runtime and the .NET framework.";
-				if (Borland.Delphi.System.Unit.bbo(Item.Caption, "Delphi Plug-In") == 0) Hints.Caption = "Creates a Delphi project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.";
-				if (Borland.Delphi.System.Unit.bbo(Item.Caption, "Visual C++ Plug-In") == 0) Hints.Caption = "Creates a Visual C++ project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.";
-				if (Borland.Delphi.System.Unit.bbo(Item.Caption, "Visual Basic Plug-In") == 0) Hints.Caption = "Creates a Visual Basic project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.";
+				if (Borland.Delphi.System.Unit.CompareStrings(Item.Caption, "Project Wizard") == 0) Hints.Caption = "The project wizard will guide you through the creation of a setup visually. You may then further refine the setup in the script editor.";
+				if (Borland.Delphi.System.Unit.CompareStrings(Item.Caption, "Blank Script") == 0) Hints.Caption = "Generates a blank setup script. Useful for creating custom actions and/or highly customized installations.";
+				if (Borland.Delphi.System.Unit.CompareStrings(Item.Caption, "Win32 Script") == 0) Hints.Caption = "Generates a setup script for a typical Win32 Application, with support for installing the Windows Installer runtime.";
+				if (Borland.Delphi.System.Unit.CompareStrings(Item.Caption, ".NET Script") == 0) Hints.Caption = "Generates a setup script for a typical .NET Application, with support for installing the Windows Installer runtime and the .NET framework.";
+				if (Borland.Delphi.System.Unit.CompareStrings(Item.Caption, "Delphi Plug-In") == 0) Hints.Caption = "Creates a Delphi project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.";
+				if (Borland.Delphi.System.Unit.CompareStrings(Item.Caption, "Visual C++ Plug-In") == 0) Hints.Caption = "Creates a Visual C++ project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.";
+				if (Borland.Delphi.System.Unit.CompareStrings(Item.Caption, "Visual Basic Plug-In") == 0) Hints.Caption = "Creates a Visual Basic project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.";
 			}
 			else Hints.Caption = "";
 			// OK is enabled only while a recognised caption has produced a hint. An unknown
 			// caption leaves the previous hint in place rather than clearing it.
-			OK.Enabled = (Borland.Delphi.System.Unit.bbo(Hints.Caption, "") != 0);
+			OK.Enabled = (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "") != 0);
 		}
 
 		/// <summary>
@@ -89,9 +89,9 @@ namespace mnewproject
 				// If the open project cannot be closed safely, the dialog ends with ModalResult 2
 				// (cancel) and nothing on disk is touched.
 				if (!qualara.Unit.ui.IsSafeToCloseProject()) ModalResult = (Borland.Vcl.Controls.TModalResult)(2);
-				else if (Borland.Delphi.System.Unit.bbo(ProjectName.Text, "") == 0)
+				else if (Borland.Delphi.System.Unit.CompareStrings(ProjectName.Text, "") == 0)
 					Borland.Vcl.Forms.Unit.Application.MessageBox("Please enter a project name.", "ZalnoZa InstallAware", 0x30);
-				else if (Borland.Delphi.System.Unit.bbo(ProjectFolder.Text, "") == 0)
+				else if (Borland.Delphi.System.Unit.CompareStrings(ProjectFolder.Text, "") == 0)
 					Borland.Vcl.Forms.Unit.Application.MessageBox("Please enter a project folder.", "ZalnoZa InstallAware", 0x30);
 				else
 				{
@@ -128,12 +128,12 @@ namespace mnewproject
 
 							// The generator is picked by matching the hint sentence, not the list
 							// item. These strings must stay identical to those in WizardsChange.
-							if (Borland.Delphi.System.Unit.bbo(Hints.Caption, "The project wizard will guide you through the creation of a setup visually. You may then further refine the setup in the script editor.") == 0) ProjectWizard();
-							if (Borland.Delphi.System.Unit.bbo(Hints.Caption, "Generates a blank setup script. Useful for creating custom actions and/or highly customized installations.") == 0) CreateBlankProject();
-							if (Borland.Delphi.System.Unit.bbo(Hints.Caption, "Generates a setup script for a typical Win32 Application, with support for installing the Windows Installer runtime.") == 0) CreateWin32Project();
-							if (Borland.Delphi.System.Unit.bbo(Hints.Caption, "Generates a setup script for a typical .NET Application, with support for installing the Windows Installer runtime and the .NET framework.") == 0) CreateDotNetProject();
-							if (Borland.Delphi.System.Unit.bbo(Hints.Caption, "Creates a Delphi project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.") == 0) CreateDelphiProject();
-							if (Borland.Delphi.System.Unit.bbo(Hints.Caption, "Creates a Visual C++ project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.") == 0) CreateVCPPProject();
+							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "The project wizard will guide you through the creation of a setup visually. You may then further refine the setup in the script editor.") == 0) ProjectWizard();
+							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "Generates a blank setup script. Useful for creating custom actions and/or highly customized installations.") == 0) CreateBlankProject();
+							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "Generates a setup script for a typical Win32 Application, with support for installing the Windows Installer runtime.") == 0) CreateWin32Project();
+							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "Generates a setup script for a typical .NET Application, with support for installing the Windows Installer runtime and the .NET framework.") == 0) CreateDotNetProject();
+							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "Creates a Delphi project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.") == 0) CreateDelphiProject();
+							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "Creates a Visual C++ project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.") == 0) CreateVCPPProject();
 							// ModalResult 1 (OK) closes the dialog once the generator has run,
 							// whether or not the wizard was confirmed.
 							ModalResult = (Borland.Vcl.Controls.TModalResult)(1);
@@ -267,9 +267,9 @@ namespace mnewproject
 
 			// register.reg is rewritten line by line into registerx.reg, then the source is erased
 			// and the copy renamed back. The final file keeps the original name.
-			Borland.Delphi.System.Unit.bap(ref src, path + "register.reg");
-			Borland.Delphi.System.Unit.bap(ref dst, path + "registerx.reg");
-			Borland.Delphi.System.Unit.bas(src); Borland.Delphi.System.Unit.bat(dst);
+			Borland.Delphi.System.Unit.AssignFile(ref src, path + "register.reg");
+			Borland.Delphi.System.Unit.AssignFile(ref dst, path + "registerx.reg");
+			Borland.Delphi.System.Unit.Reset(src); Borland.Delphi.System.Unit.Rewrite(dst);
 			while (!src.Eof())
 			{
 				line = src.ReadWideString(); src.ReadLn();
@@ -280,7 +280,7 @@ namespace mnewproject
 				line = Borland.Vcl.SysUtils.Unit.StringReplace(line, "%%%", Borland.Vcl.SysUtils.Unit.StringReplace(path + "mIDEPlug.dll", "\\", "\\\\", Borland.Vcl.SysUtils.TReplaceFlags.rfReplaceAll), Borland.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
 				dst.WriteWideString(line, 0).WriteLn();
 			}
-			Borland.Delphi.System.Unit.baq(src); Borland.Delphi.System.Unit.baq(dst);
+			Borland.Delphi.System.Unit.CloseFile(src); Borland.Delphi.System.Unit.CloseFile(dst);
 			Borland.Delphi.System.Unit.Erase(ref src);
 			Borland.Vcl.SysUtils.Unit.RenameFile(path + "registerx.reg", path + "register.reg");
 
@@ -321,9 +321,9 @@ namespace mnewproject
 			FileList.Free();
 
 			// register.reg gets the same "$$$" and "%%%" substitution as in the Delphi skeleton.
-			Borland.Delphi.System.Unit.bap(ref src, path + "register.reg");
-			Borland.Delphi.System.Unit.bap(ref dst, path + "registerx.reg");
-			Borland.Delphi.System.Unit.bas(src); Borland.Delphi.System.Unit.bat(dst);
+			Borland.Delphi.System.Unit.AssignFile(ref src, path + "register.reg");
+			Borland.Delphi.System.Unit.AssignFile(ref dst, path + "registerx.reg");
+			Borland.Delphi.System.Unit.Reset(src); Borland.Delphi.System.Unit.Rewrite(dst);
 			while (!src.Eof())
 			{
 				line = src.ReadWideString(); src.ReadLn();
@@ -331,7 +331,7 @@ namespace mnewproject
 				line = Borland.Vcl.SysUtils.Unit.StringReplace(line, "%%%", Borland.Vcl.SysUtils.Unit.StringReplace(path + "mIDEPlug.dll", "\\", "\\\\", Borland.Vcl.SysUtils.TReplaceFlags.rfReplaceAll), Borland.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
 				dst.WriteWideString(line, 0).WriteLn();
 			}
-			Borland.Delphi.System.Unit.baq(src); Borland.Delphi.System.Unit.baq(dst);
+			Borland.Delphi.System.Unit.CloseFile(src); Borland.Delphi.System.Unit.CloseFile(dst);
 			Borland.Delphi.System.Unit.Erase(ref src);
 			Borland.Vcl.SysUtils.Unit.RenameFile(path + "registerx.reg", path + "register.reg");
 
@@ -573,7 +573,7 @@ namespace mnewproject
 				// Prerequisite handling is emitted only for themes other than "impact", and only
 				// when at least one runtime is checked. The comparison is on the lower-cased theme
 				// name.
-				if (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "impact") != 0 && (mwizard.Unit.Wizard.msi20.Checked || mwizard.Unit.Wizard.dotNET.Checked || mwizard.Unit.Wizard.JSharp.Checked || mwizard.Unit.Wizard.DirectX.Checked || mwizard.Unit.Wizard.MDAC.Checked || mwizard.Unit.Wizard.VB.Checked || mwizard.Unit.Wizard.VC.Checked))
+				if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "impact") != 0 && (mwizard.Unit.Wizard.msi20.Checked || mwizard.Unit.Wizard.dotNET.Checked || mwizard.Unit.Wizard.JSharp.Checked || mwizard.Unit.Wizard.DirectX.Checked || mwizard.Unit.Wizard.MDAC.Checked || mwizard.Unit.Wizard.VB.Checked || mwizard.Unit.Wizard.VC.Checked))
 				{
 					// Scan for setup pre-requisites
 					mautomate.Unit.EmitAddCommand("Comment", "\"Check setup pre-requisites\"");
@@ -820,15 +820,15 @@ namespace mnewproject
 				// Themes "impact" and "modern", and any setup without custom setup, use a Wizard
 				// Loop with a fixed dialog sequence. Only other themes with custom setup get the
 				// labelled Back/Cancel chain below.
-				if (!mwizard.Unit.Wizard.CustomSetup.Checked || Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "impact") == 0 || Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "modern") == 0)
+				if (!mwizard.Unit.Wizard.CustomSetup.Checked || Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "impact") == 0 || Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "modern") == 0)
 				{
 					mautomate.Unit.EmitAddCommand("Wizard Loop", "");
-					if (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "impact") == 0)
+					if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "impact") == 0)
 					{
 						mautomate.Unit.EmitAddCommand("Display Dialog", "\"registration\",\"WIZARD\",\"TRUE\",\"\",\"TRUE\",\"FALSE\"");
 						mautomate.Unit.EmitAddCommand("Display Dialog", "\"destination\",\"WIZARD\",\"TRUE\",\"\",\"TRUE\",\"FALSE\"");
 					}
-					else if (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "modern") == 0)
+					else if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "modern") == 0)
 					{
 						mautomate.Unit.EmitAddCommand("Display Dialog", "\"welcome\",\"WIZARD\",\"TRUE\",\"\",\"TRUE\",\"FALSE\"");
 						mautomate.Unit.EmitAddCommand("Display Dialog", "\"licensecheck\",\"WIZARD\",\"TRUE\",\"\",\"TRUE\",\"FALSE\"");
@@ -853,7 +853,7 @@ namespace mnewproject
 					// After the loop control passes to Main Install, which checks for Cancel.
 					mautomate.Unit.EmitAddCommand("GoTo Label", "\"Main Install\"");
 				}
-				else if (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "impact") == 0)
+				else if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "impact") == 0)
 				{
 					mautomate.Unit.EmitAddCommand("Wizard Loop", "");
 					mautomate.Unit.EmitAddCommand("Display Dialog", "\"registration\",\"WIZARD\",\"TRUE\",\"\",\"TRUE\",\"FALSE\"");
@@ -893,7 +893,7 @@ namespace mnewproject
 					mautomate.Unit.EmitAddCommand("End", "");
 					// Themes other than "modern" add a setup type page. Minimum turns every
 					// component after "Default" off, and Complete turns them on.
-					if (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "modern") != 0)
+					if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "modern") != 0)
 					{
 						mautomate.Unit.EmitAddCommand("Label", "\"Setup Type\"");
 						mautomate.Unit.EmitAddCommand("Display Dialog", "\"setuptype\",\"WIZARD\",\"TRUE\",\"\",\"TRUE\",\"FALSE\"");
@@ -916,12 +916,12 @@ namespace mnewproject
 					mautomate.Unit.EmitAddCommand("Label", "\"Custom Setup\"");
 					// Outside "modern" the components tree is shown with PERSONALIZED and Back
 					// returns to Setup Type; under "modern" it returns to User Registration.
-					if (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "modern") != 0)
+					if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "modern") != 0)
 						mautomate.Unit.EmitAddCommand("Display Dialog", "\"componentstree\",\"WIZARD\",\"TRUE\",\"PERSONALIZED\",\"TRUE\",\"FALSE\"");
 					else
 						mautomate.Unit.EmitAddCommand("Display Dialog", "\"componentstree\",\"WIZARD\",\"TRUE\",\"\",\"TRUE\",\"FALSE\"");
 					mautomate.Unit.EmitAddCommand("If", "\"WIZARD\",\"0\",\"BACK\",\"FALSE\"");
-					if (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "modern") != 0) mautomate.Unit.EmitAddCommand("GoTo Label", "\"Setup Type\"");
+					if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "modern") != 0) mautomate.Unit.EmitAddCommand("GoTo Label", "\"Setup Type\"");
 					else mautomate.Unit.EmitAddCommand("GoTo Label", "\"User Registration\"");
 					mautomate.Unit.EmitAddCommand("Else If", "\"WIZARD\",\"0\",\"CANCEL\",\"FALSE\"");
 					mautomate.Unit.EmitAddCommand("GoTo Label", "\"Main Install\"");
@@ -959,7 +959,7 @@ namespace mnewproject
 				if (mwizard.Unit.Wizard.Maintenance.Checked)
 				{
 					mautomate.Unit.EmitAddCommand("Wizard Loop", "");
-					if (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "impact") == 0)
+					if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.Wizard.Theme.Text), "impact") == 0)
 					{
 						mautomate.Unit.EmitAddCommand("Display Dialog", "\"maintenance\",\"WIZARD\",\"TRUE\",\"\",\"TRUE\",\"FALSE\"");
 						mautomate.Unit.EmitAddCommand("Display Dialog", "\"destination\",\"WIZARD\",\"TRUE\",\"MODIFY\",\"TRUE\",\"FALSE\"");
@@ -1076,20 +1076,20 @@ namespace mnewproject
 							// Start menu flag, desktop flag, association flag, extension, and the
 							// value passed as the shortcut's second argument.
 							for (int sx = 1; sx <= mwizard.Unit.slShortcuts.Count; sx += 1)
-								if ((sx - 1) % 6 == 0 && Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.slShortcuts.get_Strings(sx - 1)), Borland.Vcl.SysUtils.Unit.LowerCase(str)) == 0)
+								if ((sx - 1) % 6 == 0 && Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.LowerCase(mwizard.Unit.slShortcuts.get_Strings(sx - 1)), Borland.Vcl.SysUtils.Unit.LowerCase(str)) == 0)
 								{
 									path = mUtils.Unit.AssertDir(dir) + Borland.Vcl.SysUtils.Unit.ExtractFileName(str);
 									// For a wildcard spec the trailing "*.*" is cut off, so the
 									// shortcut points at the folder.
 									if (Borland.Delphi.System.Unit.Pos("*.*", path) != 0)
-										Borland.Delphi.System.Unit.bbu(ref path, path.Length - 2, 3);
-									if (Borland.Delphi.System.Unit.bbo(mwizard.Unit.slShortcuts.get_Strings(sx), "TRUE") == 0) mautomate.Unit.EmitAddCommand("Create Shortcut", "\"" + path + "\",\"" + mwizard.Unit.slShortcuts.get_Strings(sx + 4) + "\",\"" + "$SHORTCUTFOLDER$\",\"Link to " + Borland.Vcl.SysUtils.Unit.ExtractFileName(str) + "\",\"\",\"" + dir + "\",\"\",\"\",\"0\"");
-									if (Borland.Delphi.System.Unit.bbo(mwizard.Unit.slShortcuts.get_Strings(sx + 1), "TRUE") == 0) mautomate.Unit.EmitAddCommand("Create Shortcut", "\"" + path + "\",\"" + mwizard.Unit.slShortcuts.get_Strings(sx + 4) + "\",\"" + "$DESKTOPDIR$\",\"Link to " + Borland.Vcl.SysUtils.Unit.ExtractFileName(str) + "\",\"\",\"" + dir + "\",\"\",\"\",\"0\"");
+										Borland.Delphi.System.Unit.Delete(ref path, path.Length - 2, 3);
+									if (Borland.Delphi.System.Unit.CompareStrings(mwizard.Unit.slShortcuts.get_Strings(sx), "TRUE") == 0) mautomate.Unit.EmitAddCommand("Create Shortcut", "\"" + path + "\",\"" + mwizard.Unit.slShortcuts.get_Strings(sx + 4) + "\",\"" + "$SHORTCUTFOLDER$\",\"Link to " + Borland.Vcl.SysUtils.Unit.ExtractFileName(str) + "\",\"\",\"" + dir + "\",\"\",\"\",\"0\"");
+									if (Borland.Delphi.System.Unit.CompareStrings(mwizard.Unit.slShortcuts.get_Strings(sx + 1), "TRUE") == 0) mautomate.Unit.EmitAddCommand("Create Shortcut", "\"" + path + "\",\"" + mwizard.Unit.slShortcuts.get_Strings(sx + 4) + "\",\"" + "$DESKTOPDIR$\",\"Link to " + Borland.Vcl.SysUtils.Unit.ExtractFileName(str) + "\",\"\",\"" + dir + "\",\"\",\"\",\"0\"");
 									// A file association is written only when requested and when
 									// an extension is given. The key is the extension with a
 									// leading dot, with icon 0 and an open command that passes
 									// "%1".
-									if (Borland.Delphi.System.Unit.bbo(mwizard.Unit.slShortcuts.get_Strings(sx + 2), "TRUE") == 0 && Borland.Delphi.System.Unit.bbo(mwizard.Unit.slShortcuts.get_Strings(sx + 3), "") != 0)
+									if (Borland.Delphi.System.Unit.CompareStrings(mwizard.Unit.slShortcuts.get_Strings(sx + 2), "TRUE") == 0 && Borland.Delphi.System.Unit.CompareStrings(mwizard.Unit.slShortcuts.get_Strings(sx + 3), "") != 0)
 									{
 										mautomate.Unit.EmitAddCommand("Write Registry", "\"0\",\"0\",\"." + mwizard.Unit.slShortcuts.get_Strings(sx + 3) + "\",\"\"," +
 											"\"Opens with " + Borland.Vcl.SysUtils.Unit.ExtractFileName(str) + "\",\"TRUE\",\"FALSE\"");
@@ -1202,10 +1202,10 @@ namespace mnewproject
 			Borland.Vcl.SysUtils.Unit.DeleteFile(path + ProjectName.Text + ".mia");
 			Borland.Vcl.SysUtils.Unit.RenameFile(path + Borland.Vcl.SysUtils.Unit.ExtractFileName(mUtils.Unit.DeAssertDir(Location)) + ".mia", path + ProjectName.Text + ".mia");
 
-			Borland.Delphi.System.Unit.bap(ref src, path + Borland.Vcl.SysUtils.Unit.ExtractFileName(mUtils.Unit.DeAssertDir(Location)) + ".mpr");
-			Borland.Delphi.System.Unit.bap(ref dst, path + ProjectName.Text + ".mpr");
+			Borland.Delphi.System.Unit.AssignFile(ref src, path + Borland.Vcl.SysUtils.Unit.ExtractFileName(mUtils.Unit.DeAssertDir(Location)) + ".mpr");
+			Borland.Delphi.System.Unit.AssignFile(ref dst, path + ProjectName.Text + ".mpr");
 			newpath = path + ProjectName.Text + ".mpr";
-			Borland.Delphi.System.Unit.bas(src); Borland.Delphi.System.Unit.bat(dst);
+			Borland.Delphi.System.Unit.Reset(src); Borland.Delphi.System.Unit.Rewrite(dst);
 			// The first line of the .mpr names the script file. It is replaced with the new .mia
 			// name, and the rest is copied with "$$$" set to the project name.
 			src.ReadLn();
@@ -1218,7 +1218,7 @@ namespace mnewproject
 				dst.WriteWideString(str, 0).WriteLn();
 				src.ReadLn();
 			}
-			Borland.Delphi.System.Unit.baq(src); Borland.Delphi.System.Unit.baq(dst);
+			Borland.Delphi.System.Unit.CloseFile(src); Borland.Delphi.System.Unit.CloseFile(dst);
 			// Only the template-named .mpr copy is erased; the rewritten one stays.
 			Borland.Delphi.System.Unit.Erase(ref src);
 			
@@ -1232,7 +1232,7 @@ namespace mnewproject
 		public string AssertURL(string URL)
 		{
 			string Result = "";
-			if (Borland.Delphi.System.Unit.bbo(URL, "") != 0)
+			if (Borland.Delphi.System.Unit.CompareStrings(URL, "") != 0)
 			{
 				if (URL.Substring(URL.Length - 1, 1)[0] == '/') Result = URL;
 				else Result = URL + "/";

@@ -146,9 +146,9 @@ namespace moptions
 					string x1 = languages.get_Strings((int)(k-1));
 					string x2 = Borland.Vcl.SysUtils.Unit.ExtractFileExt(x1);
 					// Drop the leading dot so the extension compares as a bare name.
-					Borland.Delphi.System.Unit.bbu(ref x2, 1, 1);
+					Borland.Delphi.System.Unit.Delete(ref x2, 1, 1);
 					// The comparison is on upper-cased text, so the match is case-insensitive.
-					if ( (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.UpperCase(x2),"MAP")) != 0 && Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.UpperCase(x2),"ORIGINAL")  != 0 &&  Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.UpperCase(x2),"DEFINITION") != 0)
+					if ( (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(x2),"MAP")) != 0 && Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(x2),"ORIGINAL")  != 0 &&  Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(x2),"DEFINITION") != 0)
 						Language.Items.Add(x2);
 				}
 			}
@@ -163,7 +163,7 @@ namespace moptions
 				v2++;
 				for (k = v1; k != v2; k++)
 				{
-					if (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.UpperCase(Language.Items.get_Strings((int)(k-1))),"ENGLISH") == 0) 
+					if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(Language.Items.get_Strings((int)(k-1))),"ENGLISH") == 0) 
 					{ 
 						found = true;
 						break;
@@ -183,7 +183,7 @@ namespace moptions
 				v2++;
 				for (k = v1; k != v2; k++)
 				{
-					if (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.UpperCase(Language.Items.get_Strings((int)(k-1)))
+					if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(Language.Items.get_Strings((int)(k-1)))
 						,Borland.Vcl.SysUtils.Unit.UpperCase(oldlang)) == 0)
 					{
 						// A match with the stored language wins and ends the search, so a later
@@ -191,7 +191,7 @@ namespace moptions
 						Language.ItemIndex = (int)k-1;
 						break;
 					}
-					if (Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.UpperCase(Language.Items.get_Strings((int)(k-1)))
+					if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(Language.Items.get_Strings((int)(k-1)))
 						,"ENGLISH") == 0)
 					{
 						Language.ItemIndex = (int)k-1;
@@ -277,7 +277,7 @@ namespace moptions
 			Profiles.Items.CommaText = names.ToString();
 			
 			// try to restore the selection
-			if (Borland.Delphi.System.Unit.bbo(sel,"") != 0 && Profiles.Items.IndexOf(sel) != -1)
+			if (Borland.Delphi.System.Unit.CompareStrings(sel,"") != 0 && Profiles.Items.IndexOf(sel) != -1)
 				Profiles.ItemIndex = Profiles.Items.IndexOf(sel);
 
 			Borland.Delphi.System.TObjectHelper.Free(names);

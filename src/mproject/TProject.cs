@@ -227,7 +227,7 @@ namespace mproject
             {
                 // With no project file yet, support files are copied next to the executable
                 // instead of into a project folder.
-                if (Borland.Delphi.System.Unit.bbo(qualara.Unit.CurrentProjectName, "") == 0) 
+                if (Borland.Delphi.System.Unit.CompareStrings(qualara.Unit.CurrentProjectName, "") == 0) 
                     FromDir = mUtils.Unit.EXEDIR;
                 else
                     FromDir = mUtils.Unit.AssertDir(Borland.Vcl.SysUtils.Unit.ExtractFilePath(qualara.Unit.CurrentProjectName));
@@ -324,14 +324,14 @@ namespace mproject
         public void SetProject(string Name)
         {
             // An empty name is shown as untitled.
-            if (Borland.Delphi.System.Unit.bbo(Name, "") == 0) 
+            if (Borland.Delphi.System.Unit.CompareStrings(Name, "") == 0) 
                 Name = "untitled";
             Tree.Items[0].Text = mUtils.Unit.ExtractFileNameOnly(Name);
         }
         public void SetScript(string FileName)
         {
             // An empty script name is shown as untitled, without the extension.
-            if (Borland.Delphi.System.Unit.bbo(FileName, "") == 0) 
+            if (Borland.Delphi.System.Unit.CompareStrings(FileName, "") == 0) 
                 FileName = "untitled.mia";
             // The script branch only ever holds one node.
             Tree.Items[0][0].DeleteChildren();

@@ -122,7 +122,7 @@ namespace mscriptexec
 			for (int i = 0; i < Types.Count; i++)
 			{
 				Fetches.set_Strings(i, "");
-				if (Borland.Delphi.System.Unit.bbo(mautomate.Unit.thScriptComments.get_Strings(i), "C") == 0) continue;
+				if (Borland.Delphi.System.Unit.CompareStrings(mautomate.Unit.thScriptComments.get_Strings(i), "C") == 0) continue;
 				int r = G.IndexOf(Refs.get_Strings(i));
 				Func<int, string> F = n => G.get_Strings(r + n);
 				string Feature = Nest.Count > 0 ? Nest[Nest.Count - 1] : "DefaultFeature";

@@ -21,7 +21,7 @@ namespace mscriptexec
 
 		static bool Commented(TStringList Comments, int Line)
 		{
-			return Line < Comments.Count && Borland.Delphi.System.Unit.bbo(Comments.get_Strings(Line), "C") == 0;
+			return Line < Comments.Count && Borland.Delphi.System.Unit.CompareStrings(Comments.get_Strings(Line), "C") == 0;
 		}
 
 		/// <summary>
@@ -62,7 +62,7 @@ namespace mscriptexec
 				if (Commented(Comments, i)) continue;
 				string Kind = Types.get_Strings(i);
 				string Ref = References.get_Strings(i);
-				bool InIf = Open.Count > 0 && Borland.Delphi.System.Unit.bbo(Types.get_Strings(Open[Open.Count - 1]), "If") == 0;
+				bool InIf = Open.Count > 0 && Borland.Delphi.System.Unit.CompareStrings(Types.get_Strings(Open[Open.Count - 1]), "If") == 0;
 				switch (Kind)
 				{
 					case "If":

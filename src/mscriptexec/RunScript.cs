@@ -471,12 +471,12 @@ namespace mscriptexec
 			if (!DialogWanted(rRef)) return Line + 1;
 			string Result = ShowDialog();
 			int Loop = Line - 1;
-			while (Loop >= 0 && !(Borland.Delphi.System.Unit.bbo(Types.get_Strings(Loop), "Wizard Loop") == 0 && !Commented(Comments, Loop) && EndOf[Loop] > Line)) Loop--;
+			while (Loop >= 0 && !(Borland.Delphi.System.Unit.CompareStrings(Types.get_Strings(Loop), "Wizard Loop") == 0 && !Commented(Comments, Loop) && EndOf[Loop] > Line)) Loop--;
 			if (Loop == -1) return Line + 1;
 			if (Result == "CANCEL") return EndOf[Loop] + 1;
 			if (Result != "BACK") return Line + 1;
 			for (int i = Line - 1; i > Loop; i--)
-				if (Borland.Delphi.System.Unit.bbo(Types.get_Strings(i), "Display Dialog") == 0 && !Commented(Comments, i) && DialogWanted(References.get_Strings(i))) return i;
+				if (Borland.Delphi.System.Unit.CompareStrings(Types.get_Strings(i), "Display Dialog") == 0 && !Commented(Comments, i) && DialogWanted(References.get_Strings(i))) return i;
 			return Line;
 		}
 

@@ -28,7 +28,7 @@ namespace mscriptexec
 
 		public static bool StrToBool(string Value)
 		{
-			return Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.UpperCase(Value), "TRUE") == 0;
+			return Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(Value), "TRUE") == 0;
 		}
 
 	}

@@ -44,10 +44,10 @@ namespace mscrwebmediablock
     /// </summary>
     public void BlockNameChange (object Sender)
     {
-      // bbo compares the text with the empty string, and a nonzero result means the name has text.
-      this.DownURLText.Enabled =   Borland.Delphi.System.Unit.bbo (this.BlockName.Text, "") != 0;
-      this.DownURL.Enabled =   Borland.Delphi.System.Unit.bbo (this.BlockName.Text, "") != 0;
-      this.Skip.Enabled =   Borland.Delphi.System.Unit.bbo (this.BlockName.Text, "") != 0;
+      // CompareStrings compares the text with the empty string, and a nonzero result means the name has text.
+      this.DownURLText.Enabled =   Borland.Delphi.System.Unit.CompareStrings(this.BlockName.Text, "") != 0;
+      this.DownURL.Enabled =   Borland.Delphi.System.Unit.CompareStrings(this.BlockName.Text, "") != 0;
+      this.Skip.Enabled =   Borland.Delphi.System.Unit.CompareStrings(this.BlockName.Text, "") != 0;
     }
         static TscrWebMediaBlock()
         {

@@ -165,15 +165,15 @@ namespace mwizard
 			{
 				// Only a selection change counts. AlreadyIn blocks the re-entry caused by
 				// selecting an item again below.
-				if (!Unit.AlreadyIn && Change == TItemChange.ctState && Item.Selected) if (DelphiSystem.Unit.bbo(Item.Caption , "Back") != 0 && DelphiSystem.Unit.bbo(Item.Caption , "Next") != 0) Notebook.ActivePage = Item.Caption ; else 
+				if (!Unit.AlreadyIn && Change == TItemChange.ctState && Item.Selected) if (DelphiSystem.Unit.CompareStrings(Item.Caption , "Back") != 0 && DelphiSystem.Unit.CompareStrings(Item.Caption , "Next") != 0) Notebook.ActivePage = Item.Caption ; else 
 				{
 					Unit.AlreadyIn = true;
 					int a = 0;
-					if (DelphiSystem.Unit.bbo(Item.Caption , "Back") == 0 && Notebook.PageIndex > 0) a = -1;
+					if (DelphiSystem.Unit.CompareStrings(Item.Caption , "Back") == 0 && Notebook.PageIndex > 0) a = -1;
 					// Page 7 is the last page. "Next" there sets a = 1 but also closes the form
 					// with mrOk.
-					if (DelphiSystem.Unit.bbo(Item.Caption , "Next") == 0 && Notebook.PageIndex < 8) a = 1;
-					if (DelphiSystem.Unit.bbo(Item.Caption , "Next") == 0 && Notebook.PageIndex == 7) 
+					if (DelphiSystem.Unit.CompareStrings(Item.Caption , "Next") == 0 && Notebook.PageIndex < 8) a = 1;
+					if (DelphiSystem.Unit.CompareStrings(Item.Caption , "Next") == 0 && Notebook.PageIndex == 7) 
 					{
 						Unit.AlreadyIn = false;
 						// SafeToClose must be set before ModalResult so that FormCloseQuery lets
@@ -250,8 +250,8 @@ namespace mwizard
 				DelRegVal.Enabled = DelRegKey.Enabled && RegValues.SelCount != 0;
 				// The "impact" theme shows a warning. Neither it nor "modern" shows the custom
 				// panel.
-				WarnPanel.Visible = DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(Theme.Text ) , "impact") == 0;
-				CustomPanel.Visible = !(DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(Theme.Text ) , "impact") == 0 || DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(Theme.Text ) , "modern") == 0);
+				WarnPanel.Visible = DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Theme.Text ) , "impact") == 0;
+				CustomPanel.Visible = !(DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Theme.Text ) , "impact") == 0 || DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Theme.Text ) , "modern") == 0);
 				BuildFolder.Enabled = CustomBuild.Checked ;
 				BuildFolderBrowse.Enabled = CustomBuild.Checked ;
 			}
@@ -289,9 +289,9 @@ namespace mwizard
 			}
 			public void NotebookPageChanged(object Sender) 
 			{
-				if (DelphiSystem.Unit.bbo(Notebook.ActivePage , "Files") == 0) UpdateFilesPage();
-				if (DelphiSystem.Unit.bbo(Notebook.ActivePage , "Shortcuts") == 0) PaintShortcuts();
-				if (DelphiSystem.Unit.bbo(Notebook.ActivePage , "Registry") == 0) UpdateRegistryPage();
+				if (DelphiSystem.Unit.CompareStrings(Notebook.ActivePage , "Files") == 0) UpdateFilesPage();
+				if (DelphiSystem.Unit.CompareStrings(Notebook.ActivePage , "Shortcuts") == 0) PaintShortcuts();
+				if (DelphiSystem.Unit.CompareStrings(Notebook.ActivePage , "Registry") == 0) UpdateRegistryPage();
 			}
 			/// <summary>
 			/// Each chosen file becomes a row in the currently shown feature and folder. Duplicates
@@ -317,7 +317,7 @@ namespace mwizard
 				string a = "";
 				// A folder is stored as its path with a backslash and "*.*" appended, so it is
 				// kept as one wildcard entry.
-				if (FileCtrl.Unit.SelectDirectory("Add Folder" , "" , ref a , TSelectDirExtOpts.sdNewUI ) && DelphiSystem.Unit.bbo(a , "") != 0) AddFile(FilesFeatures.ItemIndex , Folders.Selected.AbsoluteIndex , mUtils.Unit.AssertDir(a) + "*.*");
+				if (FileCtrl.Unit.SelectDirectory("Add Folder" , "" , ref a , TSelectDirExtOpts.sdNewUI ) && DelphiSystem.Unit.CompareStrings(a , "") != 0) AddFile(FilesFeatures.ItemIndex , Folders.Selected.AbsoluteIndex , mUtils.Unit.AssertDir(a) + "*.*");
 				FoldersChange(this , Folders.Selected);
 			}
 			/// <summary>
@@ -356,7 +356,7 @@ namespace mwizard
 						// removed, which is enough because AddFile never stores duplicates.
 						if (a >= 1) do 
 						{
-							if ((a - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [a - 1]) == FilesFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slFiles [a]) == Folders.Selected.AbsoluteIndex  && DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(Unit.slFiles [a + 1]) , SysUtils.Unit.LowerCase(Files.Items [b - 1].Caption )) == 0) 
+							if ((a - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [a - 1]) == FilesFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slFiles [a]) == Folders.Selected.AbsoluteIndex  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slFiles [a + 1]) , SysUtils.Unit.LowerCase(Files.Items [b - 1].Caption )) == 0) 
 							{
 								Unit.slFiles.Delete(a - 1);
 								Unit.slFiles.Delete(a - 1);
@@ -387,7 +387,7 @@ namespace mwizard
 					{
 						// A target that is already present, compared case-insensitively, is not
 						// added again.
-						if ((a - 1) % 6 == 0 && DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(mwizardbrowse.Unit.BrowseSelectedFile) , SysUtils.Unit.LowerCase(Unit.slShortcuts [a - 1])) == 0) 
+						if ((a - 1) % 6 == 0 && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(mwizardbrowse.Unit.BrowseSelectedFile) , SysUtils.Unit.LowerCase(Unit.slShortcuts [a - 1])) == 0) 
 						{
 							d = true;
 							break;
@@ -403,7 +403,7 @@ namespace mwizard
 						Unit.slShortcuts.Add("");
 						// For a wildcard folder entry such as "C:\App\*.*", the caption is the
 						// folder name "App" instead of "*".
-						if (DelphiSystem.Unit.bbo(mUtils.Unit.ExtractFileNameOnly(mwizardbrowse.Unit.BrowseSelectedFile) , "*") != 0) Unit.slShortcuts.Add(mUtils.Unit.ExtractFileNameOnly(mwizardbrowse.Unit.BrowseSelectedFile)) ; else Unit.slShortcuts.Add(mUtils.Unit.ExtractFileNameOnly(mUtils.Unit.DeAssertDir(SysUtils.Unit.ExtractFilePath(mwizardbrowse.Unit.BrowseSelectedFile))));
+						if (DelphiSystem.Unit.CompareStrings(mUtils.Unit.ExtractFileNameOnly(mwizardbrowse.Unit.BrowseSelectedFile) , "*") != 0) Unit.slShortcuts.Add(mUtils.Unit.ExtractFileNameOnly(mwizardbrowse.Unit.BrowseSelectedFile)) ; else Unit.slShortcuts.Add(mUtils.Unit.ExtractFileNameOnly(mUtils.Unit.DeAssertDir(SysUtils.Unit.ExtractFilePath(mwizardbrowse.Unit.BrowseSelectedFile))));
 						PaintShortcuts();
 					}
 				}
@@ -412,9 +412,9 @@ namespace mwizard
 			{
 				if (Change == TItemChange.ctState && Item.Selected ) 
 				{
-					StartMenu.Checked = DelphiSystem.Unit.bbo(Unit.slShortcuts [Item.Index * 6 + 1] , "TRUE") == 0;
-					Desktop.Checked = DelphiSystem.Unit.bbo(Unit.slShortcuts [Item.Index * 6 + 2] , "TRUE") == 0;
-					FileType.Checked = DelphiSystem.Unit.bbo(Unit.slShortcuts [Item.Index * 6 + 3] , "TRUE") == 0;
+					StartMenu.Checked = DelphiSystem.Unit.CompareStrings(Unit.slShortcuts [Item.Index * 6 + 1] , "TRUE") == 0;
+					Desktop.Checked = DelphiSystem.Unit.CompareStrings(Unit.slShortcuts [Item.Index * 6 + 2] , "TRUE") == 0;
+					FileType.Checked = DelphiSystem.Unit.CompareStrings(Unit.slShortcuts [Item.Index * 6 + 3] , "TRUE") == 0;
 					FileTypeText.Text = Unit.slShortcuts [Item.Index * 6 + 4];
 				}
 			}
@@ -517,7 +517,7 @@ namespace mwizard
 						a = Unit.slReg.Count ;
 						if (a >= 1) do 
 						{
-							if ((a - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [a - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [a]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(Unit.slReg [a + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0 && DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(Unit.slReg [a + 2]) , SysUtils.Unit.LowerCase(RegValues.Items [b - 1].Caption )) == 0) 
+							if ((a - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [a - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [a]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [a + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0 && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [a + 2]) , SysUtils.Unit.LowerCase(RegValues.Items [b - 1].Caption )) == 0) 
 							{
 								Unit.slReg.Delete(a - 1);
 								Unit.slReg.Delete(a - 1);
@@ -546,7 +546,7 @@ namespace mwizard
 					a = d;
 					if (b >= a) do 
 					{
-						if ((a - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [a - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [a]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(Unit.slReg [a + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0) AddRegListItem(Unit.slReg [a + 2] , Unit.slReg [a + 3] , DelphiSystem.Unit.bbo(Unit.slReg [a + 4] , "TRUE") == 0 , RegValues);
+						if ((a - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [a - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [a]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [a + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0) AddRegListItem(Unit.slReg [a + 2] , Unit.slReg [a + 3] , DelphiSystem.Unit.CompareStrings(Unit.slReg [a + 4] , "TRUE") == 0 , RegValues);
 						a++;
 					} while(a !=  b + 1);
 				}
@@ -578,11 +578,11 @@ namespace mwizard
 						a = Unit.slReg.Count ;
 						if (a >= 1) do 
 						{
-							if ((a - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [a - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [a]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(Unit.slReg [a + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0 && DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(Unit.slReg [a + 2]) , SysUtils.Unit.LowerCase(RegValues.Items [b - 1].Caption )) == 0) 
+							if ((a - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [a - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [a]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [a + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0 && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [a + 2]) , SysUtils.Unit.LowerCase(RegValues.Items [b - 1].Caption )) == 0) 
 							{
 								mwizardedit.Unit.WizardEdit.ValueName.Text = Unit.slReg [a + 2];
 								mwizardedit.Unit.WizardEdit.ValueData.Text = Unit.slReg [a + 3];
-								mwizardedit.Unit.WizardEdit.ValueWord.Checked = DelphiSystem.Unit.bbo(Unit.slReg [a + 4] , "TRUE") == 0;
+								mwizardedit.Unit.WizardEdit.ValueWord.Checked = DelphiSystem.Unit.CompareStrings(Unit.slReg [a + 4] , "TRUE") == 0;
 								// Cancelling leaves the row untouched.
 								if (mwizardedit.Unit.WizardEdit.ShowModal() != 1 ) 
 								{
@@ -606,12 +606,12 @@ namespace mwizard
 			public void BitBtn9Click(object Sender) => ShellAPI.Unit.ShellExecute(Handle , "open" , mUtils.Unit.EXEDIR + "dialogs\\" + Theme.Text  + "\\" + Theme.Text  , "" , "" , 5);
 			public void ThemeChange(object Sender) 
 			{
-				if (DelphiSystem.Unit.bbo(Theme.Text , "") != 0) DlgPreview.Picture.Bitmap.LoadFromFile(mUtils.Unit.EXEDIR + "dialogs\\" + Theme.Text  + "\\" + "ad.bmp");
+				if (DelphiSystem.Unit.CompareStrings(Theme.Text , "") != 0) DlgPreview.Picture.Bitmap.LoadFromFile(mUtils.Unit.EXEDIR + "dialogs\\" + Theme.Text  + "\\" + "ad.bmp");
 			}
 			public void BuildFolderBrowseClick(object Sender) 
 			{
 				string a = "";
-				if (FileCtrl.Unit.SelectDirectory("Build Folder:" , "" , ref a , TSelectDirExtOpts.sdNewUI ) && DelphiSystem.Unit.bbo(a , "") != 0) BuildFolder.Text = mUtils.Unit.AssertDir(a);
+				if (FileCtrl.Unit.SelectDirectory("Build Folder:" , "" , ref a , TSelectDirExtOpts.sdNewUI ) && DelphiSystem.Unit.CompareStrings(a , "") != 0) BuildFolder.Text = mUtils.Unit.AssertDir(a);
 			}
 			/// <summary>
 			/// The .NET option forces MSI 2.0 and raises the minimum OS and IE combo indices. The
@@ -674,7 +674,7 @@ namespace mwizard
 				b = f;
 				if (a >= b) do 
 				{
-					if (DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(Parent [b - 1].Text ) , SysUtils.Unit.LowerCase(Name)) == 0) 
+					if (DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Parent [b - 1].Text ) , SysUtils.Unit.LowerCase(Name)) == 0) 
 					{
 						d = false;
 						break;
@@ -702,7 +702,7 @@ namespace mwizard
 				a = f;
 				if (b >= a) do 
 				{
-					if ((a - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [a - 1]) == ComponentIndex  && SysUtils.Unit.StrToInt(Unit.slFiles [a]) == FolderIndex  && DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(FileName) , SysUtils.Unit.LowerCase(Unit.slFiles [a + 1])) == 0) 
+					if ((a - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [a - 1]) == ComponentIndex  && SysUtils.Unit.StrToInt(Unit.slFiles [a]) == FolderIndex  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(FileName) , SysUtils.Unit.LowerCase(Unit.slFiles [a + 1])) == 0) 
 					{
 						d = true;
 						break;
@@ -791,8 +791,8 @@ namespace mwizard
 			        if ((a - 1) % 6 == 0 &&
 			            SysUtils.Unit.StrToInt(Unit.slReg[a - 1]) == ComponentIndex &&
 			            SysUtils.Unit.StrToInt(Unit.slReg[a]) == FolderIndex &&
-			            DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(KeyName), SysUtils.Unit.LowerCase(Unit.slReg[a + 1])) == 0 &&
-			            DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(ValueName), SysUtils.Unit.LowerCase(Unit.slReg[a + 2])) == 0) {
+			            DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(KeyName), SysUtils.Unit.LowerCase(Unit.slReg[a + 1])) == 0 &&
+			            DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(ValueName), SysUtils.Unit.LowerCase(Unit.slReg[a + 2])) == 0) {
 			                Exists = true;
 			                break;
 			            }
@@ -814,7 +814,7 @@ namespace mwizard
 			public string GetRegPath(TTreeNode Node) {
 			    string Result = "";
 			    while (Node.Parent.Parent != null) {
-			        if (DelphiSystem.Unit.bbo(Result, "") == 0) Result = Node.Text; else Result = Node.Text + "\\" + Result;
+			        if (DelphiSystem.Unit.CompareStrings(Result, "") == 0) Result = Node.Text; else Result = Node.Text + "\\" + Result;
 			        Node = Node.Parent;
 			    }
 			    return Result;
@@ -850,13 +850,13 @@ namespace mwizard
 			public TTreeNode DeriveNodeFromPath(int FolderIndex, string KeyName) {
 			    int a, b;
 			    TTreeNode Node = RegKeys.Items[0][FolderIndex];
-			    while (DelphiSystem.Unit.bbo(KeyName, "") != 0) {
+			    while (DelphiSystem.Unit.CompareStrings(KeyName, "") != 0) {
 			        string Test;
 			        bool Found;
 			        // If there is no backslash, Pos returns 0, so Test is empty and the rest of
 			        // the path is taken as the last part.
-			        Test = DelphiSystem.Unit.bbt(KeyName, 1, DelphiSystem.Unit.Pos("\\", KeyName) - 1);
-			        if (DelphiSystem.Unit.bbo(Test, "") != 0) DelphiSystem.Unit.bbu(ref KeyName, 1, Test.Length + 1); else {
+			        Test = DelphiSystem.Unit.Copy(KeyName, 1, DelphiSystem.Unit.Pos("\\", KeyName) - 1);
+			        if (DelphiSystem.Unit.CompareStrings(Test, "") != 0) DelphiSystem.Unit.Delete(ref KeyName, 1, Test.Length + 1); else {
 			            Test = KeyName;
 			            KeyName = "";
 			        }
@@ -867,7 +867,7 @@ namespace mwizard
 			        if (b >= a) {
 			            b++;
 			            do {
-			                if (DelphiSystem.Unit.bbo(Node[a - 1].Text, Test) == 0) {
+			                if (DelphiSystem.Unit.CompareStrings(Node[a - 1].Text, Test) == 0) {
 			                    Node = Node[a - 1];
 			                    Found = true;
 			                    break;
@@ -898,7 +898,7 @@ namespace mwizard
 			    int i = Unit.slShortcuts.Count;
 			    if (i >= 1) do {
 			        if ((i - 1) % 6 == 0 &&
-			            DelphiSystem.Unit.bbo(SysUtils.Unit.LowerCase(Name), SysUtils.Unit.LowerCase(Unit.slShortcuts[i - 1])) == 0) {
+			            DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Name), SysUtils.Unit.LowerCase(Unit.slShortcuts[i - 1])) == 0) {
 			                Unit.slShortcuts.Delete(i - 1);
 			                Unit.slShortcuts.Delete(i - 1);
 			                Unit.slShortcuts.Delete(i - 1);

@@ -21,21 +21,21 @@ namespace qualara
 			Borland.Delphi.System.Text fileX = default(Borland.Delphi.System.Text);
 			// With no project name yet, saving goes through the Save As dialog, and the result
 			// reflects only whether that dialog was confirmed.
-			if ((Borland.Delphi.System.Unit.bbo(Unit.CurrentProjectName, "") == 0))
+			if ((Borland.Delphi.System.Unit.CompareStrings(Unit.CurrentProjectName, "") == 0))
 			{
 				SaveExistingProjectResult = SaveExistingProjectAs();
 			} else
 			{
 				if (SaveExistingProjectResult)
 				{
-					if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptFile, "") == 0))
+					if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptFile, "") == 0))
 					{
 						// A project saved without a script name gets one from its own base name
 						// plus ".mia", for example "Setup.mip" gives "Setup.mia".
 						Unit.ScriptFile = (mUtils.Unit.ExtractFileNameOnly(Unit.CurrentProjectName) + ".mia");
 					}
-					Borland.Delphi.System.Unit.bap(ref fileX, Unit.CurrentProjectName);
-					Borland.Delphi.System.Unit.bat(fileX);
+					Borland.Delphi.System.Unit.AssignFile(ref fileX, Unit.CurrentProjectName);
+					Borland.Delphi.System.Unit.Rewrite(fileX);
 					// Project file layout: the script file name, then dialog files, support files,
 					// breakpoints and watches, each section closed by a "$" line, then the fixed
 					// settings lines. The loader must read these in exactly this order.
@@ -50,7 +50,7 @@ namespace qualara
 							do
 								{
 									fileX.WriteWideString(Unit.DialogFiles.get_Strings((C2 - 1)), 0).WriteLn();
-									if ((Borland.Delphi.System.Unit.bbo(OldDir, mUtils.Unit.PROJDIR) != 0))
+									if ((Borland.Delphi.System.Unit.CompareStrings(OldDir, mUtils.Unit.PROJDIR) != 0))
 									{
 										// The final argument is false, so an existing file at the
 										// destination is overwritten.
@@ -71,7 +71,7 @@ namespace qualara
 							do
 								{
 									fileX.WriteWideString(Unit.SupportFiles.get_Strings((C2 - 1)), 0).WriteLn();
-									if ((Borland.Delphi.System.Unit.bbo(OldDir, mUtils.Unit.PROJDIR) != 0))
+									if ((Borland.Delphi.System.Unit.CompareStrings(OldDir, mUtils.Unit.PROJDIR) != 0))
 									{
 										Borland.Vcl.Windows.Unit.CopyFile((OldDir + Unit.SupportFiles.get_Strings((C2 - 1))), (mUtils.Unit.PROJDIR + Unit.SupportFiles.get_Strings((C2 - 1))), ((Borland.Delphi.System.LongBool)0));
 									}
@@ -136,10 +136,10 @@ namespace qualara
 					fileX.WriteBoolean(Unit.ProjectStruct.BuildDebug, 0).WriteLn();
 					fileX.WriteWideString(Unit.ProjectStruct.OutputFile, 0).WriteLn();
 					fileX.WriteBoolean(Unit.ProjectStruct.AutoIncrement, 0).WriteLn();
-					Borland.Delphi.System.Unit.baq(fileX);
+					Borland.Delphi.System.Unit.CloseFile(fileX);
 					// A script name that differs from its bare file name carries a folder and is
 					// used as given. Otherwise the script sits in the project's folder.
-					if ((Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.ScriptFile), Unit.ScriptFile) != 0))
+					if ((Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.ScriptFile), Unit.ScriptFile) != 0))
 					{
 						Borland.Vcl.SysUtils.Unit.DeleteFile(Unit.ScriptFile);
 						ScriptFileObj = new System.IO.StreamWriter(Unit.ScriptFile);
@@ -348,7 +348,7 @@ namespace qualara
 			int I;
 			
 			string S = "";
-			if ((Borland.Delphi.System.Unit.bbo(Borland.Vcl.SysUtils.Unit.ExtractFilePath(Script), "") == 0))
+			if ((Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.ExtractFilePath(Script), "") == 0))
 			{
 				ScriptFileObj = new System.IO.StreamReader(mUtils.Unit.AssertDir(Borland.Vcl.SysUtils.Unit.ExtractFilePath(Unit.CurrentProjectName)) + Script);
 			} else
@@ -358,19 +358,19 @@ namespace qualara
 			S = "";
 			// Every section is read up to its "$" line or end of file. The "$" line itself is
 			// consumed and not stored.
-			while (((ScriptFileObj.Peek() != -1) && (Borland.Delphi.System.Unit.bbo(S, "$") != 0)))
+			while (((ScriptFileObj.Peek() != -1) && (Borland.Delphi.System.Unit.CompareStrings(S, "$") != 0)))
 			{
 				S = ScriptFileObj.ReadLine();
-				if ((Borland.Delphi.System.Unit.bbo(S, "$") != 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(S, "$") != 0))
 				{
 					Unit.ScriptTypes.Add(S);
 				}
 			}
 			S = "";
-			while (((ScriptFileObj.Peek() != -1) && (Borland.Delphi.System.Unit.bbo(S, "$") != 0)))
+			while (((ScriptFileObj.Peek() != -1) && (Borland.Delphi.System.Unit.CompareStrings(S, "$") != 0)))
 			{
 				S = ScriptFileObj.ReadLine();
-				if ((Borland.Delphi.System.Unit.bbo(S, "$") != 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(S, "$") != 0))
 				{
 					Unit.ScriptReferences.Add(S);
 				}
@@ -380,10 +380,10 @@ namespace qualara
 			// OffsetCount tells how many to move into that command's list. Types that match no
 			// known command are treated as plug-ins with 2 lines. These counts must match
 			// GetFunctionOffsets.
-			while (((ScriptFileObj.Peek() != -1) && (Borland.Delphi.System.Unit.bbo(S, "$") != 0)))
+			while (((ScriptFileObj.Peek() != -1) && (Borland.Delphi.System.Unit.CompareStrings(S, "$") != 0)))
 			{
 				S = ScriptFileObj.ReadLine();
-				if ((Borland.Delphi.System.Unit.bbo(S, "$") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(S, "$") == 0))
 				{
 					break;
 				}
@@ -391,153 +391,153 @@ namespace qualara
 				OffsetCount = 2;
 				// The command type is found by the reference's position in ScriptReferences, so
 				// references must be unique and types must already be loaded.
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Comment") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Comment") == 0))
 				{
 					OffsetCount = 1;
 					L = Unit.Comments;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Set Variable") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Set Variable") == 0))
 				{
 					OffsetCount = 2;
 					L = Unit.SetVariable;
 				}
 				// "If" and "Else If" share one list and both take 4 lines.
-				if (((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "If") == 0) || (Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Else If") == 0)))
+				if (((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "If") == 0) || (Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Else If") == 0)))
 				{
 					OffsetCount = 4;
 					L = Unit.xIf;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "MessageBox") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "MessageBox") == 0))
 				{
 					OffsetCount = 5;
 					L = Unit.xMessageBox;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Display Dialog") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Display Dialog") == 0))
 				{
 					OffsetCount = 6;
 					L = Unit.DisplayDialog;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Define Component") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Define Component") == 0))
 				{
 					OffsetCount = 3;
 					L = Unit.DefComponent;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Set Component State") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Set Component State") == 0))
 				{
 					OffsetCount = 2;
 					L = Unit.SetComponent;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Get Component State") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Get Component State") == 0))
 				{
 					OffsetCount = 2;
 					L = Unit.GetComponent;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Create Folder") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Create Folder") == 0))
 				{
 					OffsetCount = 1;
 					L = Unit.CreateFolder;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Apply Changes") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Apply Changes") == 0))
 				{
 					OffsetCount = 4;
 					L = Unit.ApplyChanges;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Convert Path") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Convert Path") == 0))
 				{
 					OffsetCount = 2;
 					L = Unit.ConvertPath;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Get Folder Location") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Get Folder Location") == 0))
 				{
 					OffsetCount = 3;
 					L = Unit.GetFolderLocation;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Get System Settings") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Get System Settings") == 0))
 				{
 					OffsetCount = 2;
 					L = Unit.GetSystemSettings;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Check File Version") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Check File Version") == 0))
 				{
 					OffsetCount = 5;
 					L = Unit.CheckVersion;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Edit INI File") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Edit INI File") == 0))
 				{
 					OffsetCount = 6;
 					L = Unit.EditIni;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Install Files") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Install Files") == 0))
 				{
 					OffsetCount = 12;
 					L = Unit.InstallFiles;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Does File/Folder Exist") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Does File/Folder Exist") == 0))
 				{
 					OffsetCount = 3;
 					L = Unit.DoesExist;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Run Program") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Run Program") == 0))
 				{
 					OffsetCount = 5;
 					L = Unit.RunProgram;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Create Shortcut") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Create Shortcut") == 0))
 				{
 					OffsetCount = 9;
 					L = Unit.Short;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Read Registry") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Read Registry") == 0))
 				{
 					OffsetCount = 4;
 					L = Unit.ReadReg;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Write Registry") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Write Registry") == 0))
 				{
 					OffsetCount = 7;
 					L = Unit.WriteReg;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Delete Files") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Delete Files") == 0))
 				{
 					OffsetCount = 4;
 					L = Unit.DeleteFiles;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Copy/Move Local Files") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Copy/Move Local Files") == 0))
 				{
 					OffsetCount = 6;
 					L = Unit.LocalFiles;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Web Media Block") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Web Media Block") == 0))
 				{
 					OffsetCount = 3;
 					L = Unit.MediaBlock;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Label") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Label") == 0))
 				{
 					OffsetCount = 1;
 					L = Unit.eLabel;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "GoTo Label") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "GoTo Label") == 0))
 				{
 					OffsetCount = 1;
 					L = Unit.gLabel;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Mathematics") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Mathematics") == 0))
 				{
 					OffsetCount = 4;
 					L = Unit.Maths;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Read from Text File") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Read from Text File") == 0))
 				{
 					OffsetCount = 3;
 					L = Unit.ReadText;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Write to Text File") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Write to Text File") == 0))
 				{
 					OffsetCount = 4;
 					L = Unit.WriteText;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Get INI File Settings") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptTypes.get_Strings(Unit.ScriptReferences.IndexOf(S)), "Get INI File Settings") == 0))
 				{
 					OffsetCount = 4;
 					L = Unit.GetINI;
@@ -566,19 +566,19 @@ namespace qualara
 				}
 			}
 			S = "";
-			while (((ScriptFileObj.Peek() != -1) && (Borland.Delphi.System.Unit.bbo(S, "$") != 0)))
+			while (((ScriptFileObj.Peek() != -1) && (Borland.Delphi.System.Unit.CompareStrings(S, "$") != 0)))
 			{
 				S = ScriptFileObj.ReadLine();
-				if ((Borland.Delphi.System.Unit.bbo(S, "$") != 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(S, "$") != 0))
 				{
 					Unit.ScriptComments.Add(S);
 				}
 			}
 			S = "";
-			while (((ScriptFileObj.Peek() != -1) && (Borland.Delphi.System.Unit.bbo(S, "$") != 0)))
+			while (((ScriptFileObj.Peek() != -1) && (Borland.Delphi.System.Unit.CompareStrings(S, "$") != 0)))
 			{
 				S = ScriptFileObj.ReadLine();
-				if ((Borland.Delphi.System.Unit.bbo(S, "$") != 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(S, "$") != 0))
 				{
 					Unit.ScriptFetches.Add(S);
 				}
@@ -602,7 +602,7 @@ namespace qualara
 				SubFolder = Unit.ProjectStruct.BuildCustomFolder;
 			} else
 			{
-				if ((Borland.Delphi.System.Unit.bbo(Unit.CurrentProjectName, "") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Unit.CurrentProjectName, "") == 0))
 				{
 					SubFolder = mUtils.Unit.EXEDIR;
 				} else
@@ -628,7 +628,7 @@ namespace qualara
 		
 		public string GetProjectFileNameOnly()
 		{
-			if ((Borland.Delphi.System.Unit.bbo(Unit.CurrentProjectName, "") == 0))
+			if ((Borland.Delphi.System.Unit.CompareStrings(Unit.CurrentProjectName, "") == 0))
 			{
 				return "untitled";
 			} else
@@ -693,12 +693,12 @@ namespace qualara
 			}
 			RenderedLine = "";
 			RenderedLine = RenderFunction(Unit.ScriptTypes.get_Strings(Position), Unit.ScriptReferences.get_Strings(Position));
-			if ((Borland.Delphi.System.Unit.bbo(RenderedLine, "") == 0))
+			if ((Borland.Delphi.System.Unit.CompareStrings(RenderedLine, "") == 0))
 			{
 				throw new Exception("Attempt to render unsupported command! Please make sure all plug-ins required by project are installed.");
 			}
 			// A comment flag of "C" shows the step as commented out.
-			if ((Borland.Delphi.System.Unit.bbo(Unit.ScriptComments.get_Strings(Position), "C") == 0))
+			if ((Borland.Delphi.System.Unit.CompareStrings(Unit.ScriptComments.get_Strings(Position), "C") == 0))
 			{
 				Prefix = "// ";
 			} else
@@ -720,7 +720,7 @@ namespace qualara
 			string FCall;
 			RenderInsertScriptResult = false;
 			FCall = InsertFunction(Command);
-			if ((Borland.Delphi.System.Unit.bbo(FCall, "") != 0))
+			if ((Borland.Delphi.System.Unit.CompareStrings(FCall, "") != 0))
 			{
 				RenderInsertScriptResult = true;
 				Unit.ScriptComments.Insert(Position, "");
@@ -801,152 +801,152 @@ namespace qualara
 				Index = 2;
 			} else
 			{
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Comment") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Comment") == 0))
 				{
 					List = Unit.Comments;
 					Index = 1;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Set Variable") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Set Variable") == 0))
 				{
 					List = Unit.SetVariable;
 					Index = 2;
 				}
-				if (((Borland.Delphi.System.Unit.bbo(Kind, "If") == 0) || (Borland.Delphi.System.Unit.bbo(Kind, "Else If") == 0)))
+				if (((Borland.Delphi.System.Unit.CompareStrings(Kind, "If") == 0) || (Borland.Delphi.System.Unit.CompareStrings(Kind, "Else If") == 0)))
 				{
 					List = Unit.xIf;
 					Index = 4;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "MessageBox") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "MessageBox") == 0))
 				{
 					List = Unit.xMessageBox;
 					Index = 5;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Display Dialog") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Display Dialog") == 0))
 				{
 					List = Unit.DisplayDialog;
 					Index = 6;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Define Component") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Define Component") == 0))
 				{
 					List = Unit.DefComponent;
 					Index = 3;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Set Component State") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Set Component State") == 0))
 				{
 					List = Unit.SetComponent;
 					Index = 2;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Get Component State") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Get Component State") == 0))
 				{
 					List = Unit.GetComponent;
 					Index = 2;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Create Folder") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Create Folder") == 0))
 				{
 					List = Unit.CreateFolder;
 					Index = 1;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Apply Changes") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Apply Changes") == 0))
 				{
 					List = Unit.ApplyChanges;
 					Index = 4;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Convert Path") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Convert Path") == 0))
 				{
 					List = Unit.ConvertPath;
 					Index = 2;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Get Folder Location") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Get Folder Location") == 0))
 				{
 					List = Unit.GetFolderLocation;
 					Index = 3;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Get System Settings") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Get System Settings") == 0))
 				{
 					List = Unit.GetSystemSettings;
 					Index = 2;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Check File Version") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Check File Version") == 0))
 				{
 					List = Unit.CheckVersion;
 					Index = 5;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Edit INI File") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Edit INI File") == 0))
 				{
 					List = Unit.EditIni;
 					Index = 6;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Install Files") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Install Files") == 0))
 				{
 					List = Unit.InstallFiles;
 					Index = 12;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Does File/Folder Exist") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Does File/Folder Exist") == 0))
 				{
 					List = Unit.DoesExist;
 					Index = 3;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Run Program") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Run Program") == 0))
 				{
 					List = Unit.RunProgram;
 					Index = 5;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Create Shortcut") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Create Shortcut") == 0))
 				{
 					List = Unit.Short;
 					Index = 9;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Read Registry") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Read Registry") == 0))
 				{
 					List = Unit.ReadReg;
 					Index = 4;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Write Registry") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Write Registry") == 0))
 				{
 					List = Unit.WriteReg;
 					Index = 7;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Delete Files") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Delete Files") == 0))
 				{
 					List = Unit.DeleteFiles;
 					Index = 4;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Copy/Move Local Files") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Copy/Move Local Files") == 0))
 				{
 					List = Unit.LocalFiles;
 					Index = 6;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Web Media Block") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Web Media Block") == 0))
 				{
 					List = Unit.MediaBlock;
 					Index = 3;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Label") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Label") == 0))
 				{
 					List = Unit.eLabel;
 					Index = 1;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "GoTo Label") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "GoTo Label") == 0))
 				{
 					List = Unit.gLabel;
 					Index = 1;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Mathematics") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Mathematics") == 0))
 				{
 					List = Unit.Maths;
 					Index = 4;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Read from Text File") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Read from Text File") == 0))
 				{
 					List = Unit.ReadText;
 					Index = 3;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Write to Text File") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Write to Text File") == 0))
 				{
 					List = Unit.WriteText;
 					Index = 4;
 				}
-				if ((Borland.Delphi.System.Unit.bbo(Kind, "Get INI File Settings") == 0))
+				if ((Borland.Delphi.System.Unit.CompareStrings(Kind, "Get INI File Settings") == 0))
 				{
 					List = Unit.GetINI;
 					Index = 4;

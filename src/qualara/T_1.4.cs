@@ -77,7 +77,7 @@ else
 // equal to exactly one name opens exactly one dialog. All stores follow the same layout: the Guid
 // line is followed by the step's fields in a fixed order, read at Guid+1, Guid+2 and so on. Reads
 // and writes in a branch must use the same offsets.
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Comment") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Comment") == 0))
 {
 {
 var form = mscrcomment.Unit.scrComment;
@@ -93,7 +93,7 @@ Unit.Comments.set_Strings(Unit.Comments.IndexOf(Guid) + 1,form.Comment.Text);
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Set Variable") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Set Variable") == 0))
 {
 {
 var form = mscrsetvariable.Unit.scrSetVariable;
@@ -107,7 +107,7 @@ Unit.SetVariable.set_Strings(Unit.SetVariable.IndexOf(Guid) + 2,form.Value.Text)
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"If") == 0) || Borland.Delphi.System.Unit.bbo(Kind,"Else If") == 0)
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"If") == 0) || Borland.Delphi.System.Unit.CompareStrings(Kind,"Else If") == 0)
 {
 {
 var form = mscrif.Unit.scrIf;
@@ -130,7 +130,7 @@ Unit.xIf.set_Strings(Unit.xIf.IndexOf(Guid) + 4,mscriptexec.Unit.BoolToStr(form.
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"MessageBox") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"MessageBox") == 0))
 {
 {
 var form = mscrmessagebox.Unit.scrMessageBox;
@@ -154,7 +154,7 @@ Unit.xMessageBox.set_Strings(Unit.xMessageBox.IndexOf(Guid) + 5,form.Variable.Te
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Display Dialog") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Display Dialog") == 0))
 {
 {
 var form = mscrdisplaydialog.Unit.scrDisplayDialog;
@@ -179,7 +179,7 @@ Unit.DisplayDialog.set_Strings(Unit.DisplayDialog.IndexOf(Guid) + 6,mscriptexec.
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Define Component") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Define Component") == 0))
 {
 {
 var form = mscrdefinecomponent.Unit.scrDefineComponent;
@@ -197,7 +197,7 @@ Unit.DefComponent.set_Strings(Unit.DefComponent.IndexOf(Guid) + 3,GetMemoFlat(fo
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Set Component State") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Set Component State") == 0))
 {
 {
 var form = mscrsetcomponent.Unit.scrSetComponent;
@@ -211,7 +211,7 @@ Unit.SetComponent.set_Strings(Unit.SetComponent.IndexOf(Guid) + 2,mscriptexec.Un
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Get Component State") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Get Component State") == 0))
 {
 {
 var form = mscrgetcomponent.Unit.scrGetComponent;
@@ -225,7 +225,7 @@ Unit.GetComponent.set_Strings(Unit.GetComponent.IndexOf(Guid) + 2,form.State.Tex
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Create Folder") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Create Folder") == 0))
 {
 {
 var form = mscrcreatefolder.Unit.scrCreateFolder;
@@ -237,7 +237,7 @@ Unit.CreateFolder.set_Strings(Unit.CreateFolder.IndexOf(Guid) + 1,form.Folder.Te
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Apply Changes") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Apply Changes") == 0))
 {
 {
 var form = mapplychanges.Unit.scrApplyChanges;
@@ -255,7 +255,7 @@ Unit.ApplyChanges.set_Strings(Unit.ApplyChanges.IndexOf(Guid) + 4,mscriptexec.Un
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Convert Path") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Convert Path") == 0))
 {
 {
 var form = mscrconvertpath.Unit.scrConvertPath;
@@ -273,7 +273,7 @@ Unit.ConvertPath.set_Strings(Unit.ConvertPath.IndexOf(Guid) + 2,mscriptexec.Unit
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Get Folder Location") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Get Folder Location") == 0))
 {
 {
 var form = mscrgetfolderlocation.Unit.ScrGetFolderLocation;
@@ -291,7 +291,7 @@ Unit.GetFolderLocation.set_Strings(Unit.GetFolderLocation.IndexOf(Guid) + 3,mscr
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Get System Settings") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Get System Settings") == 0))
 {
 {
 var form = mscrgetsystemsettings.Unit.scrGetSystemSettings;
@@ -307,7 +307,7 @@ Unit.GetSystemSettings.set_Strings(Unit.GetSystemSettings.IndexOf(Guid) + 2,Borl
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Check File Version") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Check File Version") == 0))
 {
 {
 var form = mscrcheckfileversion.Unit.scrCheckFileVersion;
@@ -330,7 +330,7 @@ Unit.CheckVersion.set_Strings(Unit.CheckVersion.IndexOf(Guid) + 5,form.Text.Text
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Edit INI File") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Edit INI File") == 0))
 {
 {
 var form = mscreditinifile.Unit.scrEditIniFile;
@@ -354,7 +354,7 @@ Unit.EditIni.set_Strings(Unit.EditIni.IndexOf(Guid) + 6,form.Value.Text);
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Install Files") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Install Files") == 0))
 {
 {
 // Install Files uses the longest record: twelve fields after Guid. Source and Target are text, and
@@ -391,7 +391,7 @@ Unit.InstallFiles.set_Strings(Unit.InstallFiles.IndexOf(Guid) + 12,mscriptexec.U
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Does File/Folder Exist") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Does File/Folder Exist") == 0))
 {
 {
 var form = mscrfilefolderexist.Unit.scrFileFolderExist;
@@ -410,7 +410,7 @@ Unit.DoesExist.set_Strings(Unit.DoesExist.IndexOf(Guid) + 3,mscriptexec.Unit.Boo
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Run Program") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Run Program") == 0))
 {
 {
 var form = mscrrunprogram.Unit.scrRunProgram;
@@ -430,7 +430,7 @@ Unit.RunProgram.set_Strings(Unit.RunProgram.IndexOf(Guid) + 5,form.Variable.Text
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Create Shortcut") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Create Shortcut") == 0))
 {
 {
 var form = mscrcreateshortcut.Unit.scrCreateShortcut;
@@ -460,7 +460,7 @@ Unit.Short.set_Strings(Unit.Short.IndexOf(Guid) + 9,Borland.Vcl.SysUtils.Unit.In
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Read Registry") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Read Registry") == 0))
 {
 {
 var form = mscrreadregistry.Unit.scrReadRegistry;
@@ -480,7 +480,7 @@ Unit.ReadReg.set_Strings(Unit.ReadReg.IndexOf(Guid) + 4,form.Value.Text);
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Write Registry") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Write Registry") == 0))
 {
 {
 var form = mscrwriteregistry.Unit.scrWriteRegistry;
@@ -506,7 +506,7 @@ Unit.WriteReg.set_Strings(Unit.WriteReg.IndexOf(Guid) + 7,mscriptexec.Unit.BoolT
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Delete Files") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Delete Files") == 0))
 {
 {
 var form = mscrdeletefiles.Unit.scrDeleteFiles;
@@ -524,7 +524,7 @@ Unit.DeleteFiles.set_Strings(Unit.DeleteFiles.IndexOf(Guid) + 4,mscriptexec.Unit
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Copy/Move Local Files") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Copy/Move Local Files") == 0))
 {
 {
 var form = mscrlocalfiles.Unit.scrLocalFiles;
@@ -548,7 +548,7 @@ Unit.LocalFiles.set_Strings(Unit.LocalFiles.IndexOf(Guid) + 6,mscriptexec.Unit.B
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Web Media Block") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Web Media Block") == 0))
 {
 {
 var form = mscrwebmediablock.Unit.scrWebMediaBlock;
@@ -566,7 +566,7 @@ Unit.MediaBlock.set_Strings(Unit.MediaBlock.IndexOf(Guid) + 3,mscriptexec.Unit.B
 }
 // The label name is the single field at Guid+1 in eLabel. GoTo Label uses the same shape in
 // gLabel.
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Label") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Label") == 0))
 {
 {
 {
@@ -580,7 +580,7 @@ Unit.eLabel.set_Strings(Unit.eLabel.IndexOf(Guid) + 1,form.eLabel.Text);
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"GoTo Label") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"GoTo Label") == 0))
 {
 {
 {
@@ -594,7 +594,7 @@ Unit.gLabel.set_Strings(Unit.gLabel.IndexOf(Guid) + 1,form.gLabel.Text);
 }
 }
 }
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Mathematics") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Mathematics") == 0))
 {
 {
 var form = mscrmathematics.Unit.scrMathematics;
@@ -616,7 +616,7 @@ Unit.Maths.set_Strings(Unit.Maths.IndexOf(Guid) + 4,form.Variable.Text);
 }
 // Read from Text File stores three text fields and no flags, so none of its values need
 // conversion.
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Read from Text File") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Read from Text File") == 0))
 {
 {
 var form = mscrreadtext.Unit.scrReadText;
@@ -634,7 +634,7 @@ Unit.ReadText.set_Strings(Unit.ReadText.IndexOf(Guid) + 3,form.Variable.Text);
 }
 // The start and end flags are stored separately at Guid+3 and Guid+4, with no rule forcing them to
 // be opposite.
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Write to Text File") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Write to Text File") == 0))
 {
 {
 var form = mscrwritetext.Unit.scrWriteText;
@@ -653,7 +653,7 @@ Unit.WriteText.set_Strings(Unit.WriteText.IndexOf(Guid) + 4,mscriptexec.Unit.Boo
 }
 }
 // All four INI lookup fields are plain text, saved back in the order they were loaded.
-if ((Borland.Delphi.System.Unit.bbo(Kind,"Get INI File Settings") == 0))
+if ((Borland.Delphi.System.Unit.CompareStrings(Kind,"Get INI File Settings") == 0))
 {
 {
 var form = mscrgetinifile.Unit.scrGetINI;

@@ -138,7 +138,7 @@ namespace qualara
 		static void ReadSection(Borland.Delphi.System.Text F, TStringList List)
 		{
 			string S;
-			while (!F.Eof() && Borland.Delphi.System.Unit.bbo(S = ReadLine(F), "$") != 0)
+			while (!F.Eof() && Borland.Delphi.System.Unit.CompareStrings(S = ReadLine(F), "$") != 0)
 				List.Add(S);
 		}
 
@@ -149,7 +149,7 @@ namespace qualara
 		public void AdjustUIProjectChanged()
 		{
 			string name = Unit.CurrentProjectName;
-			if (Borland.Delphi.System.Unit.bbo(name, "") == 0) name = "untitled";
+			if (Borland.Delphi.System.Unit.CompareStrings(name, "") == 0) name = "untitled";
 			else name = mUtils.Unit.ExtractFileNameOnly(name);
 			Caption = Borland.Vcl.Forms.Unit.Application.Title + " - " + name;
 			Reset1.Enabled = Unit.Running;
@@ -331,9 +331,9 @@ namespace qualara
 			r.Right = r.Left + Borland.Vcl.SysUtils.Unit.StrToInt(ReadLine(F));
 			r.Bottom = r.Top + Borland.Vcl.SysUtils.Unit.StrToInt(ReadLine(F));
 			Form.Visible = shown;
-			if (Borland.Delphi.System.Unit.bbo(host, "LEFT") == 0) Form.ManualDock(LeftDockPanel);
-			else if (Borland.Delphi.System.Unit.bbo(host, "RIGHT") == 0) Form.ManualDock(RightDockPanel);
-			else if (Borland.Delphi.System.Unit.bbo(host, "BOTTOM") == 0) Form.ManualDock(BottomDockPanel);
+			if (Borland.Delphi.System.Unit.CompareStrings(host, "LEFT") == 0) Form.ManualDock(LeftDockPanel);
+			else if (Borland.Delphi.System.Unit.CompareStrings(host, "RIGHT") == 0) Form.ManualDock(RightDockPanel);
+			else if (Borland.Delphi.System.Unit.CompareStrings(host, "BOTTOM") == 0) Form.ManualDock(BottomDockPanel);
 			else Form.ManualFloat(r);
 			// A docked window shown gets the size it had back through its dock site.
 			if (shown && object.Equals(Form.HostDockSite, BottomDockPanel)) BottomDockPanel.Height = r.Bottom - r.Top;

@@ -508,7 +508,7 @@ namespace qualara
                 canvas.FillRect(Rect);
                 // The line number is drawn in the fontLine colour, or in red, depending on this
                 // line's Breakpoints entry.
-                if ( Borland.Delphi.System.Unit.bbo(Unit.Breakpoints.get_Strings(Index), "") == 0 ) {
+                if ( Borland.Delphi.System.Unit.CompareStrings(Unit.Breakpoints.get_Strings(Index), "") == 0 ) {
                     canvas.Font.Color = Unit.fontLine.Color;
                     canvas.Font.Style = Unit.fontLine.Style;
                 } else {

@@ -129,7 +129,7 @@ namespace qualara
 			ui.Script.ItemIndex = Line;
 			ui.Script[Line] = true;
 			ui.RefreshWatches();
-			if (Stepping || Borland.Delphi.System.Unit.bbo(Breakpoints.get_Strings(Line), "B") == 0)
+			if (Stepping || Borland.Delphi.System.Unit.CompareStrings(Breakpoints.get_Strings(Line), "B") == 0)
 			{
 				ContinueDebug = false;
 				while (!ContinueDebug)

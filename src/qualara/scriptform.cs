@@ -52,9 +52,9 @@ namespace qualara {
                                     // Every built-in branch below is tested on its own with no
                                     // else. Kind can equal at most one of these names, so only one
                                     // branch runs, but adding an action under a name already used
-                                    // would run both dialogs. The check is bbo(...) == 0, treated
+                                    // would run both dialogs. The check is CompareStrings(...) == 0, treated
                                     // here as a match on the name.
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Comment") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Comment") == 0)
                                     {
                                                 // Each shared dialog is cleared before it is shown,
                                                 // so values from the last insert never carry over
@@ -71,7 +71,7 @@ namespace qualara {
                                                             Unit.Comments.Add(mscrcomment.Unit.scrComment.Comment.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Set Variable") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Set Variable") == 0)
                                     {
                                                 mscrsetvariable.Unit.scrSetVariable.Variable.Text = "";
                                                 mscrsetvariable.Unit.scrSetVariable.Value.Text = "";
@@ -86,7 +86,7 @@ namespace qualara {
                                     // "If" and "Else If" share one dialog and one list, xIf, so
                                     // their stored records look the same. The two can only be told
                                     // apart from where the returned identifier is used.
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"If") == 0 || Borland.Delphi.System.Unit.bbo(Kind,"Else If") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"If") == 0 || Borland.Delphi.System.Unit.CompareStrings(Kind,"Else If") == 0)
                                     {
                                                 mscrif.Unit.scrIf.Variable.Text = "";
                                                 // Comparison is stored as its ItemIndex, not its
@@ -114,15 +114,15 @@ namespace qualara {
                                     // Install" and "Reboot Computer" have no settings. They get an
                                     // identifier but no list entry, and the caller keeps only that
                                     // identifier.
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"End") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"End") == 0)
                                     {
                                                 GUID = mUtils.Unit.CreateGUID();
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Else") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Else") == 0)
                                     {
                                                 GUID = mUtils.Unit.CreateGUID();
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"MessageBox") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"MessageBox") == 0)
                                     {
                                                 mscrmessagebox.Unit.scrMessageBox.Title.Text = "";
                                                 mscrmessagebox.Unit.scrMessageBox.Message.Lines.Clear();
@@ -147,7 +147,7 @@ namespace qualara {
                                                             Unit.xMessageBox.Add(mscrmessagebox.Unit.scrMessageBox.Variable.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Display Dialog") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Display Dialog") == 0)
                                     {
                                                 // With no dialog files to pick from, the user is
                                                 // sent to add one first. If they confirm, the method
@@ -188,23 +188,23 @@ namespace qualara {
                                                             Unit.DisplayDialog.Add(mscriptexec.Unit.BoolToStr(mscrdisplaydialog.Unit.scrDisplayDialog.vFalse.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Hide Dialog") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Hide Dialog") == 0)
                                     {
                                                 GUID = mUtils.Unit.CreateGUID();
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Wizard Loop") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Wizard Loop") == 0)
                                     {
                                                 GUID = mUtils.Unit.CreateGUID();
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Terminate Install") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Terminate Install") == 0)
                                     {
                                                 GUID = mUtils.Unit.CreateGUID();
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Reboot Computer") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Reboot Computer") == 0)
                                     {
                                                 GUID = mUtils.Unit.CreateGUID();
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Define Component") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Define Component") == 0)
                                     {
                                                 mscrdefinecomponent.Unit.scrDefineComponent.ComponentName.Text = "";
                                                 // Selection is reset to checked, so a new component
@@ -220,7 +220,7 @@ namespace qualara {
                                                             Unit.DefComponent.Add(GetMemoFlat(mscrdefinecomponent.Unit.scrDefineComponent.Description));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Set Component State") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Set Component State") == 0)
                                     {
                                                 mscrsetcomponent.Unit.scrSetComponent.ComponentName.Text = "";
                                                 mscrsetcomponent.Unit.scrSetComponent.Selection.Checked = true;
@@ -232,7 +232,7 @@ namespace qualara {
                                                             Unit.SetComponent.Add(mscriptexec.Unit.BoolToStr(mscrsetcomponent.Unit.scrSetComponent.Selection.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Get Component State") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Get Component State") == 0)
                                     {
                                                 mscrgetcomponent.Unit.scrGetComponent.ComponentName.Text = "";
                                                 mscrgetcomponent.Unit.scrGetComponent.State.Text = "";
@@ -244,7 +244,7 @@ namespace qualara {
                                                             Unit.GetComponent.Add(mscrgetcomponent.Unit.scrGetComponent.State.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Apply Changes") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Apply Changes") == 0)
                                     {
                                                 mapplychanges.Unit.scrApplyChanges.Dialog.Text = "";
                                                 mapplychanges.Unit.scrApplyChanges.Variable.Text = "";
@@ -264,7 +264,7 @@ namespace qualara {
                                                             Unit.ApplyChanges.Add(mscriptexec.Unit.BoolToStr(mapplychanges.Unit.scrApplyChanges.Uninstall.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Create Folder") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Create Folder") == 0)
                                     {
                                                 mscrcreatefolder.Unit.scrCreateFolder.Folder.Text = "";
                                                 if (mscrcreatefolder.Unit.scrCreateFolder.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
@@ -274,7 +274,7 @@ namespace qualara {
                                                             Unit.CreateFolder.Add(mscrcreatefolder.Unit.scrCreateFolder.Folder.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Convert Path") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Convert Path") == 0)
                                     {
                                                 mscrconvertpath.Unit.scrConvertPath.Variable.Text = "";
                                                 mscrconvertpath.Unit.scrConvertPath.ShortPath.Checked = true;
@@ -286,7 +286,7 @@ namespace qualara {
                                                             Unit.ConvertPath.Add(mscriptexec.Unit.BoolToStr(mscrconvertpath.Unit.scrConvertPath.ShortPath.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Get Folder Location") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Get Folder Location") == 0)
                                     {
                                                 mscrgetfolderlocation.Unit.ScrGetFolderLocation.Variable.Text = "";
                                                 // Folder is stored by index into its combo list, so
@@ -303,7 +303,7 @@ namespace qualara {
                                                             Unit.GetFolderLocation.Add(mscriptexec.Unit.BoolToStr(mscrgetfolderlocation.Unit.ScrGetFolderLocation.AllUsers.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Get System Settings") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Get System Settings") == 0)
                                     {
                                                 mscrgetsystemsettings.Unit.scrGetSystemSettings.Variable.Text = "";
                                                 mscrgetsystemsettings.Unit.scrGetSystemSettings.Capability.ItemIndex = 0;
@@ -315,7 +315,7 @@ namespace qualara {
                                                             Unit.GetSystemSettings.Add(Borland.Vcl.SysUtils.Unit.IntToStr(mscrgetsystemsettings.Unit.scrGetSystemSettings.Capability.ItemIndex));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Check File Version") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Check File Version") == 0)
                                     {
                                                 mscrcheckfileversion.Unit.scrCheckFileVersion.Variable.Text = "";
                                                 mscrcheckfileversion.Unit.scrCheckFileVersion.File1.Text = "";
@@ -337,7 +337,7 @@ namespace qualara {
                                                             Unit.CheckVersion.Add(mscrcheckfileversion.Unit.scrCheckFileVersion.Text.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Edit INI File") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Edit INI File") == 0)
                                     {
                                                 mscreditinifile.Unit.scrEditIniFile.FilePath.Text = "";
                                                 mscreditinifile.Unit.scrEditIniFile.FileName.Text = "";
@@ -359,7 +359,7 @@ namespace qualara {
                                                             Unit.EditIni.Add(mscreditinifile.Unit.scrEditIniFile.Value.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Install Files") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Install Files") == 0)
                                     {
                                                 mscrinstallfiles.Unit.scrInstallFiles.Source.Text = "";
                                                 // All of the file attribute flags start cleared, so
@@ -399,7 +399,7 @@ namespace qualara {
                                                             Unit.InstallFiles.Add(mscriptexec.Unit.BoolToStr(mscrinstallfiles.Unit.scrInstallFiles.Overwrite.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Does File/Folder Exist") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Does File/Folder Exist") == 0)
                                     {
                                                 mscrfilefolderexist.Unit.scrFileFolderExist.Variable.Text = "";
                                                 mscrfilefolderexist.Unit.scrFileFolderExist.Path.Text = "";
@@ -417,7 +417,7 @@ namespace qualara {
                                                             Unit.DoesExist.Add(mscriptexec.Unit.BoolToStr(mscrfilefolderexist.Unit.scrFileFolderExist.CheckFile.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Run Program") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Run Program") == 0)
                                     {
                                                 mscrrunprogram.Unit.scrRunProgram.RunProgram.Text = "";
                                                 mscrrunprogram.Unit.scrRunProgram.HideWindow.Checked = false;
@@ -435,7 +435,7 @@ namespace qualara {
                                                             Unit.RunProgram.Add(mscrrunprogram.Unit.scrRunProgram.Variable.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Create Shortcut") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Create Shortcut") == 0)
                                     {
                                                 mscrcreateshortcut.Unit.scrCreateShortcut.Target.Text = "";
                                                 mscrcreateshortcut.Unit.scrCreateShortcut.Source.Text = "";
@@ -464,7 +464,7 @@ namespace qualara {
                                                             Unit.Short.Add(Borland.Vcl.SysUtils.Unit.IntToStr(mscrcreateshortcut.Unit.scrCreateShortcut.WindowSize.ItemIndex));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Read Registry") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Read Registry") == 0)
                                     {
                                                 mscrreadregistry.Unit.scrReadRegistry.Variable.Text = "";
                                                 // The registry root defaults to combo index 2 in
@@ -483,7 +483,7 @@ namespace qualara {
                                                             Unit.ReadReg.Add(mscrreadregistry.Unit.scrReadRegistry.Value.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Write Registry") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Write Registry") == 0)
                                     {
                                                 mscrwriteregistry.Unit.scrWriteRegistry.Operation.ItemIndex = 0;
                                                 mscrwriteregistry.Unit.scrWriteRegistry.Root.ItemIndex = 2;
@@ -507,7 +507,7 @@ namespace qualara {
                                                             Unit.WriteReg.Add(mscriptexec.Unit.BoolToStr(mscrwriteregistry.Unit.scrWriteRegistry.asInteger.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Delete Files") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Delete Files") == 0)
                                     {
                                                 mscrdeletefiles.Unit.scrDeleteFiles.Folder.Text = "";
                                                 mscrdeletefiles.Unit.scrDeleteFiles.Files.Text = "";
@@ -523,7 +523,7 @@ namespace qualara {
                                                             Unit.DeleteFiles.Add(mscriptexec.Unit.BoolToStr(mscrdeletefiles.Unit.scrDeleteFiles.Uninstalling.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Copy/Move Local Files") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Copy/Move Local Files") == 0)
                                     {
                                                 mscrlocalfiles.Unit.scrLocalFiles.SourceFolder.Text = "";
                                                 mscrlocalfiles.Unit.scrLocalFiles.SourceFiles.Text = "";
@@ -543,7 +543,7 @@ namespace qualara {
                                                             Unit.LocalFiles.Add(mscriptexec.Unit.BoolToStr(mscrlocalfiles.Unit.scrLocalFiles.MoveFiles.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Web Media Block") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Web Media Block") == 0)
                                     {
                                                 mscrwebmediablock.Unit.scrWebMediaBlock.BlockName.Text = "";
                                                 // The URL field starts with a scheme prefix as a
@@ -560,7 +560,7 @@ namespace qualara {
                                                             Unit.MediaBlock.Add(mscriptexec.Unit.BoolToStr(mscrwebmediablock.Unit.scrWebMediaBlock.Skip.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Label") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Label") == 0)
                                     {
                                                 mscrlabel.Unit.scrLabel.eLabel.Text = "";
                                                 if (mscrlabel.Unit.scrLabel.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
@@ -570,7 +570,7 @@ namespace qualara {
                                                             Unit.eLabel.Add(mscrlabel.Unit.scrLabel.eLabel.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"GoTo Label") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"GoTo Label") == 0)
                                     {
                                                 mscrgotolabel.Unit.scrGoToLabel.gLabel.Text = "";
                                                 if (mscrgotolabel.Unit.scrGoToLabel.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
@@ -580,7 +580,7 @@ namespace qualara {
                                                             Unit.gLabel.Add(mscrgotolabel.Unit.scrGoToLabel.gLabel.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Mathematics") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Mathematics") == 0)
                                     {
                                                 mscrmathematics.Unit.scrMathematics.Operand1.Text = "";
                                                 mscrmathematics.Unit.scrMathematics.Operand2.Text = "";
@@ -596,7 +596,7 @@ namespace qualara {
                                                             Unit.Maths.Add(mscrmathematics.Unit.scrMathematics.Variable.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Read from Text File") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Read from Text File") == 0)
                                     {
                                                 mscrreadtext.Unit.scrReadText.Text.Text = "";
                                                 mscrreadtext.Unit.scrReadText.Value.Text = "";
@@ -610,7 +610,7 @@ namespace qualara {
                                                             Unit.ReadText.Add(mscrreadtext.Unit.scrReadText.Variable.Text);
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Write to Text File") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Write to Text File") == 0)
                                     {
                                                 mscrwritetext.Unit.scrWriteText.Text.Text = "";
                                                 mscrwritetext.Unit.scrWriteText.Value.Text = "";
@@ -628,7 +628,7 @@ namespace qualara {
                                                             Unit.WriteText.Add(mscriptexec.Unit.BoolToStr(mscrwritetext.Unit.scrWriteText.EndFile.Checked));
                                                 }
                                     }
-                                    if (Borland.Delphi.System.Unit.bbo(Kind,"Get INI File Settings") == 0)
+                                    if (Borland.Delphi.System.Unit.CompareStrings(Kind,"Get INI File Settings") == 0)
                                     {
                                                 mscrgetinifile.Unit.scrGetINI.Variable.Text = "";
                                                 mscrgetinifile.Unit.scrGetINI.FileName.Text = "";

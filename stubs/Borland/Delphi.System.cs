@@ -131,11 +131,10 @@ namespace Borland.Delphi.System
         }
 
         /// <summary>Delphi string compare; nil and '' are the same string.</summary>
-        public static int bbo(string a, string b) => string.CompareOrdinal(a ?? "", b ?? "");
-        public static int CompareStrings(string a, string b) => bbo(a, b);
+        public static int CompareStrings(string a, string b) => string.CompareOrdinal(a ?? "", b ?? "");
 
         /// <summary>Copy(s, index, count) with a 1-based index.</summary>
-        public static string bbt(string s, int index, int count)
+        public static string Copy(string s, int index, int count)
         {
             s = s ?? "";
             if (index < 1) index = 1;
@@ -144,17 +143,17 @@ namespace Borland.Delphi.System
         }
 
         /// <summary>Delete(s, index, count) with a 1-based index.</summary>
-        public static void bbu(ref string s, int index, int count)
+        public static void Delete(ref string s, int index, int count)
         {
             s = s ?? "";
             if (index < 1 || index > s.Length || count <= 0) return;
             s = s.Remove(index - 1, Math.Min(count, s.Length - index + 1));
         }
 
-        public static string bcb(char c) => c.ToString();
+        public static string CharToString(char c) => c.ToString();
 
         /// <summary>Set-size conversion; the program's sets fit one byte.</summary>
-        public static int bbc(byte value, int a, int b, int c, int d) => value;
+        public static int ResizeSet(byte value, int a, int b, int c, int d) => value;
 
         public static int Pos(string sub, string s)
         {
@@ -171,13 +170,9 @@ namespace Borland.Delphi.System
         }
 
         public static void AssignFile(ref Text f, string name) { f = new Text(name); }
-        public static void bap(ref Text f, string name) => AssignFile(ref f, name);
         public static void Reset(Text f) => f.OpenRead();
-        public static void bas(Text f) => Reset(f);
         public static void Rewrite(Text f) => f.OpenWrite();
-        public static void bat(Text f) => Rewrite(f);
         public static void CloseFile(Text f) => f.Close();
-        public static void baq(Text f) => CloseFile(f);
         public static void Erase(ref Text f) { f.Close(); File.Delete(f.FileName); }
     }
 }

@@ -158,9 +158,9 @@ namespace Borland.Vcl.Dialogs
 			{
 				// Keys run from "ColorA" to "ColorP", one for each of the 16 slots. Each value is
 				// hex text without a prefix.
-				LColorHexString = Self.FCustomColors.get_Values("Color"+Borland.Delphi.System.Unit.bcb((char)(65+i)));
+				LColorHexString = Self.FCustomColors.get_Values("Color"+Borland.Delphi.System.Unit.CharToString((char)(65+i)));
 				// An empty value fills the slot with -1, which the dialog receives as 0xFFFFFFFF.
-				if (Borland.Delphi.System.Unit.bbo(LColorHexString, "") != 0)
+				if (Borland.Delphi.System.Unit.CompareStrings(LColorHexString, "") != 0)
 					Marshal.WriteInt32(LArray.CustomColorsArray, i<<2, Borland.Vcl.SysUtils.Unit.StrToInt("$"+LColorHexString));
 				else
 					Marshal.WriteInt32(LArray.CustomColorsArray, i<<2, -1);
@@ -179,7 +179,7 @@ namespace Borland.Vcl.Dialogs
 				lCustomColorHex = Marshal.ReadInt32(LArray.CustomColorsArray, i<<2);
 				// Every slot is written back as at least six hex digits. A slot still holding -1
 				// comes back as "ffffffff".
-				Self.FCustomColors.set_Values("Color"+Borland.Delphi.System.Unit.bcb((char)(65+i)), Borland.Vcl.SysUtils.Unit.Format("%.6x", new System.Object[] { lCustomColorHex }));
+				Self.FCustomColors.set_Values("Color"+Borland.Delphi.System.Unit.CharToString((char)(65+i)), Borland.Vcl.SysUtils.Unit.Format("%.6x", new System.Object[] { lCustomColorHex }));
 				i++;
 			}
 			while(i != 16);

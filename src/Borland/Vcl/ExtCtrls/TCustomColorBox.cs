@@ -112,7 +112,7 @@ namespace Borland.Vcl.ExtCtrls
 					i = 1;
 					// A name starting with "cl" has the prefix skipped, so copying starts at the
 					// third character (1-based).
-					if (Borland.Delphi.System.Unit.bbo(Borland.Delphi.System.Unit.bbt(AName, 1, 2), "cl") == 0)
+					if (Borland.Delphi.System.Unit.CompareStrings(Borland.Delphi.System.Unit.Copy(AName, 1, 2), "cl") == 0)
 						i = 3;
 					LName = "";
 					j = i;
@@ -125,9 +125,9 @@ namespace Borland.Vcl.ExtCtrls
 							{
 								// A space goes before each capital letter after the first one, so
 								// "clMoneyGreen" becomes "Money Green".
-								if ((AName[j-1] >= 'A') && (AName[j-1] <= 'Z') && Borland.Delphi.System.Unit.bbo(LName, "") != 0)
+								if ((AName[j-1] >= 'A') && (AName[j-1] <= 'Z') && Borland.Delphi.System.Unit.CompareStrings(LName, "") != 0)
 									LName = LName+" ";
-								LName = LName+Borland.Delphi.System.Unit.bcb(AName[j-1]);
+								LName = LName+Borland.Delphi.System.Unit.CharToString(AName[j-1]);
 							}
 							j++;
 						}
@@ -253,7 +253,7 @@ namespace Borland.Vcl.ExtCtrls
 			{
 				FStyle = AStyle;
 				// Enabled depends on which style flags are set; the mask selects which ones count.
-				Enabled = !(((int)(byte)Borland.Delphi.System.Unit.bbc((byte)FStyle, 1, 0, 1, 0)&167) == 0);
+				Enabled = !(((int)(byte)Borland.Delphi.System.Unit.ResizeSet((byte)FStyle, 1, 0, 1, 0)&167) == 0);
 				PopulateList();
 				// After a repopulate, the first item is selected if nothing else is.
 				if (Items.Count > 0)
