@@ -20,17 +20,17 @@ public static class Program
 	{
 		TApplication Application = Unit.Application;
 		Application.Title = "Setup Script IDE";
-		Application.CreateForm(qualara.T_1.pk.atz, ref qualara.Unit.ui);
-		Application.CreateForm(mplugins.TPlugIns.uq.Instance, ref mplugins.Unit.PlugIns);
+		Application.CreateForm(qualara.T_1.Meta.Instance, ref qualara.Unit.ui);
+		Application.CreateForm(mplugins.TPlugIns.Meta.Instance, ref mplugins.Unit.PlugIns);
 		Application.CreateForm(mabout.Tabout.TaboutClass.ClassInstance, ref mabout.Unit.about);
-		Application.CreateForm(madddialog.TAddDialog.ss.axe, ref madddialog.Unit.AddDialog);
-		Application.CreateForm(mbatchbuild.T_O.T_OMeta.Instance, ref mbatchbuild.Unit.BatchBuild);
-		Application.CreateForm(mbuild.T_7.up.Instance, ref mbuild.Unit.Build);
-		Application.CreateForm(mideoptions.T_N.vk.azv, ref mideoptions.Unit.IDEOptions);
-		Application.CreateForm(mnewproject.TNewProject.vb.azm, ref mnewproject.Unit.NewProject);
-		Application.CreateForm(mwizard.T_J.vh.azs, ref mwizard.Unit.Wizard);
-		Application.CreateForm(mwizardbrowse.T_K.vi.azt, ref mwizardbrowse.Unit.WizardBrowse);
-		Application.CreateForm(mwizardedit.T_L.vj.azu, ref mwizardedit.Unit.WizardEdit);
+		Application.CreateForm(madddialog.TAddDialog.Meta.Instance, ref madddialog.Unit.AddDialog);
+		Application.CreateForm(mbatchbuild.T_O.Meta.Instance, ref mbatchbuild.Unit.BatchBuild);
+		Application.CreateForm(mbuild.T_7.Meta.Instance, ref mbuild.Unit.Build);
+		Application.CreateForm(mideoptions.T_N.Meta.Instance, ref mideoptions.Unit.IDEOptions);
+		Application.CreateForm(mnewproject.TNewProject.Meta.Instance, ref mnewproject.Unit.NewProject);
+		Application.CreateForm(mwizard.T_J.Meta.Instance, ref mwizard.Unit.Wizard);
+		Application.CreateForm(mwizardbrowse.T_K.Meta.Instance, ref mwizardbrowse.Unit.WizardBrowse);
+		Application.CreateForm(mwizardedit.T_L.Meta.Instance, ref mwizardedit.Unit.WizardEdit);
 		Application.CreateForm(mscrcomment.TscrComment.TscrCommentClass.ClassInstance, ref mscrcomment.Unit.scrComment);
 		Application.CreateForm(mscrif.TscrIf.TscrIfClass.ClassInstance, ref mscrif.Unit.scrIf);
 		Application.CreateForm(mscrmessagebox.TscrMessageBox.TscrMessageBoxClass.ClassInstance, ref mscrmessagebox.Unit.scrMessageBox);

@@ -148,14 +148,14 @@ namespace mabout
 		
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TaboutClass : TForm.ir
+		public class TaboutClass : TForm.Meta
 		{
 			public static TaboutClass ClassInstance;
 			
 			public TaboutClass()
 			{
 				this.FInstanceTypeHandle = typeof(Tabout).TypeHandle;
-				this.FClassParent = TForm.ir.ann;
+				this.FClassParent = TForm.Meta.Instance;
 			}
 			
 			static TaboutClass()
@@ -164,12 +164,12 @@ namespace mabout
 				RuntimeHelpers.RunClassConstructor(typeof(Tabout).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override object Create(System.ComponentModel.Component AOwner)
 			{
 				return new Tabout((Component) AOwner);
 			}
 			
-			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
 			{
 				return new Tabout((Component) AOwner, Dummy, a);
 			}

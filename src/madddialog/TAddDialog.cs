@@ -169,24 +169,24 @@ namespace madddialog
 		}
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public class ss : TForm.ir
+		public class Meta : TForm.Meta
 		{
-			public static ss axe;
-			public ss() {
+			public static Meta Instance;
+			public Meta() {
 				FInstanceTypeHandle = typeof(TAddDialog).TypeHandle;
-				FClassParent = TForm.ir.ann;
+				FClassParent = TForm.Meta.Instance;
 			}
-			static ss()
+			static Meta()
 			{
-				axe = new ss();
+				Instance = new Meta();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TAddDialog).TypeHandle);
 			}
 			
-			public override System.Object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
+			public override System.Object Create(System.ComponentModel.Component AOwner) {
 				return new TAddDialog(AOwner);
 			}
 			
-			public override System.Object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(default(wf))] wf a ) {
+			public override System.Object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(default(wf))] wf a ) {
 				return new TAddDialog(AOwner, Dummy, a);
 			}
 			

@@ -132,22 +132,22 @@ namespace mbatchbuild
 
 		[System.CLSCompliantAttribute(false)]
 		[ComVisible(false)]
-		public class T_OMeta : TForm.ir
+		public class Meta : TForm.Meta
 		{
-			public static mbatchbuild.T_O.T_OMeta Instance = new mbatchbuild.T_O.T_OMeta();
+			public static mbatchbuild.T_O.Meta Instance = new mbatchbuild.T_O.Meta();
 
-			public T_OMeta()
+			public Meta()
 			{
 				FInstanceTypeHandle = typeof(mbatchbuild.T_O).TypeHandle;
-				FClassParent = TForm.ir.ann;
+				FClassParent = TForm.Meta.Instance;
 			}
 
-			public override Object __n44d8890f883820620ec58307(Component AOwner)
+			public override Object Create(Component AOwner)
 			{
 				return new T_O(AOwner);
 			}
 
-			public override Object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy,
+			public override Object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy,
 			[In] [DefaultParameterValue(default(wf))] wf Kind)
 			{
 				return new T_O(AOwner, Dummy, Kind);

@@ -228,29 +228,29 @@ public class T_7 : TForm
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class /* class constructor */ up : TForm.ir
+    public class /* class constructor */ Meta : TForm.Meta
     {
-        public static up Instance;
-        public up()
+        public static Meta Instance;
+        public Meta()
         {
             FInstanceTypeHandle = typeof(T_7).TypeHandle;
-            FClassParent = TForm.ir.Instance;
+            FClassParent = TForm.Meta.Instance;
         }
 
-        static up()
+        static Meta()
         {
-            Instance = new up();
+            Instance = new Meta();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(T_7).TypeHandle);
         }
 
-        public override object __n44d8890f883820620ec58307(
+        public override object Create(
         Component AOwner
         )
         {
             return new T_7(AOwner);
         }
 
-        public override object __n031d950c2947446590b0e203(
+        public override object CreateNew(
         Component AOwner,
         [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(default(wf))] wf wf
         )

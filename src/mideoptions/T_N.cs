@@ -367,28 +367,28 @@ namespace mideoptions
 
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public class vk : TForm.ir
+        public class Meta : TForm.Meta
         {
-            public static T_N.vk azv;
+            public static T_N.Meta Instance;
 
-            public vk()
+            public Meta()
             {
                 this.FInstanceTypeHandle = typeof(T_N).TypeHandle;
-                this.FClassParent = TForm.ir.ann;
+                this.FClassParent = TForm.Meta.Instance;
             }
 
-            static vk()
+            static Meta()
             {
-                T_N.vk.azv = new T_N.vk();
+                T_N.Meta.Instance = new T_N.Meta();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(T_N).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+            public override object Create(System.ComponentModel.Component AOwner)
             {
                 return (object)new T_N(AOwner);
             }
 
-            public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.InAttribute][System.Runtime.InteropServices.DefaultParameterValueAttribute(Borland.Vcl.Forms.wf.DontCreate)] Borland.Vcl.Forms.wf a)
+            public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.InAttribute][System.Runtime.InteropServices.DefaultParameterValueAttribute(Borland.Vcl.Forms.wf.DontCreate)] Borland.Vcl.Forms.wf a)
             {
                 return (object)new T_N(AOwner, Dummy, a);
             }

@@ -1246,27 +1246,27 @@ namespace mnewproject
 		public TNewProject(System.ComponentModel.Component AOwner, int Dummy, Borland.Vcl.Forms.wf wf) : base(AOwner, Dummy, wf) {}
 
 		[System.CLSCompliant(false), ComVisible(false)]
-		public class vb : Borland.Vcl.Forms.TForm.ir
+		public class Meta : Borland.Vcl.Forms.TForm.Meta
 		{
-			public static TNewProject.vb azm;
-			public vb()
+			public static TNewProject.Meta Instance;
+			public Meta()
 			{
 				FInstanceTypeHandle = typeof(TNewProject).TypeHandle;
-				FClassParent = Borland.Vcl.Forms.TForm.ir.ann;
+				FClassParent = Borland.Vcl.Forms.TForm.Meta.Instance;
 			}
 
-			static vb()
+			static Meta()
 			{
-				azm = new TNewProject.vb();
+				Instance = new TNewProject.Meta();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TNewProject).TypeHandle);
 			}
 
-			public override System.Object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override System.Object Create(System.ComponentModel.Component AOwner)
 			{
 				return (new TNewProject(AOwner));
 			}
 
-			public override System.Object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, int Dummy, Borland.Vcl.Forms.wf wf)
+			public override System.Object CreateNew(System.ComponentModel.Component AOwner, int Dummy, Borland.Vcl.Forms.wf wf)
 			{
 				return (new TNewProject(AOwner, Dummy, wf));
 			}

@@ -170,29 +170,29 @@ public class TPlugIns : TForm
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class /* class constructor */ uq : TForm.ir
+    public class /* class constructor */ Meta : TForm.Meta
     {
-        public static uq Instance;
-        public uq()
+        public static Meta Instance;
+        public Meta()
         {
             FInstanceTypeHandle = typeof(TPlugIns).TypeHandle;
-            FClassParent = TForm.ir.Instance;
+            FClassParent = TForm.Meta.Instance;
         }
 
-        static uq()
+        static Meta()
         {
-            Instance = new uq();
+            Instance = new Meta();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPlugIns).TypeHandle);
         }
 
-        public override object __n44d8890f883820620ec58307(
+        public override object Create(
         Component AOwner
         )
         {
             return new TPlugIns(AOwner);
         }
 
-        public override object __n031d950c2947446590b0e203(
+        public override object CreateNew(
         Component AOwner,
         [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(default(wf))] wf wf
         )

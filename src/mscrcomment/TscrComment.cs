@@ -43,14 +43,14 @@ namespace mscrcomment
 		
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class TscrCommentClass : TForm.ir
+		public class TscrCommentClass : TForm.Meta
 		{
 			public static TscrComment.TscrCommentClass ClassInstance;
 			
 			public TscrCommentClass()
 			{
 				this.FInstanceTypeHandle = typeof(TscrComment).TypeHandle;
-				this.FClassParent = TForm.ir.ann;
+				this.FClassParent = TForm.Meta.Instance;
 			}
 			
 			static TscrCommentClass()
@@ -59,12 +59,12 @@ namespace mscrcomment
 				RuntimeHelpers.RunClassConstructor(typeof(TscrComment).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TscrComment((Component) AOwner);
 			}
 			
-			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
 			{
 				return new TscrComment((Component) AOwner, Dummy, a);
 			}

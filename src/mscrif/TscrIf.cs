@@ -72,14 +72,14 @@ namespace mscrif
 		
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class TscrIfClass : TForm.ir
+		public class TscrIfClass : TForm.Meta
 		{
 			public static TscrIf.TscrIfClass ClassInstance;
 			
 			public TscrIfClass()
 			{
 				this.FInstanceTypeHandle = typeof(TscrIf).TypeHandle;
-				this.FClassParent = TForm.ir.ann;
+				this.FClassParent = TForm.Meta.Instance;
 			}
 			
 			static TscrIfClass()
@@ -88,12 +88,12 @@ namespace mscrif
 				RuntimeHelpers.RunClassConstructor(typeof(TscrIf).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TscrIf((Component) AOwner);
 			}
 			
-			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
 			{
 				return new TscrIf((Component) AOwner, Dummy, a);
 			}

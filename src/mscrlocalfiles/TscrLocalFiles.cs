@@ -60,7 +60,7 @@ namespace mscrlocalfiles
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public new class Meta : TForm.ir
+        public new class Meta : TForm.Meta
         {
       public static Meta Instance = new Meta();
           public Meta()
@@ -68,17 +68,17 @@ namespace mscrlocalfiles
           FInstanceTypeHandle = typeof(TscrLocalFiles).TypeHandle;
           // Registers TForm as the parent metaclass so class-type checks walk up the same chain as
           // the form itself.
-          FClassParent = TForm.ir.ann;
+          FClassParent = TForm.Meta.Instance;
         }
           static Meta()
         {
           System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TscrLocalFiles).TypeHandle);
         }
-          public override System.Object __n44d8890f883820620ec58307 (System.ComponentModel.Component AOwner)
+          public override System.Object Create (System.ComponentModel.Component AOwner)
         {
           return new TscrLocalFiles(AOwner);
         }
-        public override System.Object __n031d950c2947446590b0e203 (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
         {
           return new TscrLocalFiles(AOwner, Dummy, a);
         }

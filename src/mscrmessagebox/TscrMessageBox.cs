@@ -81,14 +81,14 @@ namespace mscrmessagebox
 		
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TscrMessageBoxClass : TForm.ir
+		public class TscrMessageBoxClass : TForm.Meta
 		{
 			public static TscrMessageBox.TscrMessageBoxClass ClassInstance;
 			
 			public TscrMessageBoxClass()
 			{
 				this.FInstanceTypeHandle = typeof(TscrMessageBox).TypeHandle;
-				this.FClassParent = TForm.ir.ann;
+				this.FClassParent = TForm.Meta.Instance;
 			}
 			
 			static TscrMessageBoxClass()
@@ -97,12 +97,12 @@ namespace mscrmessagebox
 				RuntimeHelpers.RunClassConstructor(typeof(TscrMessageBox).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TscrMessageBox((Component) AOwner);
 			}
 			
-			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
 			{
 				return new TscrMessageBox((Component) AOwner, Dummy, a);
 			}

@@ -98,23 +98,23 @@ namespace mscrreadtext
         }
     [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public new class Meta : TForm.ir
+        public new class Meta : TForm.Meta
         {
       public static Meta Instance = new Meta();
           public Meta()
         {
           FInstanceTypeHandle = typeof(TscrReadText).TypeHandle;
-          FClassParent = TForm.ir.ann;
+          FClassParent = TForm.Meta.Instance;
         }
           static Meta()
         {
           System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TscrReadText).TypeHandle);
         }
-          public override System.Object __n44d8890f883820620ec58307 (System.ComponentModel.Component AOwner)
+          public override System.Object Create (System.ComponentModel.Component AOwner)
         {
           return new TscrReadText(AOwner);
         }
-        public override System.Object __n031d950c2947446590b0e203 (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
         {
           return new TscrReadText(AOwner, Dummy, a);
         }

@@ -69,14 +69,14 @@ namespace mscrsetvariable
 		
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TscrSetVariableClass : TForm.ir
+		public class TscrSetVariableClass : TForm.Meta
 		{
 			public static TscrSetVariable.TscrSetVariableClass ClassInstance;
 			
 			public TscrSetVariableClass()
 			{
 				this.FInstanceTypeHandle = typeof(TscrSetVariable).TypeHandle;
-				this.FClassParent = TForm.ir.ann;
+				this.FClassParent = TForm.Meta.Instance;
 			}
 			
 			static TscrSetVariableClass()
@@ -85,12 +85,12 @@ namespace mscrsetvariable
 				RuntimeHelpers.RunClassConstructor(typeof(TscrSetVariable).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override object Create(System.ComponentModel.Component AOwner)
 			{
 				return new TscrSetVariable((Component) AOwner);
 			}
 			
-			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
 			{
 				return new TscrSetVariable((Component) AOwner, Dummy, a);
 			}

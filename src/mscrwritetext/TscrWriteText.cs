@@ -48,7 +48,7 @@ namespace mscrwritetext
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public new class Meta : TForm.ir
+        public new class Meta : TForm.Meta
         {
       public static Meta Instance = new Meta();
           public Meta()
@@ -56,17 +56,17 @@ namespace mscrwritetext
           // The type handle tells the metaclass which form type it stands for when an instance is
           // asked for by class.
           FInstanceTypeHandle = typeof(TscrWriteText).TypeHandle;
-          FClassParent = TForm.ir.ann;
+          FClassParent = TForm.Meta.Instance;
         }
           static Meta()
         {
           System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TscrWriteText).TypeHandle);
         }
-          public override System.Object __n44d8890f883820620ec58307 (System.ComponentModel.Component AOwner)
+          public override System.Object Create (System.ComponentModel.Component AOwner)
         {
           return new TscrWriteText(AOwner);
         }
-        public override System.Object __n031d950c2947446590b0e203 (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
         {
           return new TscrWriteText(AOwner, Dummy, a);
         }

@@ -13,27 +13,27 @@ namespace mwizard
         /// </summary>
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class vh : TForm.ir
+        public class Meta : TForm.Meta
         {
-            public static T_J.vh azs;
-            public vh()
+            public static T_J.Meta Instance;
+            public Meta()
             {
                 FInstanceTypeHandle = typeof(T_J).TypeHandle;
-                FClassParent = TForm.ir.ann;
+                FClassParent = TForm.Meta.Instance;
             }
             /// <summary>
             /// Sets up the single shared instance, then makes sure T_J's own static setup has run.
             /// </summary>
-            static vh()
+            static Meta()
             {
-                T_J.vh.azs = new T_J.vh();
+                T_J.Meta.Instance = new T_J.Meta();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(T_J).TypeHandle);
             }
-            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+            public override object Create(System.ComponentModel.Component AOwner)
             {
                 return new T_J(AOwner);
             }
-            public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, int Dummy = 0, [System.Runtime.InteropServices.In] wf a = default(wf))
+            public override object CreateNew(System.ComponentModel.Component AOwner, int Dummy = 0, [System.Runtime.InteropServices.In] wf a = default(wf))
             {
                 return new T_J(AOwner, Dummy, a);
             }

@@ -122,28 +122,28 @@ namespace mwizardbrowse
 
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public class vi : TForm.ir
+        public class Meta : TForm.Meta
         {
-            public static T_K.vi azt;
+            public static T_K.Meta Instance;
 
-            public vi()
+            public Meta()
             {
                 this.FInstanceTypeHandle = typeof(T_K).TypeHandle;
-                this.FClassParent = TForm.ir.ann;
+                this.FClassParent = TForm.Meta.Instance;
             }
 
-            static vi()
+            static Meta()
             {
-                T_K.vi.azt = new T_K.vi();
+                T_K.Meta.Instance = new T_K.Meta();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(T_K).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+            public override object Create(System.ComponentModel.Component AOwner)
             {
                 return (object)new T_K(AOwner);
             }
 
-            public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.InAttribute][System.Runtime.InteropServices.DefaultParameterValueAttribute(Borland.Vcl.Forms.wf.DontCreate)] Borland.Vcl.Forms.wf a)
+            public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.InAttribute][System.Runtime.InteropServices.DefaultParameterValueAttribute(Borland.Vcl.Forms.wf.DontCreate)] Borland.Vcl.Forms.wf a)
             {
                 return (object)new T_K(AOwner, Dummy, a);
             }

@@ -62,28 +62,28 @@ namespace mwizardedit
 
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class vj : TForm.ir
+        public class Meta : TForm.Meta
         {
-            public static T_L.vj azu;
+            public static T_L.Meta Instance;
 
-            public vj()
+            public Meta()
             {
                 this.FInstanceTypeHandle = typeof(T_L).TypeHandle;
-                this.FClassParent = TForm.ir.ann;
+                this.FClassParent = TForm.Meta.Instance;
             }
 
-            static vj()
+            static Meta()
             {
-                T_L.vj.azu = new T_L.vj();
+                T_L.Meta.Instance = new T_L.Meta();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(T_L).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+            public override object Create(System.ComponentModel.Component AOwner)
             {
                 return (object)new T_L(AOwner);
             }
 
-            public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.InAttribute][System.Runtime.InteropServices.DefaultParameterValueAttribute(Borland.Vcl.Forms.wf.DontCreate)] Borland.Vcl.Forms.wf a)
+            public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.InAttribute][System.Runtime.InteropServices.DefaultParameterValueAttribute(Borland.Vcl.Forms.wf.DontCreate)] Borland.Vcl.Forms.wf a)
             {
                 return (object)new T_L(AOwner, Dummy, a);
             }

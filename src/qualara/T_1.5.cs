@@ -474,21 +474,21 @@ namespace qualara {
         }
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class pk : TForm.ir {
-            public static T_1.pk atz;
-            public pk() {
+        public class Meta : TForm.Meta {
+            public static T_1.Meta Instance;
+            public Meta() {
                 FInstanceTypeHandle = typeof(T_1).TypeHandle;
-                FClassParent = TForm.ir.ann;
+                FClassParent = TForm.Meta.Instance;
             }
-            static pk() {
-                atz = new T_1.pk();
-                // The single atz instance is created before T_1 is initialised.
+            static Meta() {
+                Instance = new T_1.Meta();
+                // The single instance is created before T_1 is initialised.
                 RuntimeHelpers.RunClassConstructor(typeof(T_1).TypeHandle);
             }
-            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
+            public override object Create(System.ComponentModel.Component AOwner) {
                 return new T_1(AOwner);
             }
-            public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [Optional][DefaultParameterValue(0)] int Dummy, [Optional][DefaultParameterValue(default(wf))] [In] wf Flags) {
+            public override object CreateNew(System.ComponentModel.Component AOwner, [Optional][DefaultParameterValue(0)] int Dummy, [Optional][DefaultParameterValue(default(wf))] [In] wf Flags) {
                 return new T_1(AOwner, Dummy, Flags);
             }
         }

@@ -356,13 +356,13 @@ namespace Borland.Vcl.Classes
         public EFilerError(string message) : base(message) { }
         public EFilerError(string message, Exception innerException) : base(message, innerException) { }
 
-        public class ef : TClassRef
+        public class Meta : TClassRef
         {
-            public static ef ajd = new ef();
-            public ef() { FInstanceTypeHandle = typeof(EFilerError).TypeHandle; }
-            public virtual object __n44d8890f883820620ec58307() => new EFilerError();
-            public virtual object __n44d8890f883820620ec58307(string message) => new EFilerError(message);
-            public virtual object __n44d8890f883820620ec58307(string message, Exception innerException) => new EFilerError(message, innerException);
+            public static Meta Instance = new Meta();
+            public Meta() { FInstanceTypeHandle = typeof(EFilerError).TypeHandle; }
+            public virtual object Create() => new EFilerError();
+            public virtual object Create(string message) => new EFilerError(message);
+            public virtual object Create(string message, Exception innerException) => new EFilerError(message, innerException);
         }
     }
 
@@ -370,12 +370,12 @@ namespace Borland.Vcl.Classes
     {
         public EThread(string message) : base(message) { }
 
-        public static EThread CreateFmt(mu Self, string Fmt, object[] Args) => new EThread(SysUtils.Unit.Format(Fmt, Args));
+        public static EThread CreateFmt(Meta Self, string Fmt, object[] Args) => new EThread(SysUtils.Unit.Format(Fmt, Args));
 
-        public class mu : TClassRef
+        public class Meta : TClassRef
         {
-            public static mu Instance = new mu();
-            public mu() { FInstanceTypeHandle = typeof(EThread).TypeHandle; }
+            public static Meta Instance = new Meta();
+            public Meta() { FInstanceTypeHandle = typeof(EThread).TypeHandle; }
         }
     }
 

@@ -80,11 +80,11 @@ namespace Borland.Vcl.Dialogs
             finally { Forms.Unit.Application.ModalLevel--; }
         }
 
-        public class nf : TClassRef
+        public class Meta : TClassRef
         {
-            public static nf ary = new nf();
-            public nf() { FInstanceTypeHandle = typeof(TCommonDialog).TypeHandle; }
-            public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TCommonDialog(AOwner);
+            public static Meta Instance = new Meta();
+            public Meta() { FInstanceTypeHandle = typeof(TCommonDialog).TypeHandle; }
+            public virtual object Create(Component AOwner) => new TCommonDialog(AOwner);
         }
     }
 

@@ -367,13 +367,12 @@ namespace Borland.Vcl.Forms
         public TForm(Component AOwner, int Dummy, wf a) : base(AOwner, Dummy, a) { }
 
         /// <summary>Class reference of TForm: creates forms through their virtual constructors.</summary>
-        public class ir : TClassRef
+        public class Meta : TClassRef
         {
-            public static ir ann = new ir();
-            public static ir Instance => ann;
-            public ir() { FInstanceTypeHandle = typeof(TForm).TypeHandle; }
-            public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TForm(AOwner);
-            public virtual object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(wf))] wf a) => new TForm(AOwner, Dummy, a);
+            public static Meta Instance = new Meta();
+            public Meta() { FInstanceTypeHandle = typeof(TForm).TypeHandle; }
+            public virtual object Create(Component AOwner) => new TForm(AOwner);
+            public virtual object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(wf))] wf a) => new TForm(AOwner, Dummy, a);
         }
     }
 
@@ -435,8 +434,8 @@ namespace Borland.Vcl.Forms
         /// <summary>Creates a form through its class reference; the first form created is the main form.</summary>
         public void CreateForm<T>(TClassRef InstanceClass, ref T Reference) where T : TCustomForm
         {
-            var factory = InstanceClass as TForm.ir;
-            Reference = (T)factory.__n44d8890f883820620ec58307(this);
+            var factory = InstanceClass as TForm.Meta;
+            Reference = (T)factory.Create(this);
             if (MainForm == null) MainForm = Reference;
         }
 

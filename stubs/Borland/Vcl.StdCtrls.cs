@@ -325,11 +325,11 @@ namespace Borland.Vcl.StdCtrls
             canvas.TextOut(Rect.Left + 2, Rect.Top, items.get_Strings(Index));
         }
 
-        public class qi : TClassRef
+        public class Meta : TClassRef
         {
-            public static qi auv = new qi();
-            public qi() { FInstanceTypeHandle = typeof(TCustomComboBox).TypeHandle; }
-            public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TCustomComboBox(AOwner);
+            public static Meta Instance = new Meta();
+            public Meta() { FInstanceTypeHandle = typeof(TCustomComboBox).TypeHandle; }
+            public virtual object Create(Component AOwner) => new TCustomComboBox(AOwner);
         }
     }
 

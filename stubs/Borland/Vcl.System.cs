@@ -341,13 +341,13 @@ namespace Borland.Vcl.TypInfo
         public EMethodPropertyError(string message) : base(message) { }
         public EMethodPropertyError(string message, Exception innerException) : base(message, innerException) { }
 
-        public class fa : TClassRef
+        public class Meta : TClassRef
         {
-            public static fa ajy = new fa();
-            public fa() { FInstanceTypeHandle = typeof(EMethodPropertyError).TypeHandle; }
-            public virtual object __n44d8890f883820620ec58307() => new EMethodPropertyError();
-            public virtual object __n44d8890f883820620ec58307(string message) => new EMethodPropertyError(message);
-            public virtual object __n44d8890f883820620ec58307(string message, Exception innerException) => new EMethodPropertyError(message, innerException);
+            public static Meta Instance = new Meta();
+            public Meta() { FInstanceTypeHandle = typeof(EMethodPropertyError).TypeHandle; }
+            public virtual object Create() => new EMethodPropertyError();
+            public virtual object Create(string message) => new EMethodPropertyError(message);
+            public virtual object Create(string message, Exception innerException) => new EMethodPropertyError(message, innerException);
         }
     }
 

@@ -52,7 +52,7 @@ public abstract class TThread : System.IDisposable
             else
                 s = O.ToString();
 
-            throw EThread.CreateFmt(EThread.mu.Instance, Borland.Vcl.RTLConsts.Unit.SThreadError, new object [] {s});
+            throw EThread.CreateFmt(EThread.Meta.Instance, Borland.Vcl.RTLConsts.Unit.SThreadError, new object [] {s});
         }
     }
 
@@ -137,7 +137,7 @@ public abstract class TThread : System.IDisposable
     /// calling thread.
     /// </summary>
     internal static void Synchronize(
-    TThread.un Self,
+    TThread.Meta Self,
     TSynchronizeRecord ASyncRec,
     [DefaultParameterValue(false)] bool QueueEvent
     )
@@ -263,7 +263,7 @@ public abstract class TThread : System.IDisposable
         ASyncRec.FThread = this;
         ASyncRec.FSynchronizeException = null;
         ASyncRec.FMethod = AMethod;
-        Synchronize(Borland.Delphi.System.Unit.ClassOf(this) as TThread.un, ASyncRec, true);
+        Synchronize(Borland.Delphi.System.Unit.ClassOf(this) as TThread.Meta, ASyncRec, true);
     }
 
     protected internal void Synchronize(
@@ -273,7 +273,7 @@ public abstract class TThread : System.IDisposable
         this.FSynchronize.FThread = this;
         this.FSynchronize.FSynchronizeException = null;
         this.FSynchronize.FMethod = Method;
-        Synchronize(Borland.Delphi.System.Unit.ClassOf(this) as TThread.un, this.FSynchronize, false);
+        Synchronize(Borland.Delphi.System.Unit.ClassOf(this) as TThread.Meta, this.FSynchronize, false);
     }
 
     protected internal int ReturnValue
@@ -328,7 +328,7 @@ public abstract class TThread : System.IDisposable
                         WaitFor();
                     }
 
-            RemoveQueuedEvents(Borland.Delphi.System.Unit.ClassOf(this) as TThread.un, this, null);
+            RemoveQueuedEvents(Borland.Delphi.System.Unit.ClassOf(this) as TThread.Meta, this, null);
             FHandle = null;
             TObjectHelper.Free(FFatalException);
             Disposed_ = true;
@@ -471,7 +471,7 @@ public abstract class TThread : System.IDisposable
     /// can be removed only by matching its method.
     /// </summary>
     public static void Queue(
-    TThread.un Self,
+    TThread.Meta Self,
     TThread AThread,
     TThreadMethod AMethod
     )
@@ -494,7 +494,7 @@ public abstract class TThread : System.IDisposable
     /// if both arguments are null nothing is removed.
     /// </summary>
     public static void RemoveQueuedEvents(
-    TThread.un Self,
+    TThread.Meta Self,
     TThread AThread,
     TThreadMethod AMethod
     )
@@ -527,7 +527,7 @@ public abstract class TThread : System.IDisposable
     }
 
     public static void StaticQueue(
-    TThread.un Self,
+    TThread.Meta Self,
     TThread AThread,
     TThreadMethod AMethod
     )
@@ -643,14 +643,14 @@ public abstract class TThread : System.IDisposable
     }
 
     public static string ClassName(
-    TThread.un /* class constructor reference */ Self
+    TThread.Meta /* class constructor reference */ Self
     )
     {
         return TObjectHelper.ClassName(Self);
     }
 
     public static bool ClassNameIs(
-    TThread.un /* class constructor reference */ Self,
+    TThread.Meta /* class constructor reference */ Self,
     [In] string Name
     )
     {
@@ -659,21 +659,21 @@ public abstract class TThread : System.IDisposable
 
     [return : TAliasType(typeof(TClass))]
     public static TClassRef ClassParent(
-    TThread.un /* class constructor reference */ Self
+    TThread.Meta /* class constructor reference */ Self
     )
     {
         return TObjectHelper.ClassParent(Self);
     }
 
     public static System.Type ClassInfo(
-    TThread.un /* class constructor reference */ Self
+    TThread.Meta /* class constructor reference */ Self
     )
     {
         return TObjectHelper.ClassInfo(Self);
     }
 
     public static bool InheritsFrom(
-    TThread.un /* class constructor reference */ Self,
+    TThread.Meta /* class constructor reference */ Self,
     TClassRef AClass
     )
     {
@@ -681,7 +681,7 @@ public abstract class TThread : System.IDisposable
     }
 
     public static MemberInfo MethodAddress(
-    TThread.un /* class constructor reference */ Self,
+    TThread.Meta /* class constructor reference */ Self,
     [In] string AName
     )
     {
@@ -689,7 +689,7 @@ public abstract class TThread : System.IDisposable
     }
 
     public static string MethodName(
-    TThread.un /* class constructor reference */ Self,
+    TThread.Meta /* class constructor reference */ Self,
     MemberInfo ACode
     )
     {
@@ -712,21 +712,21 @@ public abstract class TThread : System.IDisposable
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class /* class constructor */ un : TClassRef
+    public class /* class constructor */ Meta : TClassRef
     {
-        public static un Instance;
-        public un()
+        public static Meta Instance;
+        public Meta()
         {
             FInstanceTypeHandle = typeof(TThread).TypeHandle;
         }
 
-        static un()
+        static Meta()
         {
-            Instance = new un();
+            Instance = new Meta();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TThread).TypeHandle);
         }
 
-        public virtual object __n44d8890f883820620ec58307(
+        public virtual object Create(
         bool CreateSuspended
         )
         {
@@ -805,14 +805,14 @@ internal class TThreadRunner
     }
 
     public static string ClassName(
-    TThreadRunner.uo /* class constructor reference */ Self
+    TThreadRunner.Meta /* class constructor reference */ Self
     )
     {
         return TObjectHelper.ClassName(Self);
     }
 
     public static bool ClassNameIs(
-    TThreadRunner.uo /* class constructor reference */ Self,
+    TThreadRunner.Meta /* class constructor reference */ Self,
     [In] string Name
     )
     {
@@ -821,21 +821,21 @@ internal class TThreadRunner
 
     [return : TAliasType(typeof(TClass))]
     public static TClassRef ClassParent(
-    TThreadRunner.uo /* class constructor reference */ Self
+    TThreadRunner.Meta /* class constructor reference */ Self
     )
     {
         return TObjectHelper.ClassParent(Self);
     }
 
     public static System.Type ClassInfo(
-    TThreadRunner.uo /* class constructor reference */ Self
+    TThreadRunner.Meta /* class constructor reference */ Self
     )
     {
         return TObjectHelper.ClassInfo(Self);
     }
 
     public static bool InheritsFrom(
-    TThreadRunner.uo /* class constructor reference */ Self,
+    TThreadRunner.Meta /* class constructor reference */ Self,
     TClassRef AClass
     )
     {
@@ -843,7 +843,7 @@ internal class TThreadRunner
     }
 
     public static MemberInfo MethodAddress(
-    TThreadRunner.uo /* class constructor reference */ Self,
+    TThreadRunner.Meta /* class constructor reference */ Self,
     [In] string AName
     )
     {
@@ -851,7 +851,7 @@ internal class TThreadRunner
     }
 
     public static string MethodName(
-    TThreadRunner.uo /* class constructor reference */ Self,
+    TThreadRunner.Meta /* class constructor reference */ Self,
     MemberInfo ACode
     )
     {
@@ -874,21 +874,21 @@ internal class TThreadRunner
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    protected internal class /* class constructor */ uo : TClassRef
+    protected internal class /* class constructor */ Meta : TClassRef
     {
-        public static uo Instance;
-        public uo()
+        public static Meta Instance;
+        public Meta()
         {
             FInstanceTypeHandle = typeof(TThreadRunner).TypeHandle;
         }
 
-        static uo()
+        static Meta()
         {
-            Instance = new uo();
+            Instance = new Meta();
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TThreadRunner).TypeHandle);
         }
 
-        public virtual object __n44d8890f883820620ec58307(
+        public virtual object Create(
         TThread AThread
         )
         {

@@ -7,7 +7,7 @@ namespace Borland.Vcl.Classes
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public class ReadErrorMeta : Borland.Vcl.Classes.EFilerError.ef
+        public class ReadErrorMeta : Borland.Vcl.Classes.EFilerError.Meta
         {
             /// <summary>
             /// Set once by the static constructor; callers read this shared object instead of
@@ -22,7 +22,7 @@ namespace Borland.Vcl.Classes
                 this.FInstanceTypeHandle = typeof(EReadError).TypeHandle;
                 // Chains to the parent class-reference object, so EReadError is treated as a
                 // descendant of EFilerError in class-reference comparisons.
-                this.FClassParent = Borland.Vcl.Classes.EFilerError.ef.ajd;
+                this.FClassParent = Borland.Vcl.Classes.EFilerError.Meta.Instance;
             }
 
             static ReadErrorMeta()
@@ -38,17 +38,17 @@ namespace Borland.Vcl.Classes
             /// Creates an EReadError through the class reference; the overloads mirror the three
             /// public constructors one for one.
             /// </summary>
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 return new Borland.Vcl.Classes.EReadError();
             }
 
-            public override object __n44d8890f883820620ec58307(System.String message)
+            public override object Create(System.String message)
             {
                 return new Borland.Vcl.Classes.EReadError(message);
             }
 
-            public override object __n44d8890f883820620ec58307(System.String message, System.Exception innerException)
+            public override object Create(System.String message, System.Exception innerException)
             {
                 return new Borland.Vcl.Classes.EReadError(message, innerException);
             }
@@ -80,7 +80,7 @@ namespace Borland.Vcl.Classes
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public class WriteErrorMeta : Borland.Vcl.Classes.EFilerError.ef
+        public class WriteErrorMeta : Borland.Vcl.Classes.EFilerError.Meta
         {
             public static EWriteError.WriteErrorMeta Instance;
             public WriteErrorMeta() : 
@@ -89,7 +89,7 @@ namespace Borland.Vcl.Classes
                 this.FInstanceTypeHandle = typeof(EWriteError).TypeHandle;
                 // EWriteError shares EFilerError's class reference as its parent, the same as
                 // EReadError does.
-                this.FClassParent = Borland.Vcl.Classes.EFilerError.ef.ajd;
+                this.FClassParent = Borland.Vcl.Classes.EFilerError.Meta.Instance;
             }
 
             static WriteErrorMeta()
@@ -100,17 +100,17 @@ namespace Borland.Vcl.Classes
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Classes.EWriteError).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 return new Borland.Vcl.Classes.EWriteError();
             }
 
-            public override object __n44d8890f883820620ec58307(System.String message)
+            public override object Create(System.String message)
             {
                 return new Borland.Vcl.Classes.EWriteError(message);
             }
 
-            public override object __n44d8890f883820620ec58307(System.String message, System.Exception innerException)
+            public override object Create(System.String message, System.Exception innerException)
             {
                 return new Borland.Vcl.Classes.EWriteError(message, innerException);
             }

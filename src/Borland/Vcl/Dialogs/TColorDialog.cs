@@ -192,17 +192,17 @@ namespace Borland.Vcl.Dialogs
 
 		[System.CLSCompliantAttribute(false)]
 		[ComVisible(false)]
-		public class TColorDialogMeta : TCommonDialog.nf
+		public class TColorDialogMeta : TCommonDialog.Meta
 		{
 			public static Borland.Vcl.Dialogs.TColorDialog.TColorDialogMeta Instance = new Borland.Vcl.Dialogs.TColorDialog.TColorDialogMeta();
 
 			public TColorDialogMeta()
 			{
 				FInstanceTypeHandle = typeof(Borland.Vcl.Dialogs.TColorDialog).TypeHandle;
-				FClassParent = Borland.Vcl.Dialogs.TCommonDialog.nf.ary;
+				FClassParent = Borland.Vcl.Dialogs.TCommonDialog.Meta.Instance;
 			}
 
-			public override Object __n44d8890f883820620ec58307(Component AOwner)
+			public override Object Create(Component AOwner)
 			{
 				return new TColorDialog(AOwner);
 			}

@@ -380,17 +380,17 @@ namespace Borland.Vcl.ExtCtrls
 
 		[System.CLSCompliantAttribute(false)]
 		[ComVisible(false)]
-		public class TCustomColorBoxMeta : Borland.Vcl.StdCtrls.TCustomComboBox.qi
+		public class TCustomColorBoxMeta : Borland.Vcl.StdCtrls.TCustomComboBox.Meta
 		{
 			public static Borland.Vcl.ExtCtrls.TCustomColorBox.TCustomColorBoxMeta Instance = new Borland.Vcl.ExtCtrls.TCustomColorBox.TCustomColorBoxMeta();
 
 			public TCustomColorBoxMeta()
 			{
 				FInstanceTypeHandle = typeof(Borland.Vcl.ExtCtrls.TCustomColorBox).TypeHandle;
-				FClassParent = Borland.Vcl.StdCtrls.TCustomComboBox.qi.auv;
+				FClassParent = Borland.Vcl.StdCtrls.TCustomComboBox.Meta.Instance;
 			}
 
-			public override Object __n44d8890f883820620ec58307(Component AOwner)
+			public override Object Create(Component AOwner)
 			{
 				return new TCustomColorBox(AOwner);
 			}

@@ -17,13 +17,13 @@ public class EMethodPropertyAccessError : EMethodPropertyError {
 	public EMethodPropertyAccessError(string message) : base(message) { }
 	public EMethodPropertyAccessError(string message, Exception innerException) : base(message, innerException) { }
 [CLSCompliant(false)]
-[ComVisible(false)]public class MetaClass : EMethodPropertyError.fa
+[ComVisible(false)]public class MetaClass : EMethodPropertyError.Meta
 {
 	/// <summary>
 	/// FClassParent points at the parent metaclass instance, linking this class reference to its
 	/// base error's class reference.
 	/// </summary>
-	public  MetaClass(){this.FInstanceTypeHandle = typeof(EMethodPropertyAccessError).TypeHandle;this.FClassParent = EMethodPropertyError.fa.ajy;}
+	public  MetaClass(){this.FInstanceTypeHandle = typeof(EMethodPropertyAccessError).TypeHandle;this.FClassParent = EMethodPropertyError.Meta.Instance;}
 	static MetaClass(){
 	// Instance is created before this error type's class constructor is run, so Instance is
 	// already set if that constructor reaches back to MetaClass.
@@ -33,15 +33,15 @@ public class EMethodPropertyAccessError : EMethodPropertyError {
 	/// <summary>
 	/// Factory with no message; the overloads below pass message and cause through unchanged.
 	/// </summary>
-	public override object __n44d8890f883820620ec58307()
+	public override object Create()
 	{
 		return new EMethodPropertyAccessError();
 	}
-	public override object __n44d8890f883820620ec58307(string message)
+	public override object Create(string message)
 	{
 		return new EMethodPropertyAccessError(message);
 	}
-	public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+	public override object Create(string message, Exception innerException)
 	{
 		return new EMethodPropertyAccessError(message, innerException);
 	}
