@@ -13,7 +13,7 @@ using Q = qualara.Unit;
 /// </summary>
 public class ActionDialogTests
 {
-    static qualara.T_1 ui;
+    static qualara.Tui ui;
 
     /// <summary>A new project whose dialog list holds one dialog, as adding a dialog leaves it.</summary>
     static void Fresh()

@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>The main window's jobs: the start, script editing, and project save, open and reopen.</summary>
 public class MainWindowTests : IDisposable
 {
-    readonly T_1 ui = Ui.Start();
+    readonly Tui ui = Ui.Start();
     readonly string dir = Path.Combine(Path.GetTempPath(), "mw" + Guid.NewGuid().ToString("N"));
 
     public MainWindowTests()
@@ -197,7 +197,7 @@ public class MainWindowTests : IDisposable
         string project = Path.Combine(dir, "Named.mpr");
         Ui.Run(() => { Unit.CurrentProjectName = project; mUtils.Unit.PROJDIR = dir + "/"; ui.SaveProject1Click(ui); });
         if (script != null) File.WriteAllLines(Path.Combine(dir, "Named.mia"), script);
-        var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(T_1).Assembly.Location + "\" \"" + project + "\"") { UseShellExecute = false, RedirectStandardError = true };
+        var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(Tui).Assembly.Location + "\" \"" + project + "\"") { UseShellExecute = false, RedirectStandardError = true };
         using (var program = System.Diagnostics.Process.Start(start))
         {
             try

@@ -111,7 +111,7 @@ public class NewProjectTests : IDisposable
         Assert.DoesNotContain("%%%", reg);
     }
 
-    static void Next(mwizard.T_J w) => w.ListView.Items[w.ListView.Items.Count - 1].Selected = true;
+    static void Next(mwizard.TWizard w) => w.ListView.Items[w.ListView.Items.Count - 1].Selected = true;
 
     [Fact]
     public void WizardWritesAndOpensAProjectWhoseScriptRenders()

@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>Plug-in actions, with the replacement plug-in registered the way the README says.</summary>
 public class PlugInTests : IDisposable
 {
-    readonly T_1 ui = Ui.Start();
+    readonly Tui ui = Ui.Start();
     readonly string key;
 
     /// <summary>The registry key the program lists plug-ins from, read from its own code.</summary>

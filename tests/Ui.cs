@@ -75,7 +75,7 @@ static class Ui
     /// Starts the program once, as its start does: creates the forms, shows the main window and
     /// closes the new-project dialog the main window opens at start.
     /// </summary>
-    public static qualara.T_1 Start()
+    public static qualara.Tui Start()
     {
         if (Run(() => qualara.Unit.ui != null)) return qualara.Unit.ui;
         bool answered = false;

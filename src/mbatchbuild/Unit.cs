@@ -5,6 +5,6 @@ namespace mbatchbuild
 	/// </summary>
 	public static class Unit
 	{
-		public static T_O BatchBuild;
+		public static TBatchBuild BatchBuild;
 	}
 }

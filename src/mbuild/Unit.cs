@@ -6,7 +6,7 @@ namespace mbuild
 	/// </summary>
 	public static class Unit
 	{
-		public static T_7 Build;
+		public static TBuild Build;
 		public static mbuildthread.TBuildThread BuildThread;
 		public static bool IsConsole;
 	}

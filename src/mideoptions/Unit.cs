@@ -6,7 +6,7 @@ namespace mideoptions
 	/// </summary>
 	public static class Unit
 	{
-		public static T_N IDEOptions;
+		public static TIDEOptions IDEOptions;
 		public static Borland.Vcl.Graphics.TFont pxfontComment;
 		public static Borland.Vcl.Graphics.TFont pxfontStatement;
 		public static Borland.Vcl.Graphics.TFont pxfontLabel;

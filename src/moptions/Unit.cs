@@ -5,6 +5,6 @@ namespace moptions
 	/// </summary>
 	public static class Unit
 	{
-		public static T_3 Options;
+		public static TOptions Options;
 	}
 }

@@ -5,6 +5,6 @@ namespace mscrcheckfileversion
 	/// </summary>
 	public static class Unit
 	{
-		public static T_A scrCheckFileVersion;
+		public static TscrCheckFileVersion scrCheckFileVersion;
 	}
 }

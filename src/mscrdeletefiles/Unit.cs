@@ -5,6 +5,6 @@ namespace mscrdeletefiles
 	/// </summary>
 	public static class Unit
 	{
-		public static T_G scrDeleteFiles;
+		public static TscrDeleteFiles scrDeleteFiles;
 	}
 }

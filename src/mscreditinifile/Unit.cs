@@ -5,6 +5,6 @@ namespace mscreditinifile
 	/// </summary>
 	public static class Unit
 	{
-		public static T_B scrEditIniFile;
+		public static TscrEditIniFile scrEditIniFile;
 	}
 }

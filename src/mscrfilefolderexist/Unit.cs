@@ -5,6 +5,6 @@ namespace mscrfilefolderexist
 	/// </summary>
 	public static class Unit
 	{
-		public static T_D scrFileFolderExist;
+		public static TscrFileFolderExist scrFileFolderExist;
 	}
 }

@@ -5,6 +5,6 @@ namespace mscrinstallfiles
 	/// </summary>
 	public static class Unit
 	{
-		public static T_C scrInstallFiles;
+		public static TscrInstallFiles scrInstallFiles;
 	}
 }

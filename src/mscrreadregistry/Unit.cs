@@ -5,6 +5,6 @@ namespace mscrreadregistry
 	/// </summary>
 	public static class Unit
 	{
-		public static T_E scrReadRegistry;
+		public static TscrReadRegistry scrReadRegistry;
 	}
 }

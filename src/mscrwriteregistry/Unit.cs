@@ -5,6 +5,6 @@ namespace mscrwriteregistry
 	/// </summary>
 	public static class Unit
 	{
-		public static T_F scrWriteRegistry;
+		public static TscrWriteRegistry scrWriteRegistry;
 	}
 }

@@ -10,7 +10,7 @@ namespace mwizard
 	/// </summary>
 	public static class Unit
 	{
-		public static T_J Wizard;
+		public static TWizard Wizard;
 		public static Borland.Vcl.Classes.TStringList slFiles;
 		public static Borland.Vcl.Classes.TStringList slShortcuts;
 		public static Borland.Vcl.Classes.TStringList slReg;

@@ -5,7 +5,7 @@ namespace mwizardbrowse
 	/// </summary>
 	public static class Unit
 	{
-		public static T_K WizardBrowse;
+		public static TWizardBrowse WizardBrowse;
 		public static string BrowseSelectedFile = "";
 	}
 }

@@ -5,6 +5,6 @@ namespace mwizardedit
 	/// </summary>
 	public static class Unit
 	{
-		public static T_L WizardEdit;
+		public static TWizardEdit WizardEdit;
 	}
 }

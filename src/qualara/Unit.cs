@@ -43,7 +43,7 @@ namespace qualara
 	/// </summary>
 	public static class Unit
 	{
-		public static T_1 ui;
+		public static Tui ui;
 
 		public static TProjectStruct ProjectStruct;
 		public static string CurrentProjectName = "";

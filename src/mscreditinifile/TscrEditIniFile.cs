@@ -1,0 +1,61 @@
+namespace mscreditinifile
+{
+	using System;
+	using System.ComponentModel;
+	using System.Windows.Forms;
+	using System.Runtime;
+	using System.Runtime.CompilerServices;
+
+	using Borland.Vcl;
+	using Borland.Vcl.Buttons;
+	using Borland.Vcl.Classes;
+	using Borland.Vcl.Controls;
+	using Borland.Vcl.Dialogs;
+	using Borland.Vcl.Forms;
+	using Borland.Vcl.Tabs;
+	using Borland.Vcl.StdCtrls;
+	using Borland.Vcl.ComCtrls;
+	using Borland.Vcl.ExtCtrls;
+	using Borland.Vcl.SysUtils;
+	using Borland.Vcl.Types;
+	using Borland.Vcl.Windows;
+
+	
+	/// <summary>
+	/// Dialog for an INI-file edit step: file path, action, section, key, value and file name.
+	/// </summary>
+	public class TscrEditIniFile: TForm
+	{
+		public Borland.Vcl.StdCtrls.TLabel Label1	;
+		public Borland.Vcl.StdCtrls.TEdit FilePath	;
+		public Borland.Vcl.StdCtrls.TLabel Label2	;
+		public Borland.Vcl.StdCtrls.TComboBox Action	;
+		public Borland.Vcl.StdCtrls.TLabel Label3	;
+		public Borland.Vcl.StdCtrls.TEdit Section	;
+		public Borland.Vcl.Buttons.TBitBtn BitBtn1	;
+		public Borland.Vcl.Buttons.TBitBtn BitBtn2	;
+		public Borland.Vcl.StdCtrls.TLabel Label4	;
+		public Borland.Vcl.StdCtrls.TEdit Key	;
+		public Borland.Vcl.StdCtrls.TLabel Label5	;
+		public Borland.Vcl.StdCtrls.TEdit Value	;
+		public Borland.Vcl.StdCtrls.TLabel Label6	;
+		public Borland.Vcl.StdCtrls.TEdit FileName	;
+
+		public TscrEditIniFile(System.ComponentModel.Component AOwner) : base(AOwner)
+		{
+		}
+
+		public TscrEditIniFile(System.ComponentModel.Component AOwner, int Dummy = 0, Borland.Vcl.Forms.wf Kind = 0) : base(AOwner, Dummy, Kind)
+		{
+		}
+
+		/// <summary>
+		/// Starts the user at the file path, the first field of the step.
+		/// </summary>
+		public void FormShow(System.Object Sender)
+		{
+			this.FilePath.SetFocus();
+		}
+	}
+
+}
