@@ -1,0 +1,26 @@
+using System.ComponentModel;
+
+namespace mdeletelayout
+{
+    /// <summary>
+    /// Dialog for selecting and deleting layout files.
+    /// </summary>
+    public class TDeleteLayout : Borland.Vcl.Forms.TForm
+    {
+        public Borland.Vcl.StdCtrls.TListBox Layout;
+        public Borland.Vcl.Buttons.TBitBtn BitBtn1;
+        public Borland.Vcl.Buttons.TBitBtn BitBtn2;
+        public void FormShow(object Sender)
+        {
+            Layout.Items.Clear();
+            Borland.Vcl.Classes.TStringList d = mUtils.Unit.FindAllFilesEx(mUtils.Unit.EXEDIR + "*.mil", false, false);
+            for (int a = 1, b = d.Count; a <= b; ++a)
+                Layout.Items.Add(mUtils.Unit.ExtractFileNameOnly(d.get_Strings(a - 1)));   
+            d.Free();
+            Layout.SetFocus();
+        }
+        public TDeleteLayout(Component AOwner) : base(AOwner)
+        {
+        }
+    }
+}
