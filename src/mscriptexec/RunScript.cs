@@ -390,7 +390,7 @@ namespace mscriptexec
 			mscriptexecthread.TScriptThread Thread = new mscriptexecthread.TScriptThread(false);
 			while (!mscriptexecthread.Unit.thFinished) Pump();
 			Thread.Free();
-			Variables.Text = mscriptexecthread.Unit.ths;
+			Variables.Text = mscriptexecthread.Unit.thNewVariables;
 		}
 
 		/// <summary>

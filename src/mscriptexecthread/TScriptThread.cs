@@ -13,9 +13,9 @@ namespace mscriptexecthread
         /// </summary>
         protected internal override void Execute()
         {
-            // Runs the plug-in synchronously on this thread; thi and ths are passed by ref and
-            // hold its outputs once the call returns.
-            mextend.Unit.Plug_RunTime(Unit.thPrimaryWindowHandle, Unit.thPlugDLL, Unit.thVariables, Unit.thState, new mextend.TPlugProgressIndicator(Unit.PlugProgress), ref Unit.thi, ref Unit.ths);
+            // Runs the plug-in synchronously on this thread; thResult and thNewVariables are passed
+            // by ref and hold its outputs once the call returns.
+            mextend.Unit.Plug_RunTime(Unit.thPrimaryWindowHandle, Unit.thPlugDLL, Unit.thVariables, Unit.thState, new mextend.TPlugProgressIndicator(Unit.PlugProgress), ref Unit.thResult, ref Unit.thNewVariables);
             Unit.thFinished = true;
             // An empty message wakes the main thread's message loop so that it can see thFinished;
             // the flag is set first for this reason.

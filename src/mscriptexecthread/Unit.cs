@@ -11,8 +11,8 @@ namespace mscriptexecthread
 		public static string thPlugDLL = "";
 		public static string thVariables = "";
 		public static string thState = "";
-		public static int thi;
-		public static string ths = "";
+		public static int thResult;
+		public static string thNewVariables = "";
 		public static bool thFinished;
 		/// <summary>The plug-in's last reported progress: percent and text.</summary>
 		public static int thProgress;
