@@ -265,7 +265,7 @@ public void AddWatch1Click(object Sender)
 {
 	// Watch names are stored in upper case, so a name differing only in case from an existing
 	// watch is not added again.
-	if (maddwatch.Unit.AddWatch.ShowModal() == 1)
+	if (maddwatch.Unit.AddWatch.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
 	if (qualara.Unit.VarWatches.IndexOf(Borland.Vcl.SysUtils.Unit.UpperCase(maddwatch.Unit.AddWatch.Variable.Text)) == -1)
 	{
 		qualara.Unit.VarWatches.Add(Borland.Vcl.SysUtils.Unit.UpperCase(maddwatch.Unit.AddWatch.Variable.Text));
@@ -371,7 +371,7 @@ public void Options1Click(object Sender)
  moptions.Unit.Options.arUpdates.Text = qualara.Unit.ProjectStruct.arUpdates;
  moptions.Unit.Options.arComments.Text = qualara.Unit.ProjectStruct.arComments;
 
- if (moptions.Unit.Options.ShowModal() == 1)
+ if (moptions.Unit.Options.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
  {
 
   // The layout checks are applied in order, so if more than one is checked the later one wins. If
@@ -520,7 +520,7 @@ public void SaveCurrentLayout1Click(object Sender)
 {
  msavelayout.Unit.SaveLayout.Layout.Text = qualara.Unit.CurrentLayout;
  Borland.Delphi.System.Text F = default(Borland.Delphi.System.Text);
- if (msavelayout.Unit.SaveLayout.ShowModal() == 1)
+ if (msavelayout.Unit.SaveLayout.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
  {
   Borland.Delphi.System.Unit.AssignFile(ref F, mUtils.Unit.EXEDIR + msavelayout.Unit.SaveLayout.Layout.Text + ".mil");
   Borland.Delphi.System.Unit.Rewrite(F);
@@ -560,7 +560,7 @@ if (Layouts.ItemIndex != -1)
 }
 public void Delete2Click(object Sender)
 {
- if (mdeletelayout.Unit.DeleteLayout.ShowModal() == 7)
+ if (mdeletelayout.Unit.DeleteLayout.ShowModal() == Borland.Vcl.Controls.Unit.mrNo)
  {
   if (mdeletelayout.Unit.DeleteLayout.Layout.ItemIndex != -1)
   {

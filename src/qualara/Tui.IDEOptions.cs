@@ -18,7 +18,7 @@ namespace qualara
 				copies[i].Assign(fonts[i]);
 			Options.Sample.Font = Script.Font;
 			Options.Script.Color = Script.Color;
-			if (Options.ShowModal() == 1)
+			if (Options.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
 			{
 				for (int i = 0; i < fonts.Length; i++)
 					fonts[i].Assign(copies[i]);
