@@ -688,7 +688,7 @@ if (Actions.ItemIndex != -1)
 }
 public void StartDialogEditor1Click(object Sender)
 {
-Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR + "interop\\miaui.exe", "", "\"" + mUtils.Unit.PROJDIR + "\"", 5);
+Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR + "interop\\miaui.exe", "", "\"" + mUtils.Unit.PROJDIR + "\"", Borland.Vcl.Windows.Unit.SW_SHOW);
 }
 public void OpenBuildFolde1Click(object Sender)
 {
@@ -710,7 +710,7 @@ string selpath;
  if (qualara.Unit.ProjectStruct.BuildLayout == 2)
    selpath = selpath + "Web\\";
 
- Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", selpath, "", "\"" + selpath + "\"", 5);
+ Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", selpath, "", "\"" + selpath + "\"", Borland.Vcl.Windows.Unit.SW_SHOW);
 
 }
 public void PlugIns1Click(object Sender)
@@ -772,19 +772,19 @@ int I;
 }
 public void Classic1Click(object Sender)
 {
-  Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR+"dialogs\\classic\\classic.exe", "", "", 5);
+  Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR+"dialogs\\classic\\classic.exe", "", "", Borland.Vcl.Windows.Unit.SW_SHOW);
 }
 public void Modern1Click(object Sender)
 {
-  Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR+"dialogs\\modern\\modern.exe", "", "", 5);
+  Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR+"dialogs\\modern\\modern.exe", "", "", Borland.Vcl.Windows.Unit.SW_SHOW);
 }
 public void Attractive1Click(object Sender)
 {
-  Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR+"dialogs\\attractive\\attractive.exe", "", "", 5);
+  Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR+"dialogs\\attractive\\attractive.exe", "", "", Borland.Vcl.Windows.Unit.SW_SHOW);
 }
 public void Impact1Click(object Sender)
 {
-  Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR+"dialogs\\impact\\impact.exe", "", "", 5);
+  Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR+"dialogs\\impact\\impact.exe", "", "", Borland.Vcl.Windows.Unit.SW_SHOW);
 }
 public void Other1Click(object Sender)
 {
@@ -822,7 +822,7 @@ public void ProjectWizard1Click(object Sender)
 }
 public void itaniumDialogSampler1Click(object Sender)
 {
-  Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR+"dialogs\\titanium\\titanium.exe", "", "", 5);
+  Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", mUtils.Unit.EXEDIR+"dialogs\\titanium\\titanium.exe", "", "", Borland.Vcl.Windows.Unit.SW_SHOW);
 }
 	}
 }
