@@ -275,9 +275,8 @@ namespace qualara
 			bool IsSafeToCloseProjectResult;
 			
 			IsSafeToCloseProjectResult = true;
-			// 36 is a Yes/No question box and 6 is Yes. Answering No still returns true, so
-			// closing proceeds and the changes are dropped.
-			if ((Unit.Dirty && (Borland.Vcl.Forms.Unit.Application.MessageBox("Save changes to current project?", Unit.CurrentProjectName, 36) == 6)))
+			// Answering No still returns true, so closing proceeds and the changes are dropped.
+			if ((Unit.Dirty && (Borland.Vcl.Forms.Unit.Application.MessageBox("Save changes to current project?", Unit.CurrentProjectName, Borland.Vcl.Windows.Unit.MB_YESNO + Borland.Vcl.Windows.Unit.MB_ICONQUESTION) == Borland.Vcl.Windows.Unit.IDYES)))
 			{
 				IsSafeToCloseProjectResult = SaveExistingProject(mUtils.Unit.PROJDIR);
 			}
