@@ -27,18 +27,18 @@ using Borland.Vcl.Types;
 int i, u, LastInvalidPos;
 string CompErrMsg = null;
 string SelPath;
-uint hc, ch;
+uint waitCursor, oldCursor;
 
-	// The cursor in use before this call is kept in ch so that every exit path below can put it
-	// back.
-	hc = Borland.Vcl.Windows.Unit.LoadCursor(0, 32514);
-	ch = Borland.Vcl.Windows.Unit.SetCursor(hc);
+	// The cursor in use before this call is kept in oldCursor so that every exit path below can
+	// put it back.
+	waitCursor = Borland.Vcl.Windows.Unit.LoadCursor(0, 32514);
+	oldCursor = Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
 
 	LastInvalidPos = mscriptexec.Unit.CompileScript(qualara.Unit.ScriptTypes, qualara.Unit.ScriptReferences, qualara.Unit.ScriptComments, qualara.Unit.GlobalLists, ref CompErrMsg);
 
 	if (LastInvalidPos != -1)
 	{
-	 Borland.Vcl.Windows.Unit.SetCursor(ch);
+	 Borland.Vcl.Windows.Unit.SetCursor(oldCursor);
 		// A position one past the last script line means the error belongs to no single line. The
 		// whole message list is shown and the options dialog opens instead of a line editor.
 		if (LastInvalidPos == qualara.Unit.ScriptTypes.Count + 1)
@@ -78,7 +78,7 @@ uint hc, ch;
 		// With no usable base folder nothing is built; the cursor is only restored.
 		if (String.IsNullOrEmpty(SelPath))
 		{
-			Borland.Vcl.Windows.Unit.SetCursor(ch);
+			Borland.Vcl.Windows.Unit.SetCursor(oldCursor);
 		}
 		else
 		{
@@ -98,7 +98,7 @@ uint hc, ch;
 			// build is attempted.
 			if (!Borland.Vcl.SysUtils.Unit.DirectoryExists(SelPath))
 			{
-				Borland.Vcl.Windows.Unit.SetCursor(ch);
+				Borland.Vcl.Windows.Unit.SetCursor(oldCursor);
 			}
 			else
 			{
@@ -140,7 +140,7 @@ uint hc, ch;
 
 				mautomate.Unit.thGlobal.Free();
 
-				Borland.Vcl.Windows.Unit.SetCursor(ch);
+				Borland.Vcl.Windows.Unit.SetCursor(oldCursor);
 			}
 		}
 
