@@ -41,12 +41,11 @@ namespace qualara
 					// settings lines. The loader must read these in exactly this order.
 					fileX.WriteWideString(Unit.ScriptFile, 0).WriteLn();
 					{
-						int _toc2 = 1;
-						int _tov2 = Unit.DialogFiles.Count;
-						C2 = _toc2;
-						if ((_tov2 >= C2))
+						int Last = Unit.DialogFiles.Count;
+						C2 = 1;
+						if ((Last >= C2))
 						{
-							_tov2++;
+							Last++;
 							do
 								{
 									fileX.WriteWideString(Unit.DialogFiles.get_Strings((C2 - 1)), 0).WriteLn();
@@ -57,17 +56,16 @@ namespace qualara
 										Borland.Vcl.Windows.Unit.CopyFile((OldDir + Unit.DialogFiles.get_Strings((C2 - 1))), (mUtils.Unit.PROJDIR + Unit.DialogFiles.get_Strings((C2 - 1))), ((Borland.Delphi.System.LongBool)0));
 									}
 									C2++;
-								} while ((C2 != _tov2));
+								} while ((C2 != Last));
 						}
 					}
 					fileX.WriteWideChar('$', 0).WriteLn();
 					{
-						int _toc3 = 1;
-						int _tov3 = Unit.SupportFiles.Count;
-						C2 = _toc3;
-						if ((_tov3 >= C2))
+						int Last = Unit.SupportFiles.Count;
+						C2 = 1;
+						if ((Last >= C2))
 						{
-							_tov3++;
+							Last++;
 							do
 								{
 									fileX.WriteWideString(Unit.SupportFiles.get_Strings((C2 - 1)), 0).WriteLn();
@@ -76,37 +74,35 @@ namespace qualara
 										Borland.Vcl.Windows.Unit.CopyFile((OldDir + Unit.SupportFiles.get_Strings((C2 - 1))), (mUtils.Unit.PROJDIR + Unit.SupportFiles.get_Strings((C2 - 1))), ((Borland.Delphi.System.LongBool)0));
 									}
 									C2++;
-								} while ((C2 != _tov3));
+								} while ((C2 != Last));
 						}
 					}
 					fileX.WriteWideChar('$', 0).WriteLn();
 					{
-						int _toc4 = 1;
-						int _tov4 = Unit.Breakpoints.Count;
-						C2 = _toc4;
-						if ((_tov4 >= C2))
+						int Last = Unit.Breakpoints.Count;
+						C2 = 1;
+						if ((Last >= C2))
 						{
-							_tov4++;
+							Last++;
 							do
 								{
 									fileX.WriteWideString(Unit.Breakpoints.get_Strings((C2 - 1)), 0).WriteLn();
 									C2++;
-								} while ((C2 != _tov4));
+								} while ((C2 != Last));
 						}
 					}
 					fileX.WriteWideChar('$', 0).WriteLn();
 					{
-						int _toc5 = 1;
-						int _tov5 = Unit.VarWatches.Count;
-						C2 = _toc5;
-						if ((_tov5 >= C2))
+						int Last = Unit.VarWatches.Count;
+						C2 = 1;
+						if ((Last >= C2))
 						{
-							_tov5++;
+							Last++;
 							do
 								{
 									fileX.WriteWideString(Unit.VarWatches.get_Strings((C2 - 1)), 0).WriteLn();
 									C2++;
-								} while ((C2 != _tov5));
+								} while ((C2 != Last));
 						}
 					}
 					fileX.WriteWideChar('$', 0).WriteLn();
@@ -149,12 +145,11 @@ namespace qualara
 						ScriptFileObj = new System.IO.StreamWriter((mUtils.Unit.AssertDir(Borland.Vcl.SysUtils.Unit.ExtractFilePath(Unit.CurrentProjectName)) + Unit.ScriptFile));
 					}
 					{
-						int _toc6 = 1;
-						int _tov6 = Unit.ScriptTypes.Count;
-						C2 = _toc6;
-						if ((_tov6 >= C2))
+						int Last = Unit.ScriptTypes.Count;
+						C2 = 1;
+						if ((Last >= C2))
 						{
-							_tov6++;
+							Last++;
 							do
 								{
 									// Script file layout: types, references, global list contents,
@@ -162,83 +157,78 @@ namespace qualara
 									// order LoadScript reads them.
 									ScriptFileObj.WriteLine(Unit.ScriptTypes.get_Strings((C2 - 1)));
 									C2++;
-								} while ((C2 != _tov6));
+								} while ((C2 != Last));
 						}
 					}
 					ScriptFileObj.WriteLine('$');
 					{
-						int _toc7 = 1;
-						int _tov7 = Unit.ScriptReferences.Count;
-						C2 = _toc7;
-						if ((_tov7 >= C2))
+						int Last = Unit.ScriptReferences.Count;
+						C2 = 1;
+						if ((Last >= C2))
 						{
-							_tov7++;
+							Last++;
 							do
 								{
 									ScriptFileObj.WriteLine(Unit.ScriptReferences.get_Strings((C2 - 1)));
 									C2++;
-								} while ((C2 != _tov7));
+								} while ((C2 != Last));
 						}
 					}
 					ScriptFileObj.WriteLine('$');
 					{
-						int _toc8 = 1;
-						int _tov8 = Unit.GlobalLists.Count;
-						C2 = _toc8;
-						if ((_tov8 >= C2))
+						int Last = Unit.GlobalLists.Count;
+						C2 = 1;
+						if ((Last >= C2))
 						{
-							_tov8++;
+							Last++;
 							do
 								{
 									{
-										int _toc9 = 1;
 										// Each global list's lines are written one after another,
 										// and nothing marks where one list ends and the next
 										// begins.
-										int _tov9 = (Unit.GlobalLists[(C2 - 1)] as Borland.Vcl.Classes.TStringList).Count;
-										C1 = _toc9;
-										if ((_tov9 >= C1))
+										int LastLine = (Unit.GlobalLists[(C2 - 1)] as Borland.Vcl.Classes.TStringList).Count;
+										C1 = 1;
+										if ((LastLine >= C1))
 										{
-											_tov9++;
+											LastLine++;
 											do
 												{
 													ScriptFileObj.WriteLine((Unit.GlobalLists[(C2 - 1)] as Borland.Vcl.Classes.TStringList).get_Strings((C1 - 1)));
 													C1++;
-												} while ((C1 != _tov9));
+												} while ((C1 != LastLine));
 										}
 									}
 									C2++;
-								} while ((C2 != _tov8));
+								} while ((C2 != Last));
 						}
 					}
 					ScriptFileObj.WriteLine('$');
 					{
-						int _toc10 = 1;
-						int _tov10 = Unit.ScriptComments.Count;
-						C2 = _toc10;
-						if ((_tov10 >= C2))
+						int Last = Unit.ScriptComments.Count;
+						C2 = 1;
+						if ((Last >= C2))
 						{
-							_tov10++;
+							Last++;
 							do
 								{
 									ScriptFileObj.WriteLine(Unit.ScriptComments.get_Strings((C2 - 1)));
 									C2++;
-								} while ((C2 != _tov10));
+								} while ((C2 != Last));
 						}
 					}
 					ScriptFileObj.WriteLine('$');
 					{
-						int _toc11 = 1;
-						int _tov11 = Unit.ScriptFetches.Count;
-						C2 = _toc11;
-						if ((_tov11 >= C2))
+						int Last = Unit.ScriptFetches.Count;
+						C2 = 1;
+						if ((Last >= C2))
 						{
-							_tov11++;
+							Last++;
 							do
 								{
 									ScriptFileObj.WriteLine(Unit.ScriptFetches.get_Strings((C2 - 1)));
 									C2++;
-								} while ((C2 != _tov11));
+								} while ((C2 != Last));
 						}
 					}
 					ScriptFileObj.WriteLine('$');
@@ -302,12 +292,11 @@ namespace qualara
 				mwatches.Unit.Watches.Variable.Items.Clear();
 				mwatches.Unit.Watches.Value.Items.Clear();
 				{
-					int _toc12 = 1;
-					int _tov12 = Unit.VarWatches.Count;
-					C2 = _toc12;
-					if ((_tov12 >= C2))
+					int Last = Unit.VarWatches.Count;
+					C2 = 1;
+					if ((Last >= C2))
 					{
-						_tov12++;
+						Last++;
 						do
 							{
 								li = mwatches.Unit.Watches.Variable.Items.Add();
@@ -328,7 +317,7 @@ namespace qualara
 									}
 								}
 								C2++;
-							} while ((C2 != _tov12));
+							} while ((C2 != Last));
 					}
 				}
 			}
@@ -546,12 +535,12 @@ namespace qualara
 					L.Add(S);
 				}
 				{
-					int _toc13 = 1;
-					int _tov13 = OffsetCount;
-					I = _toc13;
-					if ((_tov13 >= I))
+					int First = 1;
+					int Remaining = OffsetCount;
+					I = First;
+					if ((Remaining >= I))
 					{
-						_tov13 = ((_tov13 - _toc13) 
+						Remaining = ((Remaining - First) 
 									+ 1);
 						do
 							{
@@ -559,8 +548,8 @@ namespace qualara
 								// file, so the counts must agree with what was saved.
 								S = ScriptFileObj.ReadLine();
 								L.Add(S);
-								_tov13 = (_tov13 - 1);
-							} while ((_tov13 != 0));
+								Remaining = (Remaining - 1);
+							} while ((Remaining != 0));
 					}
 				}
 			}
@@ -646,19 +635,18 @@ namespace qualara
 			
 			Script.Items.Clear();
 			{
-				int _toc14 = 1;
-				int _tov14 = Unit.ScriptTypes.Count;
-				C2 = _toc14;
-				if ((_tov14 >= C2))
+				int Last = Unit.ScriptTypes.Count;
+				C2 = 1;
+				if ((Last >= C2))
 				{
-					_tov14++;
+					Last++;
 					do
 						{
 							Script.Items.Add("");
 							Unit.RenderCache.Add("");
 							RenderLine((C2 - 1), false);
 							C2++;
-						} while ((C2 != _tov14));
+						} while ((C2 != Last));
 				}
 			}
 			RehashIndents();
