@@ -18,7 +18,7 @@ namespace qualara
 			System.IO.StreamWriter ScriptFileObj;
 			
 			bool SaveExistingProjectResult = true;
-			Borland.Delphi.System.Text fileX = default(Borland.Delphi.System.Text);
+			Borland.Delphi.System.Text F = default(Borland.Delphi.System.Text);
 			// With no project name yet, saving goes through the Save As dialog, and the result
 			// reflects only whether that dialog was confirmed.
 			if ((Borland.Delphi.System.Unit.CompareStrings(Unit.CurrentProjectName, "") == 0))
@@ -34,12 +34,12 @@ namespace qualara
 						// plus ".mia", for example "Setup.mip" gives "Setup.mia".
 						Unit.ScriptFile = (mUtils.Unit.ExtractFileNameOnly(Unit.CurrentProjectName) + ".mia");
 					}
-					Borland.Delphi.System.Unit.AssignFile(ref fileX, Unit.CurrentProjectName);
-					Borland.Delphi.System.Unit.Rewrite(fileX);
+					Borland.Delphi.System.Unit.AssignFile(ref F, Unit.CurrentProjectName);
+					Borland.Delphi.System.Unit.Rewrite(F);
 					// Project file layout: the script file name, then dialog files, support files,
 					// breakpoints and watches, each section closed by a "$" line, then the fixed
 					// settings lines. The loader must read these in exactly this order.
-					fileX.WriteWideString(Unit.ScriptFile, 0).WriteLn();
+					F.WriteWideString(Unit.ScriptFile, 0).WriteLn();
 					{
 						int Last = Unit.DialogFiles.Count;
 						C2 = 1;
@@ -48,7 +48,7 @@ namespace qualara
 							Last++;
 							do
 								{
-									fileX.WriteWideString(Unit.DialogFiles.get_Strings((C2 - 1)), 0).WriteLn();
+									F.WriteWideString(Unit.DialogFiles.get_Strings((C2 - 1)), 0).WriteLn();
 									if ((Borland.Delphi.System.Unit.CompareStrings(OldDir, mUtils.Unit.PROJDIR) != 0))
 									{
 										// The final argument is false, so an existing file at the
@@ -59,7 +59,7 @@ namespace qualara
 								} while ((C2 != Last));
 						}
 					}
-					fileX.WriteWideChar('$', 0).WriteLn();
+					F.WriteWideChar('$', 0).WriteLn();
 					{
 						int Last = Unit.SupportFiles.Count;
 						C2 = 1;
@@ -68,7 +68,7 @@ namespace qualara
 							Last++;
 							do
 								{
-									fileX.WriteWideString(Unit.SupportFiles.get_Strings((C2 - 1)), 0).WriteLn();
+									F.WriteWideString(Unit.SupportFiles.get_Strings((C2 - 1)), 0).WriteLn();
 									if ((Borland.Delphi.System.Unit.CompareStrings(OldDir, mUtils.Unit.PROJDIR) != 0))
 									{
 										Borland.Vcl.Windows.Unit.CopyFile((OldDir + Unit.SupportFiles.get_Strings((C2 - 1))), (mUtils.Unit.PROJDIR + Unit.SupportFiles.get_Strings((C2 - 1))), ((Borland.Delphi.System.LongBool)0));
@@ -77,7 +77,7 @@ namespace qualara
 								} while ((C2 != Last));
 						}
 					}
-					fileX.WriteWideChar('$', 0).WriteLn();
+					F.WriteWideChar('$', 0).WriteLn();
 					{
 						int Last = Unit.Breakpoints.Count;
 						C2 = 1;
@@ -86,12 +86,12 @@ namespace qualara
 							Last++;
 							do
 								{
-									fileX.WriteWideString(Unit.Breakpoints.get_Strings((C2 - 1)), 0).WriteLn();
+									F.WriteWideString(Unit.Breakpoints.get_Strings((C2 - 1)), 0).WriteLn();
 									C2++;
 								} while ((C2 != Last));
 						}
 					}
-					fileX.WriteWideChar('$', 0).WriteLn();
+					F.WriteWideChar('$', 0).WriteLn();
 					{
 						int Last = Unit.VarWatches.Count;
 						C2 = 1;
@@ -100,39 +100,39 @@ namespace qualara
 							Last++;
 							do
 								{
-									fileX.WriteWideString(Unit.VarWatches.get_Strings((C2 - 1)), 0).WriteLn();
+									F.WriteWideString(Unit.VarWatches.get_Strings((C2 - 1)), 0).WriteLn();
 									C2++;
 								} while ((C2 != Last));
 						}
 					}
-					fileX.WriteWideChar('$', 0).WriteLn();
+					F.WriteWideChar('$', 0).WriteLn();
 					// These settings are one line per field in a fixed order with no separators,
 					// so adding, removing or reordering a field changes how existing project files
 					// are read.
-					fileX.WriteInteger(Unit.ProjectStruct.BuildLayout, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.CompressProfile, 0).WriteLn();
-					fileX.WriteBoolean(Unit.ProjectStruct.BuildInFolder, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.BuildCustomFolder, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.Manufacturer, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.Name, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.Code, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.UpgradeCode, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.Version, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.Language, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.Title, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.Subject, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.Author, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.Comments, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.Revision, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.arPublisher, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.arContact, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.arHelp, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.arUpdates, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.arComments, 0).WriteLn();
-					fileX.WriteBoolean(Unit.ProjectStruct.BuildDebug, 0).WriteLn();
-					fileX.WriteWideString(Unit.ProjectStruct.OutputFile, 0).WriteLn();
-					fileX.WriteBoolean(Unit.ProjectStruct.AutoIncrement, 0).WriteLn();
-					Borland.Delphi.System.Unit.CloseFile(fileX);
+					F.WriteInteger(Unit.ProjectStruct.BuildLayout, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.CompressProfile, 0).WriteLn();
+					F.WriteBoolean(Unit.ProjectStruct.BuildInFolder, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.BuildCustomFolder, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.Manufacturer, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.Name, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.Code, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.UpgradeCode, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.Version, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.Language, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.Title, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.Subject, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.Author, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.Comments, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.Revision, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.arPublisher, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.arContact, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.arHelp, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.arUpdates, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.arComments, 0).WriteLn();
+					F.WriteBoolean(Unit.ProjectStruct.BuildDebug, 0).WriteLn();
+					F.WriteWideString(Unit.ProjectStruct.OutputFile, 0).WriteLn();
+					F.WriteBoolean(Unit.ProjectStruct.AutoIncrement, 0).WriteLn();
+					Borland.Delphi.System.Unit.CloseFile(F);
 					// A script name that differs from its bare file name carries a folder and is
 					// used as given. Otherwise the script sits in the project's folder.
 					if ((Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.ExtractFileName(Unit.ScriptFile), Unit.ScriptFile) != 0))
