@@ -149,20 +149,20 @@ uint waitCursor, oldCursor;
 }
 public void RunwithoutDebugging1Click(object Sender)
 {
-int i;
+int LastInvalidPos;
 string CompErrMsg = null;
  if (!qualara.Unit.Running)
  {
-	i = mscriptexec.Unit.CompileScript(qualara.Unit.ScriptTypes, qualara.Unit.ScriptReferences, qualara.Unit.ScriptComments, qualara.Unit.GlobalLists, ref CompErrMsg);
+	LastInvalidPos = mscriptexec.Unit.CompileScript(qualara.Unit.ScriptTypes, qualara.Unit.ScriptReferences, qualara.Unit.ScriptComments, qualara.Unit.GlobalLists, ref CompErrMsg);
 	// When compiling fails, Compile1Click compiles again so that it can show the error and select
 	// the line. The script runs only when compiling returns -1.
-	if (i != -1) Compile1Click(this);
+	if (LastInvalidPos != -1) Compile1Click(this);
 	else mscriptexec.Unit.RunScript(qualara.Unit.ScriptTypes, qualara.Unit.ScriptReferences, qualara.Unit.ScriptComments, qualara.Unit.ScriptFetches, qualara.Unit.GlobalLists, null, GetBuildFolder() + GetProjectFileNameOnly() + ".msi");
  }
 }
 public void Run2Click(object Sender)
 {
-int i;
+int LastInvalidPos;
 string CompErrMsg = null;
 	if (qualara.Unit.Running)
 	{
@@ -174,8 +174,8 @@ string CompErrMsg = null;
 	else
 	{
 		//compile first
-		i = mscriptexec.Unit.CompileScript(qualara.Unit.ScriptTypes, qualara.Unit.ScriptReferences, qualara.Unit.ScriptComments, qualara.Unit.GlobalLists, ref CompErrMsg);
-		if (i != -1)
+		LastInvalidPos = mscriptexec.Unit.CompileScript(qualara.Unit.ScriptTypes, qualara.Unit.ScriptReferences, qualara.Unit.ScriptComments, qualara.Unit.GlobalLists, ref CompErrMsg);
+		if (LastInvalidPos != -1)
 		{
 			Compile1Click(this);
 		}
@@ -224,13 +224,13 @@ string S;
 /// </summary>
 public void Step1Click(object Sender)
 {
-int i;
+int LastInvalidPos;
 string CompErrMsg = null;
 	if (!qualara.Unit.Running)
 	{
 		//compile first
-		i = mscriptexec.Unit.CompileScript(qualara.Unit.ScriptTypes, qualara.Unit.ScriptReferences, qualara.Unit.ScriptComments, qualara.Unit.GlobalLists, ref CompErrMsg);
-		if (i != -1)
+		LastInvalidPos = mscriptexec.Unit.CompileScript(qualara.Unit.ScriptTypes, qualara.Unit.ScriptReferences, qualara.Unit.ScriptComments, qualara.Unit.GlobalLists, ref CompErrMsg);
+		if (LastInvalidPos != -1)
 		{
 			Compile1Click(this);
 		}
