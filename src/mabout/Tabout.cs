@@ -49,15 +49,14 @@ namespace mabout
 		public void FormShow(System.Object Sender)
 		{
 			StringBuilder ShortName = new StringBuilder(260);
-			int TempW1 = 260;
 			// GetShortPathName gives an 8.3 path with no spaces, so the file name can be passed
 			// unquoted inside the MCI command string; the buffer holds 260 characters.
-			Borland.Vcl.Windows.Unit.GetShortPathName(mUtils.Unit.AssertDir(Borland.Vcl.SysUtils.Unit.ExtractFilePath(Borland.Delphi.System.Unit.ParamStr(0))) + "The ZalnoZa Sound.mid", ShortName, (uint) TempW1);
+			Borland.Vcl.Windows.Unit.GetShortPathName(mUtils.Unit.AssertDir(Borland.Vcl.SysUtils.Unit.ExtractFilePath(Borland.Delphi.System.Unit.ParamStr(0))) + "The ZalnoZa Sound.mid", ShortName, 260);
 			Unit.Sound = ShortName.ToString();
 			TObjectHelper.Free(ShortName);
 			// The same Unit.Sound path is used by FormClose to stop playback, so both must build
 			// the command from it.
-			Borland.Vcl.MMSystem.Unit.mciSendString("play " + Unit.Sound, null, (uint) 0, (uint) 0);
+			Borland.Vcl.MMSystem.Unit.mciSendString("play " + Unit.Sound, null, 0, 0);
 			Image.Visible = true;
 			// Resetting to 0 on every show means the click order must start over each time the box
 			// opens.
@@ -130,7 +129,7 @@ namespace mabout
 		{
 			// Stops the tune started in FormShow so it does not keep playing after the dialog
 			// closes.
-			Borland.Vcl.MMSystem.Unit.mciSendString("stop " + Unit.Sound, null, (uint) 0, (uint) 0);
+			Borland.Vcl.MMSystem.Unit.mciSendString("stop " + Unit.Sound, null, 0, 0);
 		}
 		
 		static Tabout()
@@ -166,12 +165,12 @@ namespace mabout
 			
 			public override object Create(System.ComponentModel.Component AOwner)
 			{
-				return new Tabout((Component) AOwner);
+				return new Tabout(AOwner);
 			}
 			
 			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
 			{
-				return new Tabout((Component) AOwner, Dummy, a);
+				return new Tabout(AOwner, Dummy, a);
 			}
 		}
 	}
