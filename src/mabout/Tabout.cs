@@ -110,7 +110,7 @@ namespace mabout
 		
 		/// <summary>
 		/// At step 5 the click hides the picture and keeps the form open; otherwise it closes the
-		/// form with MrOk.
+		/// form with mrOk.
 		/// </summary>
 		public void BitBtn1Click(System.Object Sender)
 		{
@@ -122,7 +122,7 @@ namespace mabout
 				Image.Visible = false;
 			}
 			else
-				ModalResult = TModalResult.MrOk;
+				ModalResult = TModalResult.mrOk;
 		}
 		
 		public void FormClose(System.Object Sender, ref Borland.Vcl.Forms.TCloseAction Action)
