@@ -34,13 +34,13 @@ namespace madddialog
 		{
 			TStringList ListAllDialogs;
 			int I;
-			int stop38;
+			int EntryCount;
 			// The final flags make the list include folders. Only those that exist as directories
 			// are kept below, one theme per subfolder name.
 			ListAllDialogs= mUtils.Unit.FindAllFilesEx(mUtils.Unit.EXEDIR + "dialogs\\*.*",false,true);
 			Themes.Items.Clear();
-			stop38 = ListAllDialogs.Count;
-			for (I = 1; I <= stop38; I++)
+			EntryCount = ListAllDialogs.Count;
+			for (I = 1; I <= EntryCount; I++)
 			{
 				if ((Borland.Vcl.SysUtils.Unit.DirectoryExists(ListAllDialogs.get_Strings((I - 1)))))
 				{
@@ -77,7 +77,7 @@ namespace madddialog
 			int I;
 			string L;
 			Text F = default(Text);
-			int stop39;
+			int FileCount;
 			if (string.IsNullOrEmpty(qualara.Unit.CurrentProjectName))
 			{
 				// With no project open, files land next to the executable.
@@ -102,8 +102,8 @@ namespace madddialog
 				AllDialogs = new TStringList();
 				AllDialogs.Add(SingleDialog.Text);
 			}
-			stop39 = AllDialogs.Count;
-			for (I = 1; I <= stop39; I++)
+			FileCount = AllDialogs.Count;
+			for (I = 1; I <= FileCount; I++)
 			{
 				// Only .dfm files count as layouts. Other files in a theme folder are skipped here
 				// and reach the project only through a .baggage reference.
