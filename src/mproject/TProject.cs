@@ -203,8 +203,8 @@ namespace mproject
                 {
                     // Each dialog is stored in DialogFiles as two entries, name.dfm and
                     // name.dfm.miaf, so both are removed for one tree node.
-                    qualara.Unit.DialogFiles.Delete(qualara.Unit.DialogFiles.IndexOf((string) (Tree.Items[i - 1].Text + ".dfm")));
-                    qualara.Unit.DialogFiles.Delete(qualara.Unit.DialogFiles.IndexOf((string) (Tree.Items[i - 1].Text + ".dfm.miaf")));
+                    qualara.Unit.DialogFiles.Delete(qualara.Unit.DialogFiles.IndexOf(Tree.Items[i - 1].Text + ".dfm"));
+                    qualara.Unit.DialogFiles.Delete(qualara.Unit.DialogFiles.IndexOf(Tree.Items[i - 1].Text + ".dfm.miaf"));
                     if (j == Borland.Vcl.Windows.Unit.IDYES) 
                     {
                         Borland.Vcl.SysUtils.Unit.DeleteFile(mUtils.Unit.PROJDIR + Tree.Items[i-1].Text + ".dfm");
@@ -268,7 +268,7 @@ namespace mproject
                 {
                     // Support entries are matched by their node text, which SetSupport sets from
                     // ExtractFileName of each entry.
-                    qualara.Unit.SupportFiles.Delete(qualara.Unit.SupportFiles.IndexOf((string)Tree.Items[i-1].Text));
+                    qualara.Unit.SupportFiles.Delete(qualara.Unit.SupportFiles.IndexOf(Tree.Items[i-1].Text));
                     if (j == Borland.Vcl.Windows.Unit.IDYES) 
                         Borland.Vcl.SysUtils.Unit.DeleteFile(mUtils.Unit.PROJDIR + Tree.Items[i-1].Text);
                 }
