@@ -140,8 +140,8 @@ namespace mproject
                 qualara.Unit.ui.LoadScript(qualara.Unit.ScriptFile);
                 qualara.Unit.ui.AdjustUIProjectChanged();
                 i = 1;
-                int _finish3 = qualara.Unit.ui.Script.Items.Count;
-                for (;i <= _finish3; ++i)
+                int ScriptItemCount = qualara.Unit.ui.Script.Items.Count;
+                for (;i <= ScriptItemCount; ++i)
                 {
                     qualara.Unit.Breakpoints.Add("");
                 }
@@ -350,8 +350,8 @@ namespace mproject
 
             Tree.Items[0][1].DeleteChildren();
             i = 1;
-            int _finish1 = List.Count;
-            for (;i <= _finish1; ++i)
+            int EntryCount = List.Count;
+            for (;i <= EntryCount; ++i)
             {
                 // The .miaf companion entries are skipped so each dialog appears only once, named
                 // without its extension.
@@ -371,8 +371,8 @@ namespace mproject
 
             Tree.Items[0][2].DeleteChildren();
             i = 1;
-            int _finish2 = List.Count;
-            for (;i <= _finish2; ++i)
+            int EntryCount = List.Count;
+            for (;i <= EntryCount; ++i)
             {
                 Node = Tree.Items.AddChild(Tree.Items[0][2], Borland.Vcl.SysUtils.Unit.ExtractFileName(List.get_Strings(i - 1)));
                 Node.ImageIndex = 6;
