@@ -179,16 +179,16 @@ namespace mproject
         public void RemoveDialog1Click(object Sender)
         {
             int i;
-            int j = 0;
+            int Answer = 0;
 
             if (!Object.Equals(Tree.Selected, null))
             {
                 // Yes removes the entries and deletes the files from PROJDIR, No removes only the
-                // entries, and Cancel leaves everything unchanged; j stays 0 when nothing is
+                // entries, and Cancel leaves everything unchanged; Answer stays 0 when nothing is
                 // selected, so no file is deleted.
-                j = Borland.Vcl.Forms.Unit.Application.MessageBox("Do you wish to delete removed dialogs from your project folder?",
+                Answer = Borland.Vcl.Forms.Unit.Application.MessageBox("Do you wish to delete removed dialogs from your project folder?",
                         Borland.Vcl.Forms.Unit.Application.Title, Borland.Vcl.Windows.Unit.MB_YESNOCANCEL + Borland.Vcl.Windows.Unit.MB_ICONQUESTION);
-                if (j == Borland.Vcl.Windows.Unit.IDCANCEL) 
+                if (Answer == Borland.Vcl.Windows.Unit.IDCANCEL) 
                     return;
             }
             i = Tree.Items.Count;
@@ -205,7 +205,7 @@ namespace mproject
                     // name.dfm.miaf, so both are removed for one tree node.
                     qualara.Unit.DialogFiles.Delete(qualara.Unit.DialogFiles.IndexOf(Tree.Items[i - 1].Text + ".dfm"));
                     qualara.Unit.DialogFiles.Delete(qualara.Unit.DialogFiles.IndexOf(Tree.Items[i - 1].Text + ".dfm.miaf"));
-                    if (j == Borland.Vcl.Windows.Unit.IDYES) 
+                    if (Answer == Borland.Vcl.Windows.Unit.IDYES) 
                     {
                         Borland.Vcl.SysUtils.Unit.DeleteFile(mUtils.Unit.PROJDIR + Tree.Items[i-1].Text + ".dfm");
                         Borland.Vcl.SysUtils.Unit.DeleteFile(mUtils.Unit.PROJDIR + Tree.Items[i-1].Text + ".dfm.miaf");
@@ -249,13 +249,13 @@ namespace mproject
         public void RemoveFiles1Click(object Sender)
         {
             int i;
-            int j = 0;
+            int Answer = 0;
 
             if (!Object.Equals(Tree.Selected, null)) 
             {
-                j = Borland.Vcl.Forms.Unit.Application.MessageBox("Do you wish to delete removed files from your project folder?",
+                Answer = Borland.Vcl.Forms.Unit.Application.MessageBox("Do you wish to delete removed files from your project folder?",
                          Borland.Vcl.Forms.Unit.Application.Title, Borland.Vcl.Windows.Unit.MB_YESNOCANCEL + Borland.Vcl.Windows.Unit.MB_ICONQUESTION);
-                if (j == Borland.Vcl.Windows.Unit.IDCANCEL) 
+                if (Answer == Borland.Vcl.Windows.Unit.IDCANCEL) 
                     return;
             }
             i = Tree.Items.Count;
@@ -269,7 +269,7 @@ namespace mproject
                     // Support entries are matched by their node text, which SetSupport sets from
                     // ExtractFileName of each entry.
                     qualara.Unit.SupportFiles.Delete(qualara.Unit.SupportFiles.IndexOf(Tree.Items[i-1].Text));
-                    if (j == Borland.Vcl.Windows.Unit.IDYES) 
+                    if (Answer == Borland.Vcl.Windows.Unit.IDYES) 
                         Borland.Vcl.SysUtils.Unit.DeleteFile(mUtils.Unit.PROJDIR + Tree.Items[i-1].Text);
                 }
             }
