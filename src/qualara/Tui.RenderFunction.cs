@@ -26,12 +26,10 @@ namespace qualara {
             } else {
                 Offset = 0;
             }
-            int d_For_Init = 1;
             // Adds one for the Guid line itself, on top of the Count field lines reported by
             // GetFunctionOffsets.
             Count += 1;
-            var stop4 = Count;
-            for (Index = d_For_Init; Index <= stop4; ++Index) {
+            for (Index = 1; Index <= Count; ++Index) {
                 // Always deletes at the same position: after each removal the following line
                 // slides down into Offset.
                 d_SList.Delete(Offset);
@@ -365,14 +363,10 @@ namespace qualara {
         /// </summary>
         public void RenderFunctionToClipboard(string Kind, string Guid, TStrings AppendToList) {
             int Index;
-            int Count2;
             TStringList d_SList = default(TStringList);
             int Count = 0;
             GetFunctionOffsets(Kind, ref d_SList, ref Count);
-            int d_For_Init = 1;
-            Count2 = Count;
-            var stop4 = Count2;
-            for (Index = d_For_Init; Index <= stop4; ++Index) {
+            for (Index = 1; Index <= Count; ++Index) {
                 // The fields are read in order at Guid + 1 through Guid + Count.
                 AppendToList.Add(d_SList.get_Strings(d_SList.IndexOf(Guid) + Index));
             }
@@ -385,7 +379,6 @@ namespace qualara {
         /// </summary>
         public int RenderFunctionFromClipboard(string Kind, string Guid, TStrings Items) {
             int Index;
-            int Count2;
             TStringList d_SList = default(TStringList);
             int Count = 0;
             
@@ -393,10 +386,7 @@ namespace qualara {
             if ((object)d_SList != null) {
                 d_SList.Add(Guid);
             }
-            int d_For_Init = 1;
-            Count2 = Count;
-            var stop2 = Count2;
-            for (Index = d_For_Init; Index <= stop2; ++Index) {
+            for (Index = 1; Index <= Count; ++Index) {
                 d_SList.Add(Items.get_Strings(Items.IndexOf(Guid) + Index));
             }
             // A Count of -1 runs no loop iterations. It is reported as 0 so the caller can skip a
@@ -417,9 +407,8 @@ namespace qualara {
             int Indent=0;
             Indent = Unit.FontWidth * 2;
             Unit.IndentHash.Clear();
-            int d_For_Init = 1;
-            var stop3 = this.Script.Items.Count;
-            for (Index = d_For_Init; Index <= stop3; ++Index) {
+            var LineCount = this.Script.Items.Count;
+            for (Index = 1; Index <= LineCount; ++Index) {
                 // WRITE THE INDENT
                 if (Borland.Delphi.System.Unit.Pos("END", this.Script.Items.get_Strings(Index - 1)) == 1) {
                     // Never goes below the base of two font widths, even if there are more END
