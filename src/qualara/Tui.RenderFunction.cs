@@ -19,10 +19,10 @@ namespace qualara {
             int Offset;
             int Index;
             int Count = 0;
-            TStringList d_SList = default(TStringList);
-            GetFunctionOffsets(Kind, ref d_SList, ref Count);
-            if ((object)d_SList != null) {
-                Offset = d_SList.IndexOf(Guid);
+            TStringList List = default(TStringList);
+            GetFunctionOffsets(Kind, ref List, ref Count);
+            if ((object)List != null) {
+                Offset = List.IndexOf(Guid);
             } else {
                 Offset = 0;
             }
@@ -32,7 +32,7 @@ namespace qualara {
             for (Index = 1; Index <= Count; ++Index) {
                 // Always deletes at the same position: after each removal the following line
                 // slides down into Offset.
-                d_SList.Delete(Offset);
+                List.Delete(Offset);
             }
         }
     
@@ -43,7 +43,7 @@ namespace qualara {
         /// </summary>
         public string RenderFunction(string Kind, string Guid) {
             string Result=null;
-            string d_Str="";
+            string Part="";
             // Kinds listed below the separator entry in Actions are plugin actions. Their text
             // comes from PlugScript at the position the kind has in PlugAct, not from a per-kind
             // record.
@@ -64,27 +64,27 @@ namespace qualara {
                 }
                 if (System.String.CompareOrdinal(Kind, "If") == 0 || System.String.CompareOrdinal(Kind, "Else If") == 0) {
                     // Field 2 holds the comparison as an integer index. Any value outside 0..2
-                    // leaves d_Str empty, so the operator word is simply omitted.
+                    // leaves Part empty, so the operator word is simply omitted.
                     switch (Borland.Vcl.SysUtils.Unit.StrToInt(Unit.xIf.get_Strings(Unit.xIf.IndexOf(Guid) + 2))) {
                         case 0:
                             // equals
-                            d_Str = "Equals";
+                            Part = "Equals";
                             break;
                         case 1:
                             // contains
-                            d_Str = "Contains";
+                            Part = "Contains";
                             break;
                         case 2:
                             // greater than
-                            d_Str = "Greater Than";
+                            Part = "Greater Than";
                             break;
                     }
                     // Field 4 is the negate flag. It is applied after the operator is chosen,
                     // giving for example "not Contains".
                     if (mscriptexec.Unit.StrToBool(Unit.xIf.get_Strings(Unit.xIf.IndexOf(Guid) + 4))) {
-                        d_Str = "not " + d_Str;
+                        Part = "not " + Part;
                     }
-                    Result = "IF VARIABLE " + Unit.xIf.get_Strings(Unit.xIf.IndexOf(Guid) + 1) + " " + d_Str + " " + Unit.xIf.get_Strings(Unit.xIf.IndexOf(Guid) + 3);
+                    Result = "IF VARIABLE " + Unit.xIf.get_Strings(Unit.xIf.IndexOf(Guid) + 1) + " " + Part + " " + Unit.xIf.get_Strings(Unit.xIf.IndexOf(Guid) + 3);
                     if (System.String.CompareOrdinal(Kind, "Else If") == 0) {
                         // Else If shares the If layout and only gains the ELSE prefix, so both
                         // kinds must keep the same field order.
@@ -128,22 +128,22 @@ namespace qualara {
                     } else {
                         Result = "APPLY UNINSTALL";
                     }
-                    d_Str = "";
+                    Part = "";
                     if (!System.String.IsNullOrEmpty(Unit.ApplyChanges.get_Strings(Unit.ApplyChanges.IndexOf(Guid) + 2))) {
-                        d_Str = " (get result into variable " + Unit.ApplyChanges.get_Strings(Unit.ApplyChanges.IndexOf(Guid) + 2) + " )";
+                        Part = " (get result into variable " + Unit.ApplyChanges.get_Strings(Unit.ApplyChanges.IndexOf(Guid) + 2) + " )";
                     }
-                    Result = Result + d_Str;
+                    Result = Result + Part;
                 }
                 if (System.String.CompareOrdinal(Kind, "Define Component") == 0) {
                     Result = "DEFINE COMPONENT: " + Unit.DefComponent.get_Strings(Unit.DefComponent.IndexOf(Guid) + 1);
                 }
                 if (System.String.CompareOrdinal(Kind, "Set Component State") == 0) {
                     if (mscriptexec.Unit.StrToBool(Unit.SetComponent.get_Strings(Unit.SetComponent.IndexOf(Guid) + 2))) {
-                        d_Str = "SELECT";
+                        Part = "SELECT";
                     } else {
-                        d_Str = "DESELECT";
+                        Part = "DESELECT";
                     }
-                    Result = d_Str + " COMPONENT: " + Unit.SetComponent.get_Strings(Unit.SetComponent.IndexOf(Guid) + 1);
+                    Result = Part + " COMPONENT: " + Unit.SetComponent.get_Strings(Unit.SetComponent.IndexOf(Guid) + 1);
                 }
                 if (System.String.CompareOrdinal(Kind, "Get Component State") == 0) {
                     Result = "GET COMPONENT " + Unit.GetComponent.get_Strings(Unit.GetComponent.IndexOf(Guid) + 1) + " SELECTION into VARIABLE " + Unit.GetComponent.get_Strings(Unit.GetComponent.IndexOf(Guid) + 2);
@@ -153,22 +153,22 @@ namespace qualara {
                 }
                 if (System.String.CompareOrdinal(Kind, "Convert Path") == 0) {
                     if (mscriptexec.Unit.StrToBool(Unit.ConvertPath.get_Strings(Unit.ConvertPath.IndexOf(Guid) + 2))) {
-                        d_Str = "CONVERT TO SHORT PATH: ";
+                        Part = "CONVERT TO SHORT PATH: ";
                     } else {
-                        d_Str = "CONVERT TO LONG PATH: ";
+                        Part = "CONVERT TO LONG PATH: ";
                     }
-                    Result = d_Str + Unit.ConvertPath.get_Strings(Unit.ConvertPath.IndexOf(Guid) + 1) + " ";
+                    Result = Part + Unit.ConvertPath.get_Strings(Unit.ConvertPath.IndexOf(Guid) + 1) + " ";
                 }
                 if (System.String.CompareOrdinal(Kind, "Get Folder Location") == 0) {
                     if (mscriptexec.Unit.StrToBool(Unit.GetFolderLocation.get_Strings(Unit.GetFolderLocation.IndexOf(Guid) + 3))) {
-                        d_Str = "GET COMMON FOLDER LOCATION ";
+                        Part = "GET COMMON FOLDER LOCATION ";
                     } else {
-                        d_Str = "GET FOLDER LOCATION ";
+                        Part = "GET FOLDER LOCATION ";
                     }
                     // Field 2 is a stored index into the Folder combo items of
                     // ScrGetFolderLocation, so the rendered name depends on that combo's item
                     // order staying the same.
-                    Result = d_Str + mscrgetfolderlocation.Unit.ScrGetFolderLocation.Folder.Items.get_Strings(Borland.Vcl.SysUtils.Unit.StrToInt(Unit.GetFolderLocation.get_Strings(Unit.GetFolderLocation.IndexOf(Guid) + 2))) + " into " + Unit.GetFolderLocation.get_Strings(Unit.GetFolderLocation.IndexOf(Guid) + 1);
+                    Result = Part + mscrgetfolderlocation.Unit.ScrGetFolderLocation.Folder.Items.get_Strings(Borland.Vcl.SysUtils.Unit.StrToInt(Unit.GetFolderLocation.get_Strings(Unit.GetFolderLocation.IndexOf(Guid) + 2))) + " into " + Unit.GetFolderLocation.get_Strings(Unit.GetFolderLocation.IndexOf(Guid) + 1);
                 }
                 if (System.String.CompareOrdinal(Kind, "Get System Settings") == 0) {
                     // Same scheme as above: field 2 indexes the Capability items of
@@ -225,56 +225,56 @@ namespace qualara {
                     Result = "CREATE SHORTCUT " + Unit.Short.get_Strings(Unit.Short.IndexOf(Guid) + 3) + "\\" + Unit.Short.get_Strings(Unit.Short.IndexOf(Guid) + 2) + " to " + Unit.Short.get_Strings(Unit.Short.IndexOf(Guid) + 1);
                 }
                 if (System.String.CompareOrdinal(Kind, "Read Registry") == 0) {
-                    // Field 2 stores the root key as an index 0..4. Any other value leaves d_Str
+                    // Field 2 stores the root key as an index 0..4. Any other value leaves Part
                     // empty, or holding whatever an earlier branch put there.
                     switch (Borland.Vcl.SysUtils.Unit.StrToInt(Unit.ReadReg.get_Strings(Unit.ReadReg.IndexOf(Guid) + 2))) {
                         case 0:
                             // HKCR
-                            d_Str = "HKCR";
+                            Part = "HKCR";
                             break;
                         case 1:
                             // HKCU
-                            d_Str = "HKCU";
+                            Part = "HKCU";
                             break;
                         case 2:
                             // HKLM
-                            d_Str = "HKLM";
+                            Part = "HKLM";
                             break;
                         case 3:
                             // HKU
-                            d_Str = "HKU";
+                            Part = "HKU";
                             break;
                         case 4:
                             // HKCC
-                            d_Str = "HKCC";
+                            Part = "HKCC";
                             break;
                     }
-                    Result = "READ REGISTRY KEY " + d_Str + "\\" + Unit.ReadReg.get_Strings(Unit.ReadReg.IndexOf(Guid) + 3) + "\\" + Unit.ReadReg.get_Strings(Unit.ReadReg.IndexOf(Guid) + 4) + " into " + Unit.ReadReg.get_Strings(Unit.ReadReg.IndexOf(Guid) + 1);
+                    Result = "READ REGISTRY KEY " + Part + "\\" + Unit.ReadReg.get_Strings(Unit.ReadReg.IndexOf(Guid) + 3) + "\\" + Unit.ReadReg.get_Strings(Unit.ReadReg.IndexOf(Guid) + 4) + " into " + Unit.ReadReg.get_Strings(Unit.ReadReg.IndexOf(Guid) + 1);
                 }
                 if (System.String.CompareOrdinal(Kind, "Write Registry") == 0) {
                     switch (Borland.Vcl.SysUtils.Unit.StrToInt(Unit.WriteReg.get_Strings(Unit.WriteReg.IndexOf(Guid) + 2))) {
                         case 0:
                             // HKCR
-                            d_Str = "HKCR";
+                            Part = "HKCR";
                             break;
                         case 1:
                             // HKCU
-                            d_Str = "HKCU";
+                            Part = "HKCU";
                             break;
                         case 2:
                             // HKLM
-                            d_Str = "HKLM";
+                            Part = "HKLM";
                             break;
                         case 3:
                             // HKU
-                            d_Str = "HKU";
+                            Part = "HKU";
                             break;
                         case 4:
                             // HKCC
-                            d_Str = "HKCC";
+                            Part = "HKCC";
                             break;
                     }
-                    Result = "WRITE REGISTRY KEY " + d_Str + "\\" + Unit.WriteReg.get_Strings(Unit.WriteReg.IndexOf(Guid) + 3) + "\\" + Unit.WriteReg.get_Strings(Unit.WriteReg.IndexOf(Guid) + 4) + ", " + Unit.WriteReg.get_Strings(Unit.WriteReg.IndexOf(Guid) + 5);
+                    Result = "WRITE REGISTRY KEY " + Part + "\\" + Unit.WriteReg.get_Strings(Unit.WriteReg.IndexOf(Guid) + 3) + "\\" + Unit.WriteReg.get_Strings(Unit.WriteReg.IndexOf(Guid) + 4) + ", " + Unit.WriteReg.get_Strings(Unit.WriteReg.IndexOf(Guid) + 5);
                 }
                 if (System.String.CompareOrdinal(Kind, "Delete Files") == 0) {
                     Result = "DELETE FILES " + Unit.DeleteFiles.get_Strings(Unit.DeleteFiles.IndexOf(Guid) + 1) + "\\" + Unit.DeleteFiles.get_Strings(Unit.DeleteFiles.IndexOf(Guid) + 2);
@@ -363,12 +363,12 @@ namespace qualara {
         /// </summary>
         public void RenderFunctionToClipboard(string Kind, string Guid, TStrings AppendToList) {
             int Index;
-            TStringList d_SList = default(TStringList);
+            TStringList List = default(TStringList);
             int Count = 0;
-            GetFunctionOffsets(Kind, ref d_SList, ref Count);
+            GetFunctionOffsets(Kind, ref List, ref Count);
             for (Index = 1; Index <= Count; ++Index) {
                 // The fields are read in order at Guid + 1 through Guid + Count.
-                AppendToList.Add(d_SList.get_Strings(d_SList.IndexOf(Guid) + Index));
+                AppendToList.Add(List.get_Strings(List.IndexOf(Guid) + Index));
             }
         }
 
@@ -379,15 +379,15 @@ namespace qualara {
         /// </summary>
         public int RenderFunctionFromClipboard(string Kind, string Guid, TStrings Items) {
             int Index;
-            TStringList d_SList = default(TStringList);
+            TStringList List = default(TStringList);
             int Count = 0;
             
-            GetFunctionOffsets(Kind, ref d_SList, ref Count);
-            if ((object)d_SList != null) {
-                d_SList.Add(Guid);
+            GetFunctionOffsets(Kind, ref List, ref Count);
+            if ((object)List != null) {
+                List.Add(Guid);
             }
             for (Index = 1; Index <= Count; ++Index) {
-                d_SList.Add(Items.get_Strings(Items.IndexOf(Guid) + Index));
+                List.Add(Items.get_Strings(Items.IndexOf(Guid) + Index));
             }
             // A Count of -1 runs no loop iterations. It is reported as 0 so the caller can skip a
             // fixed number of lines without going negative.
