@@ -10,10 +10,10 @@ namespace qualara {
             /// with whatever reads these lists back.
             /// </summary>
             public System.String InsertFunction(System.String Kind) {
-                        // Result is passed by ref to the plug-in design-time call, which fills it
-                        // with the plug-in's own settings string. Only the plug-in branch uses it,
-                        // and the method returns GUID, not Result.
-                        System.String Result = default;
+                        // NewSettings is passed by ref to the plug-in design-time call, which fills
+                        // it with the plug-in's own settings string. Only the plug-in branch uses
+                        // it, and the method returns GUID, not NewSettings.
+                        System.String NewSettings = default;
                         // The empty string is the "nothing inserted" value that every exit path
                         // falls back to. It stays empty unless a branch below creates an
                         // identifier.
@@ -29,10 +29,10 @@ namespace qualara {
                                     // PlugDLL and PlugExec, so those three lists have to stay
                                     // parallel. The form's window handle goes to the plug-in as an
                                     // int so it can parent its own dialog.
-                                    System.Int32 App = mextend.Unit.Plug_DesignTime(mplugins.Unit.PlugDLL.get_Strings(mscriptexec.Unit.PlugAct.IndexOf(Kind)), Handle.ToInt32(), "", ref Result);
+                                    System.Int32 PluginResult = mextend.Unit.Plug_DesignTime(mplugins.Unit.PlugDLL.get_Strings(mscriptexec.Unit.PlugAct.IndexOf(Kind)), Handle.ToInt32(), "", ref NewSettings);
                                     // -1 means the plug-in's design-time step was cancelled or
                                     // failed, and then nothing is stored.
-                                    if (App != -1)
+                                    if (PluginResult != -1)
                                     {
                                                 // A plug-in record is three entries: the identifier,
                                                 // the settings string from the plug-in, and the
@@ -40,7 +40,7 @@ namespace qualara {
                                                 // PlugExec entry.
                                                 GUID = mUtils.Unit.CreateGUID();
                                                 Unit.PlugIn.Add(GUID);
-                                                Unit.PlugIn.Add(Result);
+                                                Unit.PlugIn.Add(NewSettings);
                                                 // Only the file name of the DLL path is kept, so the
                                                 // stored reference does not depend on where the
                                                 // plug-in was loaded from at design time.
