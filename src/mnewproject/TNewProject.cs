@@ -86,9 +86,9 @@ namespace mnewproject
 			string s;
 			if (!(Sender is Borland.Vcl.ComCtrls.TListView) || ((Sender as Borland.Vcl.ComCtrls.TListView).Selected != null))
 			{
-				// If the open project cannot be closed safely, the dialog ends with ModalResult 2
-				// (cancel) and nothing on disk is touched.
-				if (!qualara.Unit.ui.IsSafeToCloseProject()) ModalResult = (Borland.Vcl.Controls.TModalResult)(2);
+				// If the open project cannot be closed safely, the dialog ends with mrCancel and
+				// nothing on disk is touched.
+				if (!qualara.Unit.ui.IsSafeToCloseProject()) ModalResult = Borland.Vcl.Controls.TModalResult.mrCancel;
 				else if (Borland.Delphi.System.Unit.CompareStrings(ProjectName.Text, "") == 0)
 					Borland.Vcl.Forms.Unit.Application.MessageBox("Please enter a project name.", "ZalnoZa InstallAware", 0x30);
 				else if (Borland.Delphi.System.Unit.CompareStrings(ProjectFolder.Text, "") == 0)
@@ -101,10 +101,10 @@ namespace mnewproject
 					// project, e.g. "C:\Docs\" + "App" gives "C:\Docs\App\".
 					if (Subfolder.Checked) s += ProjectName.Text + "\\";
 					// An existing folder is reused only after the user agrees, since its contents
-					// are wiped first. A No answer (7) returns with the dialog still open.
+					// are wiped first. A No answer returns with the dialog still open.
 					if (Borland.Vcl.FileCtrl.Unit.DirectoryExists(s))
 					{
-						if (Borland.Vcl.Forms.Unit.Application.MessageBox("Specified folder already exists. Use folder for new project?\r\rWarning: All folder contents will be erased!", "ZalnoZa InstallAware", 0x24) == 7) return;
+						if (Borland.Vcl.Forms.Unit.Application.MessageBox("Specified folder already exists. Use folder for new project?\r\rWarning: All folder contents will be erased!", "ZalnoZa InstallAware", Borland.Vcl.Windows.Unit.MB_YESNO + Borland.Vcl.Windows.Unit.MB_ICONQUESTION) == Borland.Vcl.Windows.Unit.IDNO) return;
 						mUtils.Unit.WipeFolder(s, true); mUtils.Unit.WipeFolder(s, true); mUtils.Unit.WipeFolder(s, true);
 					}
 					Borland.Vcl.FileCtrl.Unit.ForceDirectories(s);
@@ -134,9 +134,9 @@ namespace mnewproject
 							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "Generates a setup script for a typical .NET Application, with support for installing the Windows Installer runtime and the .NET framework.") == 0) CreateDotNetProject();
 							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "Creates a Delphi project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.") == 0) CreateDelphiProject();
 							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "Creates a Visual C++ project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.") == 0) CreateVCPPProject();
-							// ModalResult 1 (OK) closes the dialog once the generator has run,
-							// whether or not the wizard was confirmed.
-							ModalResult = (Borland.Vcl.Controls.TModalResult)(1);
+							// mrOk closes the dialog once the generator has run, whether or not
+							// the wizard was confirmed.
+							ModalResult = Borland.Vcl.Controls.TModalResult.mrOk;
 						}
 					}
 				}
@@ -286,9 +286,9 @@ namespace mnewproject
 
 			Borland.Vcl.Windows.Unit.SetCursor((uint)(oldCursor));
 
-			// A Yes answer (6) opens the project folder in Explorer.
-			if (Borland.Vcl.Forms.Unit.Application.MessageBox("Delphi project created. Would you like to open an Explorer window to browse the project folder?", "ZalnoZa InstallAware", 0x24) == 6)
-				Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", path, "", "\"" + path + "\"", 5);
+			// A Yes answer opens the project folder in Explorer.
+			if (Borland.Vcl.Forms.Unit.Application.MessageBox("Delphi project created. Would you like to open an Explorer window to browse the project folder?", "ZalnoZa InstallAware", Borland.Vcl.Windows.Unit.MB_YESNO + Borland.Vcl.Windows.Unit.MB_ICONQUESTION) == Borland.Vcl.Windows.Unit.IDYES)
+				Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", path, "", "\"" + path + "\"", Borland.Vcl.Windows.Unit.SW_SHOW);
 		}
 
 		//
@@ -337,8 +337,8 @@ namespace mnewproject
 
 			Borland.Vcl.Windows.Unit.SetCursor((uint)(oldCursor));
 
-			if (Borland.Vcl.Forms.Unit.Application.MessageBox("Visual C++ project created. Would you like to open an Explorer window to browse the project folder?", "ZalnoZa InstallAware", 0x24) == 6)
-				Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", path, "", "\"" + path + "\"", 5);
+			if (Borland.Vcl.Forms.Unit.Application.MessageBox("Visual C++ project created. Would you like to open an Explorer window to browse the project folder?", "ZalnoZa InstallAware", Borland.Vcl.Windows.Unit.MB_YESNO + Borland.Vcl.Windows.Unit.MB_ICONQUESTION) == Borland.Vcl.Windows.Unit.IDYES)
+				Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", path, "", "\"" + path + "\"", Borland.Vcl.Windows.Unit.SW_SHOW);
 		}
 
 		//
@@ -405,7 +405,7 @@ namespace mnewproject
 			mwizard.Unit.Wizard.CDBuild.Checked = true;
 			mwizard.Unit.Wizard.BuildNow.Checked = true;
 
-			if (mwizard.Unit.Wizard.ShowModal() == 1)
+			if (mwizard.Unit.Wizard.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
 			{
 				string path, str = default;
 
