@@ -244,7 +244,7 @@ namespace mnewproject
 			// Shows the wait cursor during the copy. The old cursor is restored at the end of the
 			// method.
 			uint waitCursor = Borland.Vcl.Windows.Unit.LoadCursor(0, 32514);
-			int oldCursor = (int)Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
+			uint oldCursor = Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
 
 			path = mUtils.Unit.AssertDir(ProjectFolder.Text);
 			if (Subfolder.Checked)
@@ -284,7 +284,7 @@ namespace mnewproject
 			Borland.Delphi.System.Unit.Erase(ref src);
 			Borland.Vcl.SysUtils.Unit.RenameFile(path + "registerx.reg", path + "register.reg");
 
-			Borland.Vcl.Windows.Unit.SetCursor((uint)(oldCursor));
+			Borland.Vcl.Windows.Unit.SetCursor(oldCursor);
 
 			// A Yes answer opens the project folder in Explorer.
 			if (Borland.Vcl.Forms.Unit.Application.MessageBox("Delphi project created. Would you like to open an Explorer window to browse the project folder?", "ZalnoZa InstallAware", Borland.Vcl.Windows.Unit.MB_YESNO + Borland.Vcl.Windows.Unit.MB_ICONQUESTION) == Borland.Vcl.Windows.Unit.IDYES)
@@ -302,7 +302,7 @@ namespace mnewproject
 			string path, line;
 
 			uint waitCursor = Borland.Vcl.Windows.Unit.LoadCursor(0, 32514);
-			int oldCursor = (int)Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
+			uint oldCursor = Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
 
 			path = mUtils.Unit.AssertDir(ProjectFolder.Text);
 			if (Subfolder.Checked)
@@ -335,7 +335,7 @@ namespace mnewproject
 			Borland.Delphi.System.Unit.Erase(ref src);
 			Borland.Vcl.SysUtils.Unit.RenameFile(path + "registerx.reg", path + "register.reg");
 
-			Borland.Vcl.Windows.Unit.SetCursor((uint)(oldCursor));
+			Borland.Vcl.Windows.Unit.SetCursor(oldCursor);
 
 			if (Borland.Vcl.Forms.Unit.Application.MessageBox("Visual C++ project created. Would you like to open an Explorer window to browse the project folder?", "ZalnoZa InstallAware", Borland.Vcl.Windows.Unit.MB_YESNO + Borland.Vcl.Windows.Unit.MB_ICONQUESTION) == Borland.Vcl.Windows.Unit.IDYES)
 				Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", path, "", "\"" + path + "\"", Borland.Vcl.Windows.Unit.SW_SHOW);
@@ -1188,7 +1188,7 @@ namespace mnewproject
 			string newpath, str;
 
 			uint waitCursor = Borland.Vcl.Windows.Unit.LoadCursor(0, 32514);
-			int oldCursor = (int)Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
+			uint oldCursor = Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
 
 			path = mUtils.Unit.AssertDir(ProjectFolder.Text);
 			if (Subfolder.Checked)
@@ -1226,7 +1226,7 @@ namespace mnewproject
 
 			qualara.Unit.ui.LoadProject(newpath);
 
-			Borland.Vcl.Windows.Unit.SetCursor((uint)(oldCursor));
+			Borland.Vcl.Windows.Unit.SetCursor(oldCursor);
 		}
 
 		public string AssertURL(string URL)
