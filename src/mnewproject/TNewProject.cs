@@ -373,17 +373,17 @@ namespace mnewproject
 
 			int i, j;
 			string dir;
-			Borland.Vcl.ComCtrls.TTreeNode nd, wd;
+			Borland.Vcl.ComCtrls.TTreeNode nd, root;
 			mwizard.Unit.Wizard.Features.Items.Clear();
 			// The feature tree always starts as root "All Features" with one child "Default".
 			// Loops further down rely on this: tree index 0 is the root and is never a component,
 			// and index 1 is "Default".
-			wd = mwizard.Unit.Wizard.Features.Items.Add(null, "All Features");
-			wd.ImageIndex = 2; wd.SelectedIndex = 2;
-			nd = mwizard.Unit.Wizard.Features.Items.AddChild(wd, "Default");
+			root = mwizard.Unit.Wizard.Features.Items.Add(null, "All Features");
+			root.ImageIndex = 2; root.SelectedIndex = 2;
+			nd = mwizard.Unit.Wizard.Features.Items.AddChild(root, "Default");
 			nd.ImageIndex = 1; nd.SelectedIndex = 1;
-			wd.Expand(true);
-			mwizard.Unit.Wizard.Features.Selected = wd;
+			root.Expand(true);
+			mwizard.Unit.Wizard.Features.Selected = root;
 			mwizard.Unit.Wizard.Folders.Items[0].Expand(true);
 			mwizard.Unit.Wizard.UpdateFilesPage();
 
@@ -1144,8 +1144,8 @@ namespace mnewproject
 				mautomate.Unit.EmitAddCommand("End", "");
 
 				// One empty breakpoint entry per script line
-				int stop = mautomate.Unit.GetTotalLines();
-				for (int k = 1; k <= stop; k += 1)
+				int lineCount = mautomate.Unit.GetTotalLines();
+				for (int k = 1; k <= lineCount; k += 1)
 					qualara.Unit.Breakpoints.Add("");
 
 				// Finalize script
