@@ -86,9 +86,9 @@ namespace mnewproject
 			string s;
 			if (!(Sender is Borland.Vcl.ComCtrls.TListView) || ((Sender as Borland.Vcl.ComCtrls.TListView).Selected != null))
 			{
-				// If the open project cannot be closed safely, the dialog ends with ModalResult 2
-				// (cancel) and nothing on disk is touched.
-				if (!qualara.Unit.ui.IsSafeToCloseProject()) ModalResult = (Borland.Vcl.Controls.TModalResult)(2);
+				// If the open project cannot be closed safely, the dialog ends with mrCancel and
+				// nothing on disk is touched.
+				if (!qualara.Unit.ui.IsSafeToCloseProject()) ModalResult = Borland.Vcl.Controls.TModalResult.mrCancel;
 				else if (Borland.Delphi.System.Unit.CompareStrings(ProjectName.Text, "") == 0)
 					Borland.Vcl.Forms.Unit.Application.MessageBox("Please enter a project name.", "ZalnoZa InstallAware", 0x30);
 				else if (Borland.Delphi.System.Unit.CompareStrings(ProjectFolder.Text, "") == 0)
@@ -101,10 +101,10 @@ namespace mnewproject
 					// project, e.g. "C:\Docs\" + "App" gives "C:\Docs\App\".
 					if (Subfolder.Checked) s += ProjectName.Text + "\\";
 					// An existing folder is reused only after the user agrees, since its contents
-					// are wiped first. A No answer (7) returns with the dialog still open.
+					// are wiped first. A No answer returns with the dialog still open.
 					if (Borland.Vcl.FileCtrl.Unit.DirectoryExists(s))
 					{
-						if (Borland.Vcl.Forms.Unit.Application.MessageBox("Specified folder already exists. Use folder for new project?\r\rWarning: All folder contents will be erased!", "ZalnoZa InstallAware", 0x24) == 7) return;
+						if (Borland.Vcl.Forms.Unit.Application.MessageBox("Specified folder already exists. Use folder for new project?\r\rWarning: All folder contents will be erased!", "ZalnoZa InstallAware", Borland.Vcl.Windows.Unit.MB_YESNO + Borland.Vcl.Windows.Unit.MB_ICONQUESTION) == Borland.Vcl.Windows.Unit.IDNO) return;
 						mUtils.Unit.WipeFolder(s, true); mUtils.Unit.WipeFolder(s, true); mUtils.Unit.WipeFolder(s, true);
 					}
 					Borland.Vcl.FileCtrl.Unit.ForceDirectories(s);
@@ -134,9 +134,9 @@ namespace mnewproject
 							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "Generates a setup script for a typical .NET Application, with support for installing the Windows Installer runtime and the .NET framework.") == 0) CreateDotNetProject();
 							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "Creates a Delphi project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.") == 0) CreateDelphiProject();
 							if (Borland.Delphi.System.Unit.CompareStrings(Hints.Caption, "Creates a Visual C++ project with skeleton declarations for required DLL exports. See the plug-in authoring guide for more information.") == 0) CreateVCPPProject();
-							// ModalResult 1 (OK) closes the dialog once the generator has run,
-							// whether or not the wizard was confirmed.
-							ModalResult = (Borland.Vcl.Controls.TModalResult)(1);
+							// mrOk closes the dialog once the generator has run, whether or not
+							// the wizard was confirmed.
+							ModalResult = Borland.Vcl.Controls.TModalResult.mrOk;
 						}
 					}
 				}
@@ -244,7 +244,7 @@ namespace mnewproject
 			// Shows the wait cursor during the copy. The old cursor is restored at the end of the
 			// method.
 			uint waitCursor = Borland.Vcl.Windows.Unit.LoadCursor(0, 32514);
-			int oldCursor = (int)Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
+			uint oldCursor = Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
 
 			path = mUtils.Unit.AssertDir(ProjectFolder.Text);
 			if (Subfolder.Checked)
@@ -284,11 +284,11 @@ namespace mnewproject
 			Borland.Delphi.System.Unit.Erase(ref src);
 			Borland.Vcl.SysUtils.Unit.RenameFile(path + "registerx.reg", path + "register.reg");
 
-			Borland.Vcl.Windows.Unit.SetCursor((uint)(oldCursor));
+			Borland.Vcl.Windows.Unit.SetCursor(oldCursor);
 
-			// A Yes answer (6) opens the project folder in Explorer.
-			if (Borland.Vcl.Forms.Unit.Application.MessageBox("Delphi project created. Would you like to open an Explorer window to browse the project folder?", "ZalnoZa InstallAware", 0x24) == 6)
-				Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", path, "", "\"" + path + "\"", 5);
+			// A Yes answer opens the project folder in Explorer.
+			if (Borland.Vcl.Forms.Unit.Application.MessageBox("Delphi project created. Would you like to open an Explorer window to browse the project folder?", "ZalnoZa InstallAware", Borland.Vcl.Windows.Unit.MB_YESNO + Borland.Vcl.Windows.Unit.MB_ICONQUESTION) == Borland.Vcl.Windows.Unit.IDYES)
+				Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", path, "", "\"" + path + "\"", Borland.Vcl.Windows.Unit.SW_SHOW);
 		}
 
 		//
@@ -302,7 +302,7 @@ namespace mnewproject
 			string path, line;
 
 			uint waitCursor = Borland.Vcl.Windows.Unit.LoadCursor(0, 32514);
-			int oldCursor = (int)Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
+			uint oldCursor = Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
 
 			path = mUtils.Unit.AssertDir(ProjectFolder.Text);
 			if (Subfolder.Checked)
@@ -335,10 +335,10 @@ namespace mnewproject
 			Borland.Delphi.System.Unit.Erase(ref src);
 			Borland.Vcl.SysUtils.Unit.RenameFile(path + "registerx.reg", path + "register.reg");
 
-			Borland.Vcl.Windows.Unit.SetCursor((uint)(oldCursor));
+			Borland.Vcl.Windows.Unit.SetCursor(oldCursor);
 
-			if (Borland.Vcl.Forms.Unit.Application.MessageBox("Visual C++ project created. Would you like to open an Explorer window to browse the project folder?", "ZalnoZa InstallAware", 0x24) == 6)
-				Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", path, "", "\"" + path + "\"", 5);
+			if (Borland.Vcl.Forms.Unit.Application.MessageBox("Visual C++ project created. Would you like to open an Explorer window to browse the project folder?", "ZalnoZa InstallAware", Borland.Vcl.Windows.Unit.MB_YESNO + Borland.Vcl.Windows.Unit.MB_ICONQUESTION) == Borland.Vcl.Windows.Unit.IDYES)
+				Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle, "open", path, "", "\"" + path + "\"", Borland.Vcl.Windows.Unit.SW_SHOW);
 		}
 
 		//
@@ -373,17 +373,17 @@ namespace mnewproject
 
 			int i, j;
 			string dir;
-			Borland.Vcl.ComCtrls.TTreeNode nd, wd;
+			Borland.Vcl.ComCtrls.TTreeNode nd, root;
 			mwizard.Unit.Wizard.Features.Items.Clear();
 			// The feature tree always starts as root "All Features" with one child "Default".
 			// Loops further down rely on this: tree index 0 is the root and is never a component,
 			// and index 1 is "Default".
-			wd = mwizard.Unit.Wizard.Features.Items.Add(null, "All Features");
-			wd.ImageIndex = 2; wd.SelectedIndex = 2;
-			nd = mwizard.Unit.Wizard.Features.Items.AddChild(wd, "Default");
+			root = mwizard.Unit.Wizard.Features.Items.Add(null, "All Features");
+			root.ImageIndex = 2; root.SelectedIndex = 2;
+			nd = mwizard.Unit.Wizard.Features.Items.AddChild(root, "Default");
 			nd.ImageIndex = 1; nd.SelectedIndex = 1;
-			wd.Expand(true);
-			mwizard.Unit.Wizard.Features.Selected = wd;
+			root.Expand(true);
+			mwizard.Unit.Wizard.Features.Selected = root;
 			mwizard.Unit.Wizard.Folders.Items[0].Expand(true);
 			mwizard.Unit.Wizard.UpdateFilesPage();
 
@@ -405,7 +405,7 @@ namespace mnewproject
 			mwizard.Unit.Wizard.CDBuild.Checked = true;
 			mwizard.Unit.Wizard.BuildNow.Checked = true;
 
-			if (mwizard.Unit.Wizard.ShowModal() == 1)
+			if (mwizard.Unit.Wizard.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
 			{
 				string path, str = default;
 
@@ -1144,8 +1144,8 @@ namespace mnewproject
 				mautomate.Unit.EmitAddCommand("End", "");
 
 				// One empty breakpoint entry per script line
-				int stop = mautomate.Unit.GetTotalLines();
-				for (int k = 1; k <= stop; k += 1)
+				int lineCount = mautomate.Unit.GetTotalLines();
+				for (int k = 1; k <= lineCount; k += 1)
 					qualara.Unit.Breakpoints.Add("");
 
 				// Finalize script
@@ -1188,7 +1188,7 @@ namespace mnewproject
 			string newpath, str;
 
 			uint waitCursor = Borland.Vcl.Windows.Unit.LoadCursor(0, 32514);
-			int oldCursor = (int)Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
+			uint oldCursor = Borland.Vcl.Windows.Unit.SetCursor(waitCursor);
 
 			path = mUtils.Unit.AssertDir(ProjectFolder.Text);
 			if (Subfolder.Checked)
@@ -1226,7 +1226,7 @@ namespace mnewproject
 
 			qualara.Unit.ui.LoadProject(newpath);
 
-			Borland.Vcl.Windows.Unit.SetCursor((uint)(oldCursor));
+			Borland.Vcl.Windows.Unit.SetCursor(oldCursor);
 		}
 
 		public string AssertURL(string URL)

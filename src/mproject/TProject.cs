@@ -140,8 +140,8 @@ namespace mproject
                 qualara.Unit.ui.LoadScript(qualara.Unit.ScriptFile);
                 qualara.Unit.ui.AdjustUIProjectChanged();
                 i = 1;
-                int _finish3 = qualara.Unit.ui.Script.Items.Count;
-                for (;i <= _finish3; ++i)
+                int ScriptItemCount = qualara.Unit.ui.Script.Items.Count;
+                for (;i <= ScriptItemCount; ++i)
                 {
                     qualara.Unit.Breakpoints.Add("");
                 }
@@ -179,16 +179,16 @@ namespace mproject
         public void RemoveDialog1Click(object Sender)
         {
             int i;
-            int j = 0;
+            int Answer = 0;
 
             if (!Object.Equals(Tree.Selected, null))
             {
                 // Yes removes the entries and deletes the files from PROJDIR, No removes only the
-                // entries, and Cancel leaves everything unchanged; j stays 0 when nothing is
+                // entries, and Cancel leaves everything unchanged; Answer stays 0 when nothing is
                 // selected, so no file is deleted.
-                j = Borland.Vcl.Forms.Unit.Application.MessageBox("Do you wish to delete removed dialogs from your project folder?",
+                Answer = Borland.Vcl.Forms.Unit.Application.MessageBox("Do you wish to delete removed dialogs from your project folder?",
                         Borland.Vcl.Forms.Unit.Application.Title, Borland.Vcl.Windows.Unit.MB_YESNOCANCEL + Borland.Vcl.Windows.Unit.MB_ICONQUESTION);
-                if (j == Borland.Vcl.Windows.Unit.IDCANCEL) 
+                if (Answer == Borland.Vcl.Windows.Unit.IDCANCEL) 
                     return;
             }
             i = Tree.Items.Count;
@@ -203,9 +203,9 @@ namespace mproject
                 {
                     // Each dialog is stored in DialogFiles as two entries, name.dfm and
                     // name.dfm.miaf, so both are removed for one tree node.
-                    qualara.Unit.DialogFiles.Delete(qualara.Unit.DialogFiles.IndexOf((string) (Tree.Items[i - 1].Text + ".dfm")));
-                    qualara.Unit.DialogFiles.Delete(qualara.Unit.DialogFiles.IndexOf((string) (Tree.Items[i - 1].Text + ".dfm.miaf")));
-                    if (j == Borland.Vcl.Windows.Unit.IDYES) 
+                    qualara.Unit.DialogFiles.Delete(qualara.Unit.DialogFiles.IndexOf(Tree.Items[i - 1].Text + ".dfm"));
+                    qualara.Unit.DialogFiles.Delete(qualara.Unit.DialogFiles.IndexOf(Tree.Items[i - 1].Text + ".dfm.miaf"));
+                    if (Answer == Borland.Vcl.Windows.Unit.IDYES) 
                     {
                         Borland.Vcl.SysUtils.Unit.DeleteFile(mUtils.Unit.PROJDIR + Tree.Items[i-1].Text + ".dfm");
                         Borland.Vcl.SysUtils.Unit.DeleteFile(mUtils.Unit.PROJDIR + Tree.Items[i-1].Text + ".dfm.miaf");
@@ -249,13 +249,13 @@ namespace mproject
         public void RemoveFiles1Click(object Sender)
         {
             int i;
-            int j = 0;
+            int Answer = 0;
 
             if (!Object.Equals(Tree.Selected, null)) 
             {
-                j = Borland.Vcl.Forms.Unit.Application.MessageBox("Do you wish to delete removed files from your project folder?",
+                Answer = Borland.Vcl.Forms.Unit.Application.MessageBox("Do you wish to delete removed files from your project folder?",
                          Borland.Vcl.Forms.Unit.Application.Title, Borland.Vcl.Windows.Unit.MB_YESNOCANCEL + Borland.Vcl.Windows.Unit.MB_ICONQUESTION);
-                if (j == Borland.Vcl.Windows.Unit.IDCANCEL) 
+                if (Answer == Borland.Vcl.Windows.Unit.IDCANCEL) 
                     return;
             }
             i = Tree.Items.Count;
@@ -268,8 +268,8 @@ namespace mproject
                 {
                     // Support entries are matched by their node text, which SetSupport sets from
                     // ExtractFileName of each entry.
-                    qualara.Unit.SupportFiles.Delete(qualara.Unit.SupportFiles.IndexOf((string)Tree.Items[i-1].Text));
-                    if (j == Borland.Vcl.Windows.Unit.IDYES) 
+                    qualara.Unit.SupportFiles.Delete(qualara.Unit.SupportFiles.IndexOf(Tree.Items[i-1].Text));
+                    if (Answer == Borland.Vcl.Windows.Unit.IDYES) 
                         Borland.Vcl.SysUtils.Unit.DeleteFile(mUtils.Unit.PROJDIR + Tree.Items[i-1].Text);
                 }
             }
@@ -350,8 +350,8 @@ namespace mproject
 
             Tree.Items[0][1].DeleteChildren();
             i = 1;
-            int _finish1 = List.Count;
-            for (;i <= _finish1; ++i)
+            int EntryCount = List.Count;
+            for (;i <= EntryCount; ++i)
             {
                 // The .miaf companion entries are skipped so each dialog appears only once, named
                 // without its extension.
@@ -371,8 +371,8 @@ namespace mproject
 
             Tree.Items[0][2].DeleteChildren();
             i = 1;
-            int _finish2 = List.Count;
-            for (;i <= _finish2; ++i)
+            int EntryCount = List.Count;
+            for (;i <= EntryCount; ++i)
             {
                 Node = Tree.Items.AddChild(Tree.Items[0][2], Borland.Vcl.SysUtils.Unit.ExtractFileName(List.get_Strings(i - 1)));
                 Node.ImageIndex = 6;
