@@ -41,7 +41,6 @@ public class TBuild : TForm
     object Sender
     )
     {
-        System.Exception E;
         string ErrMsg;
         string Build="";
         try
@@ -116,10 +115,9 @@ public class TBuild : TForm
             mbuildthread.Unit.CompressionProfile = mautomate.Unit.thProjectStruct.CompressProfile;
             Settings.Lines.Add("Compression Profile: " + mautomate.Unit.thProjectStruct.CompressProfile);
         }
-        catch (System.Exception e_0)
+        catch (System.Exception E)
         {
-            Borland.Delphi.System.Unit.ExceptObject = e_0;
-            E = e_0;
+            Borland.Delphi.System.Unit.ExceptObject = E;
             ErrMsg = "Error during build: " + E.Message;
             Borland.Delphi.System.Unit.ExceptObject = null;
         }

@@ -408,10 +408,9 @@ namespace mbuildthread
 				Unit.Success = true;
 			}
 
-			catch (Exception ert)
+			catch (Exception E)
 			{
-				Exception e = ert;
-				Unit.UpdateString = "Error during build: " + e.Message;
+				Unit.UpdateString = "Error during build: " + E.Message;
 				this.Synchronize(DisplayUpdate);
 				Unit.Finished = true;
 			}
