@@ -112,9 +112,9 @@ namespace mbuildthread
 					OutputFileName = mautomate.Unit.thProjectStruct.OutputFile + ".exe";
 				OutputFileName = mautomate.Unit.thBuildToFolder + OutputFileName;
 				Unit.SetupEXE = OutputFileName;
-				// Mode 0xffff is the VCL fmCreate value. It creates or truncates the destination.
+				// Mode fmCreate creates or truncates the destination.
 				// The stub bytes are written first and the settings list is appended after them.
-				DestEXE = new TFileStream(OutputFileName, 0xffff);
+				DestEXE = new TFileStream(OutputFileName, TFileStream.fmCreate);
 				Buffer = new byte[(int)SourceEXE.Size];
 				SourceEXE.Read(ref Buffer, 0, (int)SourceEXE.Size);
 				DestEXE.Write(Buffer, 0, (int)SourceEXE.Size);
@@ -180,7 +180,7 @@ namespace mbuildthread
 				if (SysUtils.FileExists(mUtils.Unit.EXEDIR + "trans\\translations." + mautomate.Unit.thProjectStruct.Language))
 				{
 					SourceEXE = new TFileStream(mUtils.Unit.AssertDir(SysUtils.ExtractFilePath(Unit.SetupEXE)) + "mia.dll", 32);
-					DestEXE = new TFileStream(mUtils.Unit.AssertDir(SysUtils.ExtractFilePath(Unit.SetupEXE)) + "mia.dll.inj", 0xffff);
+					DestEXE = new TFileStream(mUtils.Unit.AssertDir(SysUtils.ExtractFilePath(Unit.SetupEXE)) + "mia.dll.inj", TFileStream.fmCreate);
 					Buffer = new byte[(int)SourceEXE.Size];
 					SourceEXE.Read(ref Buffer, 0, (int)SourceEXE.Size);
 					DestEXE.Write(Buffer, 0, (int)SourceEXE.Size);
@@ -362,7 +362,7 @@ namespace mbuildthread
 						// the archive. The setup program is recreated from these three pieces,
 						// replacing the earlier stub file.
 						SourceEXE = new TFileStream(mUtils.Unit.EXEDIR + "dependent.exe", 32);
-						DestEXE = new TFileStream(Unit.SetupEXE, 0xffff);
+						DestEXE = new TFileStream(Unit.SetupEXE, TFileStream.fmCreate);
 						DestEXE.CopyFrom(SourceEXE, SourceEXE.Size);
 						SourceEXE.Free();
 						SourceEXE = new TFileStream(mautomate.Unit.thBuildToFolder + "sfx.txt", 32);
