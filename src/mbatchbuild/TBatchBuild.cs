@@ -36,11 +36,11 @@ namespace mbatchbuild
 			}
 			else
 			{
-				// Layouts build in the order CD, SFX, Web. The first build whose result is not 1
+				// Layouts build in the order CD, SFX, Web. The first build whose result is not mrOk
 				// stops the rest and cancels.
 				if (CD.Checked)
 				{
-					if (DoBuild(0) != 1)
+					if (DoBuild(0) != Borland.Vcl.Controls.Unit.mrOk)
 					{
 						ModalResult = TModalResult.mrCancel;
 						return;
@@ -48,7 +48,7 @@ namespace mbatchbuild
 				}
 				if (SFX.Checked)
 				{
-					if (DoBuild(1) != 1)
+					if (DoBuild(1) != Borland.Vcl.Controls.Unit.mrOk)
 					{
 						ModalResult = TModalResult.mrCancel;
 						return;
@@ -56,7 +56,7 @@ namespace mbatchbuild
 				}
 				if (Web.Checked)
 				{
-					if (DoBuild(2) != 1)
+					if (DoBuild(2) != Borland.Vcl.Controls.Unit.mrOk)
 					{
 						ModalResult = TModalResult.mrCancel;
 						return;
