@@ -71,39 +71,36 @@ namespace mideoptions
         public void ScriptDrawItem(Borland.Vcl.Controls.TWinControl Control, int Index, Borland.Vcl.Types.TRect Rect, Borland.Vcl.Windows.TOwnerDrawState State)
         {
             // Indent starts at 24 pixels; each open block adds 12.
-            int num1 = 24;
-            int num2 = 1;
-            int num3 = Index;
-            int num4 = num2;
-            if (num3 >= num4)
+            int Indent = 24;
+            int I = 1;
+            if (Index >= I)
             {
-                int num5 = num3 + 1;
+                int Stop = Index + 1;
                 do
                 {
                     // Counts IF and WIZARD LOOP lines above this one; e.g. two opens before line 5
                     // give 24+24=48.
-                    if (Borland.Delphi.System.Unit.Pos("IF", this.Script.Items.get_Strings(num4 - 1)) == 1 || Borland.Delphi.System.Unit.Pos("WIZARD LOOP", this.Script.Items.get_Strings(num4 - 1)) == 1)
-                        num1 += 12;
-                    ++num4;
+                    if (Borland.Delphi.System.Unit.Pos("IF", this.Script.Items.get_Strings(I - 1)) == 1 || Borland.Delphi.System.Unit.Pos("WIZARD LOOP", this.Script.Items.get_Strings(I - 1)) == 1)
+                        Indent += 12;
+                    ++I;
                 }
-                while (num4 != num5);
+                while (I != Stop);
             }
-            int num6 = 1;
             // The END scan includes the current line, so an END line sits at its block's outer
             // level.
-            int num7 = Index + 1;
-            int num8 = num6;
-            if (num7 >= num8)
+            int LastLine = Index + 1;
+            int J = 1;
+            if (LastLine >= J)
             {
-                int num5 = num7 + 1;
+                int Stop = LastLine + 1;
                 do
                 {
                     // Indent never drops below the 24 pixel base even with more ENDs than opens.
-                    if (Borland.Delphi.System.Unit.Pos("END", this.Script.Items.get_Strings(num8 - 1)) == 1 && num1 > 24)
-                        num1 -= 12;
-                    ++num8;
+                    if (Borland.Delphi.System.Unit.Pos("END", this.Script.Items.get_Strings(J - 1)) == 1 && Indent > 24)
+                        Indent -= 12;
+                    ++J;
                 }
-                while (num8 != num5);
+                while (J != Stop);
             }
             Borland.Vcl.Graphics.TCanvas canvas = ((Borland.Vcl.StdCtrls.TListBox)(object)Control).Canvas;
             // Clears the whole row first, including selection highlight, before drawing text.
@@ -151,20 +148,20 @@ namespace mideoptions
                 canvas.Font.Color = Unit.pxfontDirective.Color;
                 canvas.Font.Style = Unit.pxfontDirective.Style;
                 // Directives and labels are always drawn at the base indent, whatever the nesting.
-                num1 = 24;
+                Indent = 24;
             }
             else if (Borland.Delphi.System.Unit.Pos("LABEL: ", this.Script.Items.get_Strings(Index)) == 1)
             {
                 canvas.Font.Color = Unit.pxfontLabel.Color;
                 canvas.Font.Style = Unit.pxfontLabel.Style;
-                num1 = 24;
+                Indent = 24;
             }
             else
             {
                 canvas.Font.Color = Unit.pxfontStatement.Color;
                 canvas.Font.Style = Unit.pxfontStatement.Style;
             }
-            canvas.TextOut(Rect.Left + num1, Rect.Top, ((Borland.Vcl.StdCtrls.TListBox)(object)Control).Items.get_Strings(Index));
+            canvas.TextOut(Rect.Left + Indent, Rect.Top, ((Borland.Vcl.StdCtrls.TListBox)(object)Control).Items.get_Strings(Index));
         }
 
         public void ElementChange(object Sender)
