@@ -56,7 +56,7 @@ namespace mideoptions
             this.ColorBack.Selected = this.Script.Color;
             this.Script.ItemIndex = 0;
             // Syncs the element combo and style controls with the first sample line.
-            this.ScriptClick((object)this);
+            this.ScriptClick(this);
         }
 
         public void ColorBackChange(object Sender)
@@ -102,7 +102,7 @@ namespace mideoptions
                 }
                 while (J != Stop);
             }
-            Borland.Vcl.Graphics.TCanvas canvas = ((Borland.Vcl.StdCtrls.TListBox)(object)Control).Canvas;
+            Borland.Vcl.Graphics.TCanvas canvas = ((Borland.Vcl.StdCtrls.TListBox)Control).Canvas;
             // Clears the whole row first, including selection highlight, before drawing text.
             canvas.FillRect(Rect);
             canvas.Font.Color = Unit.pxfontLine.Color;
@@ -161,7 +161,7 @@ namespace mideoptions
                 canvas.Font.Color = Unit.pxfontStatement.Color;
                 canvas.Font.Style = Unit.pxfontStatement.Style;
             }
-            canvas.TextOut(Rect.Left + Indent, Rect.Top, ((Borland.Vcl.StdCtrls.TListBox)(object)Control).Items.get_Strings(Index));
+            canvas.TextOut(Rect.Left + Indent, Rect.Top, ((Borland.Vcl.StdCtrls.TListBox)Control).Items.get_Strings(Index));
         }
 
         public void ElementChange(object Sender)
@@ -195,7 +195,7 @@ namespace mideoptions
                     this.Script.ItemIndex = 5;
                     break;
             }
-            this.ScriptClick((object)this);
+            this.ScriptClick(this);
         }
 
         public void ScriptClick(object Sender)
@@ -382,12 +382,12 @@ namespace mideoptions
 
             public override object Create(System.ComponentModel.Component AOwner)
             {
-                return (object)new TIDEOptions(AOwner);
+                return new TIDEOptions(AOwner);
             }
 
             public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.InAttribute][System.Runtime.InteropServices.DefaultParameterValueAttribute(Borland.Vcl.Forms.wf.DontCreate)] Borland.Vcl.Forms.wf a)
             {
-                return (object)new TIDEOptions(AOwner, Dummy, a);
+                return new TIDEOptions(AOwner, Dummy, a);
             }
         }
     }

@@ -18,7 +18,7 @@ namespace mwizardbrowse
         public TTimer Timer;
         public void FormCreate(object Sender)
         {
-            this.Files.SmallImages = new Borland.Vcl.Controls.TImageList((System.ComponentModel.Component)this);
+            this.Files.SmallImages = new Borland.Vcl.Controls.TImageList(this);
             Borland.Vcl.ShellAPI._SHFILEINFO fileInfo;
             // Passing an empty path with these flags returns the handle of the shared system
             // small-icon list rather than one file's icon; the struct size must equal the
@@ -61,7 +61,7 @@ namespace mwizardbrowse
         public void FilesFeaturesChange(object Sender)
         {
             // Changing the feature reuses the folder refresh with the current node.
-            this.FoldersChange((object)this, this.Folders.Selected);
+            this.FoldersChange(this, this.Folders.Selected);
         }
 
         public void FormShow(object Sender)
@@ -73,7 +73,7 @@ namespace mwizardbrowse
             // must hold at least four nodes.
             this.Folders.Items[3].Selected = true;
             this.Folders.Items[0].Expand(true);
-            this.FilesFeaturesChange((object)this);
+            this.FilesFeaturesChange(this);
             // Cleared so a cancelled dialog leaves no earlier selection behind.
             Unit.BrowseSelectedFile = string.Empty;
             this.Files.SetFocus();
@@ -100,7 +100,7 @@ namespace mwizardbrowse
             // item.
             if (this.Files.SelCount != 1)
                 return;
-            this.OKClick((object)this);
+            this.OKClick(this);
             // Closing through ModalResult gives the caller the same result as the OK button.
             this.ModalResult = TModalResult.mrOk;
         }
@@ -140,12 +140,12 @@ namespace mwizardbrowse
 
             public override object Create(System.ComponentModel.Component AOwner)
             {
-                return (object)new TWizardBrowse(AOwner);
+                return new TWizardBrowse(AOwner);
             }
 
             public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.InAttribute][System.Runtime.InteropServices.DefaultParameterValueAttribute(Borland.Vcl.Forms.wf.DontCreate)] Borland.Vcl.Forms.wf a)
             {
-                return (object)new TWizardBrowse(AOwner, Dummy, a);
+                return new TWizardBrowse(AOwner, Dummy, a);
             }
         }
     }

@@ -80,12 +80,12 @@ namespace mwizardedit
 
             public override object Create(System.ComponentModel.Component AOwner)
             {
-                return (object)new TWizardEdit(AOwner);
+                return new TWizardEdit(AOwner);
             }
 
             public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.InAttribute][System.Runtime.InteropServices.DefaultParameterValueAttribute(Borland.Vcl.Forms.wf.DontCreate)] Borland.Vcl.Forms.wf a)
             {
-                return (object)new TWizardEdit(AOwner, Dummy, a);
+                return new TWizardEdit(AOwner, Dummy, a);
             }
         }
     }
