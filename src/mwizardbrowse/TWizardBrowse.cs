@@ -40,22 +40,21 @@ namespace mwizardbrowse
         public void FoldersChange(object Sender, TTreeNode Node)
         {
             this.Files.Items.Clear();
-            int num1 = 1;
-            int num2 = mwizard.Unit.slFiles.Count;
-            int num3 = num1;
-            if (num2 < num3)
+            int Count = mwizard.Unit.slFiles.Count;
+            int I = 1;
+            if (Count < I)
                 return;
-            int num4 = num2 + 1;
+            int Stop = Count + 1;
             do
             {
                 // Only positions 0, 3, 6... start a triple; e.g. entries "1","4","a.txt" show
                 // a.txt when feature 1 and folder node 4 are selected. A non-numeric feature or
                 // folder entry makes StrToInt throw.
-                if ((num3 - 1) % 3 == 0 && Borland.Vcl.SysUtils.Unit.StrToInt(mwizard.Unit.slFiles.get_Strings(num3 - 1)) == this.FilesFeatures.ItemIndex && Borland.Vcl.SysUtils.Unit.StrToInt(mwizard.Unit.slFiles.get_Strings(num3)) == this.Folders.Selected.AbsoluteIndex)
-                    mwizard.Unit.AddListItem(mwizard.Unit.slFiles.get_Strings(num3 + 1), this.Files);
-                ++num3;
+                if ((I - 1) % 3 == 0 && Borland.Vcl.SysUtils.Unit.StrToInt(mwizard.Unit.slFiles.get_Strings(I - 1)) == this.FilesFeatures.ItemIndex && Borland.Vcl.SysUtils.Unit.StrToInt(mwizard.Unit.slFiles.get_Strings(I)) == this.Folders.Selected.AbsoluteIndex)
+                    mwizard.Unit.AddListItem(mwizard.Unit.slFiles.get_Strings(I + 1), this.Files);
+                ++I;
             }
-            while (num3 != num4);
+            while (I != Stop);
         }
 
         public void FilesFeaturesChange(object Sender)
