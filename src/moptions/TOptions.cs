@@ -91,16 +91,16 @@ namespace moptions
 		public void FormCreate(object Sender)
 		{
 			long k;
-			int v1, v2;
+			int stop, start;
 
 			// Every tree node is expanded on creation so that all pages are visible in the tree;
 			// the loop runs from 1 to Count over zero-based indices.
-			v1 = Tree.Items.Count;
-			v2 = 1;
-			if (v1 >= v2)
+			stop = Tree.Items.Count;
+			start = 1;
+			if (stop >= start)
 			{
-				v1++;
-				for (k = v2; k != v1; k++)
+				stop++;
+				for (k = start; k != stop; k++)
 				{
 					Tree.Items[(int)(k-1)].Expand(true);
 				}
@@ -115,7 +115,7 @@ namespace moptions
 		public void FormShow(object Sender)
 		{
 			long k;
-			int v1, v2;
+			int start, stop;
 			bool found;
 			Borland.Vcl.Classes.TStringList languages;
 			string oldlang;
@@ -136,32 +136,32 @@ namespace moptions
 			// Each match is a translations file whose extension names the language; files named
 			// MAP, ORIGINAL or DEFINITION are skipped below and never offered as languages.
 			languages = mUtils.Unit.FindAllFilesEx(mUtils.Unit.EXEDIR + @"trans\translations.*",false, false);
-			v1 = 1;
-			v2 = languages.Count;
-			if (v1 <= v2)
+			start = 1;
+			stop = languages.Count;
+			if (start <= stop)
 			{
-				v2++;
-				for (k = v1; k != v2; k++)
+				stop++;
+				for (k = start; k != stop; k++)
 				{
-					string x1 = languages.get_Strings((int)(k-1));
-					string x2 = Borland.Vcl.SysUtils.Unit.ExtractFileExt(x1);
+					string filename = languages.get_Strings((int)(k-1));
+					string lang = Borland.Vcl.SysUtils.Unit.ExtractFileExt(filename);
 					// Drop the leading dot so the extension compares as a bare name.
-					Borland.Delphi.System.Unit.Delete(ref x2, 1, 1);
+					Borland.Delphi.System.Unit.Delete(ref lang, 1, 1);
 					// The comparison is on upper-cased text, so the match is case-insensitive.
-					if ( (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(x2),"MAP")) != 0 && Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(x2),"ORIGINAL")  != 0 &&  Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(x2),"DEFINITION") != 0)
-						Language.Items.Add(x2);
+					if ( (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(lang),"MAP")) != 0 && Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(lang),"ORIGINAL")  != 0 &&  Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(lang),"DEFINITION") != 0)
+						Language.Items.Add(lang);
 				}
 			}
 			// The list returned by FindAllFilesEx is owned here and must be freed once the names
 			// are copied.
 			languages.Free();
 			found = false;
-			v1 = 1;
-			v2 = Language.Items.Count;
-			if (v1 <= v2)
+			start = 1;
+			stop = Language.Items.Count;
+			if (start <= stop)
 			{
-				v2++;
-				for (k = v1; k != v2; k++)
+				stop++;
+				for (k = start; k != stop; k++)
 				{
 					if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(Language.Items.get_Strings((int)(k-1))),"ENGLISH") == 0) 
 					{ 
@@ -176,12 +176,12 @@ namespace moptions
 				Language.Items.Add("English");
 			// Pick the project's current language; until a match is found, English stays selected
 			// as the fallback. Both checks compare upper-cased text.
-			v1 = 1;
-			v2 = Language.Items.Count;
-			if (v1 <= v2)
+			start = 1;
+			stop = Language.Items.Count;
+			if (start <= stop)
 			{
-				v2++;
-				for (k = v1; k != v2; k++)
+				stop++;
+				for (k = start; k != stop; k++)
 				{
 					if (Borland.Delphi.System.Unit.CompareStrings(Borland.Vcl.SysUtils.Unit.UpperCase(Language.Items.get_Strings((int)(k-1)))
 						,Borland.Vcl.SysUtils.Unit.UpperCase(oldlang)) == 0)
