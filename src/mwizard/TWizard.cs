@@ -168,11 +168,11 @@ namespace mwizard
 				if (!Unit.AlreadyIn && Change == TItemChange.ctState && Item.Selected) if (DelphiSystem.Unit.CompareStrings(Item.Caption , "Back") != 0 && DelphiSystem.Unit.CompareStrings(Item.Caption , "Next") != 0) Notebook.ActivePage = Item.Caption ; else 
 				{
 					Unit.AlreadyIn = true;
-					int a = 0;
-					if (DelphiSystem.Unit.CompareStrings(Item.Caption , "Back") == 0 && Notebook.PageIndex > 0) a = -1;
-					// Page 7 is the last page. "Next" there sets a = 1 but also closes the form
+					int Step = 0;
+					if (DelphiSystem.Unit.CompareStrings(Item.Caption , "Back") == 0 && Notebook.PageIndex > 0) Step = -1;
+					// Page 7 is the last page. "Next" there sets Step = 1 but also closes the form
 					// with mrOk.
-					if (DelphiSystem.Unit.CompareStrings(Item.Caption , "Next") == 0 && Notebook.PageIndex < 8) a = 1;
+					if (DelphiSystem.Unit.CompareStrings(Item.Caption , "Next") == 0 && Notebook.PageIndex < 8) Step = 1;
 					if (DelphiSystem.Unit.CompareStrings(Item.Caption , "Next") == 0 && Notebook.PageIndex == 7) 
 					{
 						Unit.AlreadyIn = false;
@@ -181,7 +181,7 @@ namespace mwizard
 						Unit.SafeToClose = true;
 						ModalResult = TModalResult.mrOk ;
 					}
-					Notebook.PageIndex = Notebook.PageIndex + a;
+					Notebook.PageIndex = Notebook.PageIndex + Step;
 					// The "Back"/"Next" item is moved back onto the item of the new page (page
 					// index + 1).
 					ListView.ItemIndex = Notebook.PageIndex + 1;
@@ -211,13 +211,13 @@ namespace mwizard
 				Timer.Interval = 100;
 				Timer.Enabled = true;
 				Files.SmallImages = new TImageList(this);
-				_SHFILEINFO a;
+				_SHFILEINFO Info;
 				// The flag value passed here asks for the system image list handle with small
 				// icons.
-				Files.SmallImages.Handle  = (int)ShellAPI.Unit.SHGetFileInfo("" , 0 , out a , (uint)sizeof(_SHFILEINFO) , 16385);
+				Files.SmallImages.Handle  = (int)ShellAPI.Unit.SHGetFileInfo("" , 0 , out Info , (uint)sizeof(_SHFILEINFO) , 16385);
 				Files.SmallImages.ShareImages = true;
 				Shortcuts.SmallImages = new TImageList(this);
-				Shortcuts.SmallImages.Handle  = (int)ShellAPI.Unit.SHGetFileInfo("" , 0 , out a , (uint)sizeof(_SHFILEINFO) , 16385);
+				Shortcuts.SmallImages.Handle  = (int)ShellAPI.Unit.SHGetFileInfo("" , 0 , out Info , (uint)sizeof(_SHFILEINFO) , 16385);
 				Shortcuts.SmallImages.ShareImages = true;
 			}
 			/// <summary>
@@ -269,7 +269,7 @@ namespace mwizard
 				// Descendant nodes are deleted with this node, so their rows go too. Each removal
 				// shifts the later indices down by one, so each descendant in turn stands just after
 				// this node.
-				for (int a = Features.Selected.AbsoluteIndex + 1; a < Features.Items.Count && Features.Items [a].Level > Features.Selected.Level; a++)
+				for (int i = Features.Selected.AbsoluteIndex + 1; i < Features.Items.Count && Features.Items [i].Level > Features.Selected.Level; i++)
 					RemoveComponent(Features.Selected.AbsoluteIndex + 1);
 				RemoveComponent(Features.Selected.AbsoluteIndex);
 				Features.Selected.Delete ();
@@ -279,13 +279,13 @@ namespace mwizard
 				Features.SetFocus ();
 				// Indices at or above the new node's AbsoluteIndex are shifted up by one so stored
 				// rows keep pointing at the same features.
-				TTreeNode a = Features.Items.AddChild(Features.Selected , "New Feature");
-				AdjustAddRemoveComponent(a.AbsoluteIndex , true);
-				a.ImageIndex = 1;
-				a.SelectedIndex = 1;
-				a.Parent.Expand(true);
-				a.Selected = true;
-				a.EditText ();
+				TTreeNode Node = Features.Items.AddChild(Features.Selected , "New Feature");
+				AdjustAddRemoveComponent(Node.AbsoluteIndex , true);
+				Node.ImageIndex = 1;
+				Node.SelectedIndex = 1;
+				Node.Parent.Expand(true);
+				Node.Selected = true;
+				Node.EditText ();
 			}
 			public void NotebookPageChanged(object Sender) 
 			{
@@ -301,42 +301,40 @@ namespace mwizard
 			{
 				if (FilesAddDialog.Execute ()) 
 				{
-					int d = 1;
-					int a = FilesAddDialog.Files.Count ;
-					int b = d;
-					if (a >= b) do 
+					int Count = FilesAddDialog.Files.Count ;
+					int i = 1;
+					if (Count >= i) do 
 					{
-						AddFile(FilesFeatures.ItemIndex , Folders.Selected.AbsoluteIndex , FilesAddDialog.Files [b - 1]);
-						b++;
-					} while(b !=  a + 1);
+						AddFile(FilesFeatures.ItemIndex , Folders.Selected.AbsoluteIndex , FilesAddDialog.Files [i - 1]);
+						i++;
+					} while(i !=  Count + 1);
 				}
 				FoldersChange(this , Folders.Selected);
 			}
 			public void AddFolderClick(object Sender) 
 			{
-				string a = "";
+				string Dir = "";
 				// A folder is stored as its path with a backslash and "*.*" appended, so it is
 				// kept as one wildcard entry.
-				if (FileCtrl.Unit.SelectDirectory("Add Folder" , "" , ref a , TSelectDirExtOpts.sdNewUI ) && DelphiSystem.Unit.CompareStrings(a , "") != 0) AddFile(FilesFeatures.ItemIndex , Folders.Selected.AbsoluteIndex , mUtils.Unit.AssertDir(a) + "*.*");
+				if (FileCtrl.Unit.SelectDirectory("Add Folder" , "" , ref Dir , TSelectDirExtOpts.sdNewUI ) && DelphiSystem.Unit.CompareStrings(Dir , "") != 0) AddFile(FilesFeatures.ItemIndex , Folders.Selected.AbsoluteIndex , mUtils.Unit.AssertDir(Dir) + "*.*");
 				FoldersChange(this , Folders.Selected);
 			}
 			/// <summary>
 			/// slFiles holds rows of three strings: feature index, folder AbsoluteIndex, path. Rows
-			/// start at 0-based positions that are multiples of 3, which is what the (a - 1) % 3
+			/// start at 0-based positions that are multiples of 3, which is what the (i - 1) % 3
 			/// test checks.
 			/// </summary>
 			public void FoldersChange(object Sender, TTreeNode Node) 
 			{
 				Files.Items.Clear ();
-				int d = 1;
-				int a;
-				int b = Unit.slFiles.Count ;
-				a = d;
-				if (b >= a) do 
+				int i;
+				int Count = Unit.slFiles.Count ;
+				i = 1;
+				if (Count >= i) do 
 				{
-					if ((a - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [a - 1]) == FilesFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slFiles [a]) == Folders.Selected.AbsoluteIndex ) Unit.AddListItem(Unit.slFiles [a + 1] , Files);
-					a++;
-				} while(a !=  b + 1);
+					if ((i - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [i - 1]) == FilesFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slFiles [i]) == Folders.Selected.AbsoluteIndex ) Unit.AddListItem(Unit.slFiles [i + 1] , Files);
+					i++;
+				} while(i !=  Count + 1);
 			}
 			public void FilesFeaturesChange(object Sender) => FoldersChange(this , Folders.Selected);
 			/// <summary>
@@ -345,30 +343,30 @@ namespace mwizard
 			/// </summary>
 			public void DeleteFilesClick(object Sender) 
 			{
-				int a;
-				int b = Files.Items.Count ;
-				if (b >= 1) do 
+				int j;
+				int i = Files.Items.Count ;
+				if (i >= 1) do 
 				{
-					if (Files.Items [b - 1].Selected ) 
+					if (Files.Items [i - 1].Selected ) 
 					{
-						a = Unit.slFiles.Count ;
+						j = Unit.slFiles.Count ;
 						// The matching row is searched for backwards. Only the first match is
 						// removed, which is enough because AddFile never stores duplicates.
-						if (a >= 1) do 
+						if (j >= 1) do 
 						{
-							if ((a - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [a - 1]) == FilesFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slFiles [a]) == Folders.Selected.AbsoluteIndex  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slFiles [a + 1]) , SysUtils.Unit.LowerCase(Files.Items [b - 1].Caption )) == 0) 
+							if ((j - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [j - 1]) == FilesFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slFiles [j]) == Folders.Selected.AbsoluteIndex  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slFiles [j + 1]) , SysUtils.Unit.LowerCase(Files.Items [i - 1].Caption )) == 0) 
 							{
-								Unit.slFiles.Delete(a - 1);
-								Unit.slFiles.Delete(a - 1);
-								Unit.slFiles.Delete(a - 1);
-								Files.Items [b - 1].Delete ();
+								Unit.slFiles.Delete(j - 1);
+								Unit.slFiles.Delete(j - 1);
+								Unit.slFiles.Delete(j - 1);
+								Files.Items [i - 1].Delete ();
 								break;
 							}
-							a--;
-						} while(a !=  0);
+							j--;
+						} while(j !=  0);
 					}
-					b--;
-				} while(b !=  0);
+					i--;
+				} while(i !=  0);
 			}
 			/// <summary>
 			/// slShortcuts holds rows of six strings: target, start menu flag, desktop flag, file
@@ -378,23 +376,22 @@ namespace mwizard
 			{
 				if (mwizardbrowse.Unit.WizardBrowse.ShowModal() == 1 ) 
 				{
-					int a, b;
-					bool d = false;
-					int f = 1;
-					b = Unit.slShortcuts.Count ;
-					a = f;
-					if (b >= a) do 
+					int i, Count;
+					bool Exists = false;
+					Count = Unit.slShortcuts.Count ;
+					i = 1;
+					if (Count >= i) do 
 					{
 						// A target that is already present, compared case-insensitively, is not
 						// added again.
-						if ((a - 1) % 6 == 0 && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(mwizardbrowse.Unit.BrowseSelectedFile) , SysUtils.Unit.LowerCase(Unit.slShortcuts [a - 1])) == 0) 
+						if ((i - 1) % 6 == 0 && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(mwizardbrowse.Unit.BrowseSelectedFile) , SysUtils.Unit.LowerCase(Unit.slShortcuts [i - 1])) == 0) 
 						{
-							d = true;
+							Exists = true;
 							break;
 						}
-						a++;
-					} while(a !=  b + 1);
-					if (!d) 
+						i++;
+					} while(i !=  Count + 1);
+					if (!Exists) 
 					{
 						Unit.slShortcuts.Add(mwizardbrowse.Unit.BrowseSelectedFile);
 						Unit.slShortcuts.Add("TRUE");
@@ -429,35 +426,35 @@ namespace mwizard
 			/// </summary>
 			public void DeleteIconClick(object Sender) 
 			{
-				int a = 6;
+				int Count = 6;
 				do 
 				{
 					Unit.slShortcuts.Delete(Shortcuts.Selected.Index * 6);
-					a--;
-				} while(a !=  0);
+					Count--;
+				} while(Count !=  0);
 				Shortcuts.Selected.Delete ();
 			}
 			public void NewRegKeyClick(object Sender) 
 			{
-				int a;
-				TTreeNode b;
-				string d = "New Key";
-				a = 0;
+				int Number;
+				TTreeNode Node;
+				string KeyName = "New Key";
+				Number = 0;
 				// Names are made unique among siblings, case-insensitively: "New Key", then "New
 				// Key 1", "New Key 2" and so on.
-				while (!IsNameUnique(RegKeys.Selected , d)) 
+				while (!IsNameUnique(RegKeys.Selected , KeyName)) 
 				{
-					a++;
-					d = "New Key " + SysUtils.Unit.IntToStr(a);
+					Number++;
+					KeyName = "New Key " + SysUtils.Unit.IntToStr(Number);
 				}
-				b = RegKeys.Items.AddChild(RegKeys.Selected , d);
-				b.ImageIndex = 1;
-				b.SelectedIndex = 0;
-				b.Parent.Expand(true);
-				b.Selected = true;
+				Node = RegKeys.Items.AddChild(RegKeys.Selected , KeyName);
+				Node.ImageIndex = 1;
+				Node.SelectedIndex = 0;
+				Node.Parent.Expand(true);
+				Node.Selected = true;
 				// Editing is switched on only for this rename. RegKeysEdited turns it off again.
 				RegKeys.ReadOnly = false;
-				b.EditText ();
+				Node.EditText ();
 			}
 			/// <summary>
 			/// slReg holds rows of six strings: feature, root index, key path, value name, value
@@ -465,14 +462,14 @@ namespace mwizard
 			/// </summary>
 			public void DelRegKeyClick(object Sender) 
 			{
-				int a;
-				bool b = false;
-				a = Unit.slReg.Count ;
-				if (a >= 1) do 
+				int i;
+				bool Asked = false;
+				i = Unit.slReg.Count ;
+				if (i >= 1) do 
 				{
-					if ((a - 1) % 6 == 0 && IsRegNodeOrSub(RegKeys.Selected , DeriveNodeFromPath(SysUtils.Unit.StrToInt(Unit.slReg [a]) , Unit.slReg [a + 1]))) 
+					if ((i - 1) % 6 == 0 && IsRegNodeOrSub(RegKeys.Selected , DeriveNodeFromPath(SysUtils.Unit.StrToInt(Unit.slReg [i]) , Unit.slReg [i + 1]))) 
 					{
-						if (!b) 
+						if (!Asked) 
 						{
 							// The question is asked once, at the first match. Answering No (7)
 							// leaves everything unchanged, because nothing has been deleted yet.
@@ -480,17 +477,17 @@ namespace mwizard
 							{
 								return;
 							}
-							b = true;
+							Asked = true;
 						}
-						Unit.slReg.Delete(a - 1);
-						Unit.slReg.Delete(a - 1);
-						Unit.slReg.Delete(a - 1);
-						Unit.slReg.Delete(a - 1);
-						Unit.slReg.Delete(a - 1);
-						Unit.slReg.Delete(a - 1);
+						Unit.slReg.Delete(i - 1);
+						Unit.slReg.Delete(i - 1);
+						Unit.slReg.Delete(i - 1);
+						Unit.slReg.Delete(i - 1);
+						Unit.slReg.Delete(i - 1);
+						Unit.slReg.Delete(i - 1);
 					}
-					a--;
-				} while(a !=  0);
+					i--;
+				} while(i !=  0);
 				RegKeys.Selected.Delete ();
 			}
 			public void RenRegKeyClick(object Sender) => RegKeys.Selected.EditText ();
@@ -508,31 +505,31 @@ namespace mwizard
 			}
 			public void DelRegValClick(object Sender) 
 			{
-				int a;
-				int b = RegValues.Items.Count ;
-				if (b >= 1) do 
+				int j;
+				int i = RegValues.Items.Count ;
+				if (i >= 1) do 
 				{
-					if (RegValues.Items [b - 1].Selected ) 
+					if (RegValues.Items [i - 1].Selected ) 
 					{
-						a = Unit.slReg.Count ;
-						if (a >= 1) do 
+						j = Unit.slReg.Count ;
+						if (j >= 1) do 
 						{
-							if ((a - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [a - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [a]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [a + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0 && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [a + 2]) , SysUtils.Unit.LowerCase(RegValues.Items [b - 1].Caption )) == 0) 
+							if ((j - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [j - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [j]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [j + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0 && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [j + 2]) , SysUtils.Unit.LowerCase(RegValues.Items [i - 1].Caption )) == 0) 
 							{
-								Unit.slReg.Delete(a - 1);
-								Unit.slReg.Delete(a - 1);
-								Unit.slReg.Delete(a - 1);
-								Unit.slReg.Delete(a - 1);
-								Unit.slReg.Delete(a - 1);
-								Unit.slReg.Delete(a - 1);
-								RegValues.Items [b - 1].Delete ();
+								Unit.slReg.Delete(j - 1);
+								Unit.slReg.Delete(j - 1);
+								Unit.slReg.Delete(j - 1);
+								Unit.slReg.Delete(j - 1);
+								Unit.slReg.Delete(j - 1);
+								Unit.slReg.Delete(j - 1);
+								RegValues.Items [i - 1].Delete ();
 								break;
 							}
-							a--;
-						} while(a !=  0);
+							j--;
+						} while(j !=  0);
 					}
-					b--;
-				} while(b !=  0);
+					i--;
+				} while(i !=  0);
 			}
 			public void RegKeysChange(object Sender, TTreeNode Node) 
 			{
@@ -540,15 +537,14 @@ namespace mwizard
 				// The top node has no values of its own.
 				if (Node.Parent  != null ) 
 				{
-					int d = 1;
-					int a;
-					int b = Unit.slReg.Count ;
-					a = d;
-					if (b >= a) do 
+					int i;
+					int Count = Unit.slReg.Count ;
+					i = 1;
+					if (Count >= i) do 
 					{
-						if ((a - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [a - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [a]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [a + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0) AddRegListItem(Unit.slReg [a + 2] , Unit.slReg [a + 3] , DelphiSystem.Unit.CompareStrings(Unit.slReg [a + 4] , "TRUE") == 0 , RegValues);
-						a++;
-					} while(a !=  b + 1);
+						if ((i - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [i - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [i]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [i + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0) AddRegListItem(Unit.slReg [i + 2] , Unit.slReg [i + 3] , DelphiSystem.Unit.CompareStrings(Unit.slReg [i + 4] , "TRUE") == 0 , RegValues);
+						i++;
+					} while(i !=  Count + 1);
 				}
 			}
 			/// <summary>
@@ -569,36 +565,36 @@ namespace mwizard
 			public void RegFeaturesChange(object Sender) => RegKeysChange(this , RegKeys.Selected);
 			public void RenRegValClick(object Sender) 
 			{
-				int a;
-				int b = RegValues.Items.Count ;
-				if (b >= 1) do 
+				int j;
+				int i = RegValues.Items.Count ;
+				if (i >= 1) do 
 				{
-					if (RegValues.Items [b - 1].Selected ) 
+					if (RegValues.Items [i - 1].Selected ) 
 					{
-						a = Unit.slReg.Count ;
-						if (a >= 1) do 
+						j = Unit.slReg.Count ;
+						if (j >= 1) do 
 						{
-							if ((a - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [a - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [a]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [a + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0 && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [a + 2]) , SysUtils.Unit.LowerCase(RegValues.Items [b - 1].Caption )) == 0) 
+							if ((j - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [j - 1]) == RegFeatures.ItemIndex  && SysUtils.Unit.StrToInt(Unit.slReg [j]) == GetRegParentNode(RegKeys.Selected).Index  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [j + 1]) , SysUtils.Unit.LowerCase(GetRegPath(RegKeys.Selected))) == 0 && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Unit.slReg [j + 2]) , SysUtils.Unit.LowerCase(RegValues.Items [i - 1].Caption )) == 0) 
 							{
-								mwizardedit.Unit.WizardEdit.ValueName.Text = Unit.slReg [a + 2];
-								mwizardedit.Unit.WizardEdit.ValueData.Text = Unit.slReg [a + 3];
-								mwizardedit.Unit.WizardEdit.ValueWord.Checked = DelphiSystem.Unit.CompareStrings(Unit.slReg [a + 4] , "TRUE") == 0;
+								mwizardedit.Unit.WizardEdit.ValueName.Text = Unit.slReg [j + 2];
+								mwizardedit.Unit.WizardEdit.ValueData.Text = Unit.slReg [j + 3];
+								mwizardedit.Unit.WizardEdit.ValueWord.Checked = DelphiSystem.Unit.CompareStrings(Unit.slReg [j + 4] , "TRUE") == 0;
 								// Cancelling leaves the row untouched.
 								if (mwizardedit.Unit.WizardEdit.ShowModal() != 1 ) 
 								{
 									break;
 								}
-								Unit.slReg [a + 2] = mwizardedit.Unit.WizardEdit.ValueName.Text;
-								Unit.slReg [a + 3] = mwizardedit.Unit.WizardEdit.ValueData.Text;
-								Unit.slReg [a + 4] = mUtils.Unit.BoolToStr(mwizardedit.Unit.WizardEdit.ValueWord.Checked);
+								Unit.slReg [j + 2] = mwizardedit.Unit.WizardEdit.ValueName.Text;
+								Unit.slReg [j + 3] = mwizardedit.Unit.WizardEdit.ValueData.Text;
+								Unit.slReg [j + 4] = mUtils.Unit.BoolToStr(mwizardedit.Unit.WizardEdit.ValueWord.Checked);
 								RegKeysChange(this , RegKeys.Selected);
 								break;
 							}
-							a--;
-						} while(a !=  0);
+							j--;
+						} while(j !=  0);
 					}
-					b--;
-				} while(b !=  0);
+					i--;
+				} while(i !=  0);
 			}
 			/// <summary>
 			/// The show-command value 5 shows the window normally.
@@ -610,8 +606,8 @@ namespace mwizard
 			}
 			public void BuildFolderBrowseClick(object Sender) 
 			{
-				string a = "";
-				if (FileCtrl.Unit.SelectDirectory("Build Folder:" , "" , ref a , TSelectDirExtOpts.sdNewUI ) && DelphiSystem.Unit.CompareStrings(a , "") != 0) BuildFolder.Text = mUtils.Unit.AssertDir(a);
+				string Dir = "";
+				if (FileCtrl.Unit.SelectDirectory("Build Folder:" , "" , ref Dir , TSelectDirExtOpts.sdNewUI ) && DelphiSystem.Unit.CompareStrings(Dir , "") != 0) BuildFolder.Text = mUtils.Unit.AssertDir(Dir);
 			}
 			/// <summary>
 			/// The .NET option forces MSI 2.0 and raises the minimum OS and IE combo indices. The
@@ -667,21 +663,20 @@ namespace mwizard
 			}
 			public bool IsNameUnique(TTreeNode Parent, string Name) 
 			{
-				int a, b;
-				bool d = true;
-				int f = 1;
-				a = Parent.Count ;
-				b = f;
-				if (a >= b) do 
+				int Count, i;
+				bool Result = true;
+				Count = Parent.Count ;
+				i = 1;
+				if (Count >= i) do 
 				{
-					if (DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Parent [b - 1].Text ) , SysUtils.Unit.LowerCase(Name)) == 0) 
+					if (DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(Parent [i - 1].Text ) , SysUtils.Unit.LowerCase(Name)) == 0) 
 					{
-						d = false;
+						Result = false;
 						break;
 					}
-					b++;
-				} while(b !=  a + 1);
-				return d;
+					i++;
+				} while(i !=  Count + 1);
+				return Result;
 			}
 			public TListItem AddRegListItem(string Item, string Value, bool Word, TListView List) {
 			    TListItem Result = List.Items.Add();
@@ -695,21 +690,20 @@ namespace mwizard
 			/// </summary>
 			public void AddFile(int ComponentIndex, int FolderIndex, string FileName) 
 			{
-				int a, b;
-				bool d = false;
-				int f = 1;
-				b = Unit.slFiles.Count ;
-				a = f;
-				if (b >= a) do 
+				int i, Count;
+				bool Exists = false;
+				Count = Unit.slFiles.Count ;
+				i = 1;
+				if (Count >= i) do 
 				{
-					if ((a - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [a - 1]) == ComponentIndex  && SysUtils.Unit.StrToInt(Unit.slFiles [a]) == FolderIndex  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(FileName) , SysUtils.Unit.LowerCase(Unit.slFiles [a + 1])) == 0) 
+					if ((i - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [i - 1]) == ComponentIndex  && SysUtils.Unit.StrToInt(Unit.slFiles [i]) == FolderIndex  && DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(FileName) , SysUtils.Unit.LowerCase(Unit.slFiles [i + 1])) == 0) 
 					{
-						d = true;
+						Exists = true;
 						break;
 					}
-					a++;
-				} while(a !=  b + 1);
-				if (!d) 
+					i++;
+				} while(i !=  Count + 1);
+				if (!Exists) 
 				{
 					Unit.slFiles.Add(SysUtils.Unit.IntToStr(ComponentIndex));
 					Unit.slFiles.Add(SysUtils.Unit.IntToStr(FolderIndex));
@@ -718,23 +712,23 @@ namespace mwizard
 			}
 			/// <summary>
 			/// The walk goes backwards over rows. The path is read after the first two strings are
-			/// deleted, because it has then moved to a - 1. Shortcuts to that path are removed as
+			/// deleted, because it has then moved to i - 1. Shortcuts to that path are removed as
 			/// well.
 			/// </summary>
 			public void RemoveAllComponentFiles(int ComponentIndex) 
 			{
-				int a = Unit.slFiles.Count ;
-				if (a >= 1) do 
+				int i = Unit.slFiles.Count ;
+				if (i >= 1) do 
 				{
-					if ((a - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [a - 1]) == ComponentIndex) 
+					if ((i - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [i - 1]) == ComponentIndex) 
 					{
-						Unit.slFiles.Delete(a - 1);
-						Unit.slFiles.Delete(a - 1);
-						RemoveAllFileShortcuts(Unit.slFiles [a - 1]);
-						Unit.slFiles.Delete(a - 1);
+						Unit.slFiles.Delete(i - 1);
+						Unit.slFiles.Delete(i - 1);
+						RemoveAllFileShortcuts(Unit.slFiles [i - 1]);
+						Unit.slFiles.Delete(i - 1);
 					}
-					a--;
-				} while(a !=  0);
+					i--;
+				} while(i !=  0);
 			}
 			public void RemoveComponent(int ComponentIndex) 
 			{
@@ -748,56 +742,54 @@ namespace mwizard
 			/// </summary>
 			public void AdjustAddRemoveComponent(int ComponentIndex, bool Add) 
 			{
-				int a, b;
-				if (Add) b = 1 ; else b = -1;
-				a = Unit.slFiles.Count ;
-				if (a >= 1) do 
+				int i, Delta;
+				if (Add) Delta = 1 ; else Delta = -1;
+				i = Unit.slFiles.Count ;
+				if (i >= 1) do 
 				{
-					if ((a - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [a - 1]) >= ComponentIndex) Unit.slFiles [a - 1] = SysUtils.Unit.IntToStr(SysUtils.Unit.StrToInt(Unit.slFiles [a - 1]) + b);
-					a--;
-				} while(a !=  0);
-				a = Unit.slReg.Count ;
-				if (a >= 1) do 
+					if ((i - 1) % 3 == 0 && SysUtils.Unit.StrToInt(Unit.slFiles [i - 1]) >= ComponentIndex) Unit.slFiles [i - 1] = SysUtils.Unit.IntToStr(SysUtils.Unit.StrToInt(Unit.slFiles [i - 1]) + Delta);
+					i--;
+				} while(i !=  0);
+				i = Unit.slReg.Count ;
+				if (i >= 1) do 
 				{
-					if ((a - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [a - 1]) >= ComponentIndex) Unit.slReg [a - 1] = SysUtils.Unit.IntToStr(SysUtils.Unit.StrToInt(Unit.slReg [a - 1]) + b);
-					a--;
-				} while(a !=  0);
+					if ((i - 1) % 6 == 0 && SysUtils.Unit.StrToInt(Unit.slReg [i - 1]) >= ComponentIndex) Unit.slReg [i - 1] = SysUtils.Unit.IntToStr(SysUtils.Unit.StrToInt(Unit.slReg [i - 1]) + Delta);
+					i--;
+				} while(i !=  0);
 			}
 			public void PaintShortcuts() 
 			{
 				Shortcuts.Clear ();
-				int f = 1;
-				int a;
-				int b = Unit.slShortcuts.Count ;
-				a = f;
-				if (b >= a) do 
+				int i;
+				int Count = Unit.slShortcuts.Count ;
+				i = 1;
+				if (Count >= i) do 
 				{
-					if ((a - 1) % 6 == 0) 
+					if ((i - 1) % 6 == 0) 
 					{
-						TListItem d = Unit.AddListItem(Unit.slShortcuts [a - 1] , Shortcuts);
-						d.Caption = Unit.slShortcuts [a + 4];
-						d.SubItems.Add(Unit.slShortcuts [a - 1]);
+						TListItem Item = Unit.AddListItem(Unit.slShortcuts [i - 1] , Shortcuts);
+						Item.Caption = Unit.slShortcuts [i + 4];
+						Item.SubItems.Add(Unit.slShortcuts [i - 1]);
 					}
-					a++;
-				} while(a !=  b + 1);
+					i++;
+				} while(i !=  Count + 1);
 			}
 			public void AddReg(int ComponentIndex, int FolderIndex, string KeyName, string ValueName, string ValueSetting, bool Word) {
-			    int a, b;
+			    int i, Count;
 			    bool Exists = false;
-			    int f = 1;
-			    b = Unit.slReg.Count;
-			    a = f;
-			    if (b >= a) do {
-			        if ((a - 1) % 6 == 0 &&
-			            SysUtils.Unit.StrToInt(Unit.slReg[a - 1]) == ComponentIndex &&
-			            SysUtils.Unit.StrToInt(Unit.slReg[a]) == FolderIndex &&
-			            DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(KeyName), SysUtils.Unit.LowerCase(Unit.slReg[a + 1])) == 0 &&
-			            DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(ValueName), SysUtils.Unit.LowerCase(Unit.slReg[a + 2])) == 0) {
+			    Count = Unit.slReg.Count;
+			    i = 1;
+			    if (Count >= i) do {
+			        if ((i - 1) % 6 == 0 &&
+			            SysUtils.Unit.StrToInt(Unit.slReg[i - 1]) == ComponentIndex &&
+			            SysUtils.Unit.StrToInt(Unit.slReg[i]) == FolderIndex &&
+			            DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(KeyName), SysUtils.Unit.LowerCase(Unit.slReg[i + 1])) == 0 &&
+			            DelphiSystem.Unit.CompareStrings(SysUtils.Unit.LowerCase(ValueName), SysUtils.Unit.LowerCase(Unit.slReg[i + 2])) == 0) {
 			                Exists = true;
 			                break;
 			            }
-			        a++;
-			    } while (a != b + 1);
+			        i++;
+			    } while (i != Count + 1);
 			    if (!Exists) {
 			        Unit.slReg.Add(SysUtils.Unit.IntToStr(ComponentIndex));
 			        Unit.slReg.Add(SysUtils.Unit.IntToStr(FolderIndex));
@@ -848,7 +840,7 @@ namespace mwizard
 			/// matches here are case-sensitive. A part that is missing throws.
 			/// </summary>
 			public TTreeNode DeriveNodeFromPath(int FolderIndex, string KeyName) {
-			    int a, b;
+			    int i, Stop;
 			    TTreeNode Node = RegKeys.Items[0][FolderIndex];
 			    while (DelphiSystem.Unit.CompareStrings(KeyName, "") != 0) {
 			        string Test;
@@ -861,19 +853,18 @@ namespace mwizard
 			            KeyName = "";
 			        }
 			        Found = false;
-			        int f = 1;
-			        b = Node.Count;
-			        a = f;
-			        if (b >= a) {
-			            b++;
+			        Stop = Node.Count;
+			        i = 1;
+			        if (Stop >= i) {
+			            Stop++;
 			            do {
-			                if (DelphiSystem.Unit.CompareStrings(Node[a - 1].Text, Test) == 0) {
-			                    Node = Node[a - 1];
+			                if (DelphiSystem.Unit.CompareStrings(Node[i - 1].Text, Test) == 0) {
+			                    Node = Node[i - 1];
 			                    Found = true;
 			                    break;
 			                }
-			                a++;
-			            } while (a != b);
+			                i++;
+			            } while (i != Stop);
 			        }
 			        if (!Found) throw new Exception("Path " + KeyName + " not found!");
 			    }
