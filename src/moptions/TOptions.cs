@@ -109,7 +109,7 @@ namespace moptions
 
 		public void Image3Click(object Sender)
 		{
-			Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle,"open",@"http://www.vendor.example/mCodex.html","","",5);
+			Borland.Vcl.ShellAPI.Unit.ShellExecute(Handle,"open",@"http://www.vendor.example/mCodex.html","","",Borland.Vcl.Windows.Unit.SW_SHOW);
 		}
 
 		public void FormShow(object Sender)

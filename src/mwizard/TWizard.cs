@@ -374,7 +374,7 @@ namespace mwizard
 			/// </summary>
 			public void NewIconClick(object Sender) 
 			{
-				if (mwizardbrowse.Unit.WizardBrowse.ShowModal() == 1 ) 
+				if (mwizardbrowse.Unit.WizardBrowse.ShowModal() == Borland.Vcl.Controls.Unit.mrOk ) 
 				{
 					int i, Count;
 					bool Exists = false;
@@ -471,9 +471,9 @@ namespace mwizard
 					{
 						if (!Asked) 
 						{
-							// The question is asked once, at the first match. Answering No (7)
+							// The question is asked once, at the first match. Answering No (IDNO)
 							// leaves everything unchanged, because nothing has been deleted yet.
-							if (Forms.Unit.Application.MessageBox("Are you sure you wish to delete this key and all subkeys across all features?" , "Project Wizard" , 36) == 7 ) 
+							if (Forms.Unit.Application.MessageBox("Are you sure you wish to delete this key and all subkeys across all features?" , "Project Wizard" , Borland.Vcl.Windows.Unit.MB_YESNO + Borland.Vcl.Windows.Unit.MB_ICONQUESTION) == Borland.Vcl.Windows.Unit.IDNO ) 
 							{
 								return;
 							}
@@ -556,7 +556,7 @@ namespace mwizard
 				mwizardedit.Unit.WizardEdit.ValueName.Text = "";
 				mwizardedit.Unit.WizardEdit.ValueData.Text = "";
 				mwizardedit.Unit.WizardEdit.ValueWord.Checked = false;
-				if (mwizardedit.Unit.WizardEdit.ShowModal() == 1 ) 
+				if (mwizardedit.Unit.WizardEdit.ShowModal() == Borland.Vcl.Controls.Unit.mrOk ) 
 				{
 					AddReg(RegFeatures.ItemIndex , GetRegParentNode(RegKeys.Selected).Index , GetRegPath(RegKeys.Selected) , mwizardedit.Unit.WizardEdit.ValueName.Text , mwizardedit.Unit.WizardEdit.ValueData.Text , mwizardedit.Unit.WizardEdit.ValueWord.Checked);
 					RegKeysChange(this , RegKeys.Selected);
@@ -580,7 +580,7 @@ namespace mwizard
 								mwizardedit.Unit.WizardEdit.ValueData.Text = Unit.slReg [j + 3];
 								mwizardedit.Unit.WizardEdit.ValueWord.Checked = DelphiSystem.Unit.CompareStrings(Unit.slReg [j + 4] , "TRUE") == 0;
 								// Cancelling leaves the row untouched.
-								if (mwizardedit.Unit.WizardEdit.ShowModal() != 1 ) 
+								if (mwizardedit.Unit.WizardEdit.ShowModal() != Borland.Vcl.Controls.Unit.mrOk ) 
 								{
 									break;
 								}
@@ -597,9 +597,9 @@ namespace mwizard
 				} while(i !=  0);
 			}
 			/// <summary>
-			/// The show-command value 5 shows the window normally.
+			/// The show command SW_SHOW shows the window normally.
 			/// </summary>
-			public void BitBtn9Click(object Sender) => ShellAPI.Unit.ShellExecute(Handle , "open" , mUtils.Unit.EXEDIR + "dialogs\\" + Theme.Text  + "\\" + Theme.Text  , "" , "" , 5);
+			public void BitBtn9Click(object Sender) => ShellAPI.Unit.ShellExecute(Handle , "open" , mUtils.Unit.EXEDIR + "dialogs\\" + Theme.Text  + "\\" + Theme.Text  , "" , "" , Borland.Vcl.Windows.Unit.SW_SHOW);
 			public void ThemeChange(object Sender) 
 			{
 				if (DelphiSystem.Unit.CompareStrings(Theme.Text , "") != 0) DlgPreview.Picture.Bitmap.LoadFromFile(mUtils.Unit.EXEDIR + "dialogs\\" + Theme.Text  + "\\" + "ad.bmp");
@@ -633,9 +633,9 @@ namespace mwizard
 			}
 			public void FormCloseQuery(object Sender, ref bool CanClose) 
 			{
-				// The answer 6 means Yes. The flag value makes the message box ask Yes/No with a
+				// The flag value makes the message box ask Yes/No with a
 				// question icon, with No as the default.
-				if (Unit.SafeToClose) CanClose = true; else CanClose = Forms.Unit.Application.MessageBox("You will lose all your changes if you close the wizard now. Are you sure?" , "Project Wizard" , 292) == 6 ;
+				if (Unit.SafeToClose) CanClose = true; else CanClose = Forms.Unit.Application.MessageBox("You will lose all your changes if you close the wizard now. Are you sure?" , "Project Wizard" , 292) == Borland.Vcl.Windows.Unit.IDYES ;
 			}
 			public void ShortcutsEdited(object Sender, TListItem Item, ref string S) => Unit.slShortcuts [Shortcuts.Selected.Index * 6 + 5] = S;
 			public void RegValuesDblClick(object Sender) 
