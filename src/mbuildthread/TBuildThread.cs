@@ -50,7 +50,7 @@ namespace mbuildthread
 			int I;
 			string OutputFileName;
 			int SRes;
-			StringBuilder s;
+			StringBuilder ShortPath;
 			byte[] Buffer = null;
 			TStringList SetupINIFile;
 			Text RES = default(Text);
@@ -304,13 +304,13 @@ namespace mbuildthread
 									NewReference.Add(mautomate.Unit.thBuildToFolder + "data\\" + mautomate.Unit.thScriptFetches[idx - 1] + "*.*");
 							for (idx = 1; idx != NewReference.Count + 1; idx += 1)
 							{
-								s = new StringBuilder(260);
+								ShortPath = new StringBuilder(260);
 								// The short path form is handed to the archiver, while the archive
 								// name is built from the long folder name. Example: data\Extras\
 								// gives data\Extras.7zip.
-								Windows.GetShortPathName(mUtils.Unit.AssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1])), s, 260);
-								Codex.CreateMergedArchive(mUtils.Unit.DeAssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1])) + ".7zip", mUtils.Unit.AssertDir(s.ToString()) + "*.*", CollectedFolders.CommaText, mautomate.Unit.thProjectStruct.CompressProfile);
-								Borland.Delphi.System.TObjectHelper.Free(s);
+								Windows.GetShortPathName(mUtils.Unit.AssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1])), ShortPath, 260);
+								Codex.CreateMergedArchive(mUtils.Unit.DeAssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1])) + ".7zip", mUtils.Unit.AssertDir(ShortPath.ToString()) + "*.*", CollectedFolders.CommaText, mautomate.Unit.thProjectStruct.CompressProfile);
+								Borland.Delphi.System.TObjectHelper.Free(ShortPath);
 								if (!SysUtils.FileExists(mUtils.Unit.DeAssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1])) + ".7zip"))
 								{
 									Exception failed = new Exception("Unable to build web media block " + mUtils.Unit.ExtractFileNameOnly(mUtils.Unit.DeAssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1]))));
