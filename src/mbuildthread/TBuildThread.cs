@@ -50,7 +50,7 @@ namespace mbuildthread
 			int I;
 			string OutputFileName;
 			int SRes;
-			StringBuilder s;
+			StringBuilder ShortPath;
 			byte[] Buffer = null;
 			TStringList SetupINIFile;
 			Text RES = default(Text);
@@ -112,9 +112,9 @@ namespace mbuildthread
 					OutputFileName = mautomate.Unit.thProjectStruct.OutputFile + ".exe";
 				OutputFileName = mautomate.Unit.thBuildToFolder + OutputFileName;
 				Unit.SetupEXE = OutputFileName;
-				// Mode 0xffff is the VCL fmCreate value. It creates or truncates the destination.
+				// Mode fmCreate creates or truncates the destination.
 				// The stub bytes are written first and the settings list is appended after them.
-				DestEXE = new TFileStream(OutputFileName, 0xffff);
+				DestEXE = new TFileStream(OutputFileName, TFileStream.fmCreate);
 				Buffer = new byte[(int)SourceEXE.Size];
 				SourceEXE.Read(ref Buffer, 0, (int)SourceEXE.Size);
 				DestEXE.Write(Buffer, 0, (int)SourceEXE.Size);
@@ -180,7 +180,7 @@ namespace mbuildthread
 				if (SysUtils.FileExists(mUtils.Unit.EXEDIR + "trans\\translations." + mautomate.Unit.thProjectStruct.Language))
 				{
 					SourceEXE = new TFileStream(mUtils.Unit.AssertDir(SysUtils.ExtractFilePath(Unit.SetupEXE)) + "mia.dll", 32);
-					DestEXE = new TFileStream(mUtils.Unit.AssertDir(SysUtils.ExtractFilePath(Unit.SetupEXE)) + "mia.dll.inj", 0xffff);
+					DestEXE = new TFileStream(mUtils.Unit.AssertDir(SysUtils.ExtractFilePath(Unit.SetupEXE)) + "mia.dll.inj", TFileStream.fmCreate);
 					Buffer = new byte[(int)SourceEXE.Size];
 					SourceEXE.Read(ref Buffer, 0, (int)SourceEXE.Size);
 					DestEXE.Write(Buffer, 0, (int)SourceEXE.Size);
@@ -304,13 +304,13 @@ namespace mbuildthread
 									NewReference.Add(mautomate.Unit.thBuildToFolder + "data\\" + mautomate.Unit.thScriptFetches[idx - 1] + "*.*");
 							for (idx = 1; idx != NewReference.Count + 1; idx += 1)
 							{
-								s = new StringBuilder(260);
+								ShortPath = new StringBuilder(260);
 								// The short path form is handed to the archiver, while the archive
 								// name is built from the long folder name. Example: data\Extras\
 								// gives data\Extras.7zip.
-								Windows.GetShortPathName(mUtils.Unit.AssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1])), s, 260);
-								Codex.CreateMergedArchive(mUtils.Unit.DeAssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1])) + ".7zip", mUtils.Unit.AssertDir(s.ToString()) + "*.*", CollectedFolders.CommaText, mautomate.Unit.thProjectStruct.CompressProfile);
-								Borland.Delphi.System.TObjectHelper.Free(s);
+								Windows.GetShortPathName(mUtils.Unit.AssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1])), ShortPath, 260);
+								Codex.CreateMergedArchive(mUtils.Unit.DeAssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1])) + ".7zip", mUtils.Unit.AssertDir(ShortPath.ToString()) + "*.*", CollectedFolders.CommaText, mautomate.Unit.thProjectStruct.CompressProfile);
+								Borland.Delphi.System.TObjectHelper.Free(ShortPath);
 								if (!SysUtils.FileExists(mUtils.Unit.DeAssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1])) + ".7zip"))
 								{
 									Exception failed = new Exception("Unable to build web media block " + mUtils.Unit.ExtractFileNameOnly(mUtils.Unit.DeAssertDir(SysUtils.ExtractFilePath(NewReference[idx - 1]))));
@@ -362,7 +362,7 @@ namespace mbuildthread
 						// the archive. The setup program is recreated from these three pieces,
 						// replacing the earlier stub file.
 						SourceEXE = new TFileStream(mUtils.Unit.EXEDIR + "dependent.exe", 32);
-						DestEXE = new TFileStream(Unit.SetupEXE, 0xffff);
+						DestEXE = new TFileStream(Unit.SetupEXE, TFileStream.fmCreate);
 						DestEXE.CopyFrom(SourceEXE, SourceEXE.Size);
 						SourceEXE.Free();
 						SourceEXE = new TFileStream(mautomate.Unit.thBuildToFolder + "sfx.txt", 32);
@@ -408,10 +408,9 @@ namespace mbuildthread
 				Unit.Success = true;
 			}
 
-			catch (Exception ert)
+			catch (Exception E)
 			{
-				Exception e = ert;
-				Unit.UpdateString = "Error during build: " + e.Message;
+				Unit.UpdateString = "Error during build: " + E.Message;
 				this.Synchronize(DisplayUpdate);
 				Unit.Finished = true;
 			}

@@ -18,7 +18,7 @@ namespace mwizardbrowse
         public TTimer Timer;
         public void FormCreate(object Sender)
         {
-            this.Files.SmallImages = new Borland.Vcl.Controls.TImageList((System.ComponentModel.Component)this);
+            this.Files.SmallImages = new Borland.Vcl.Controls.TImageList(this);
             Borland.Vcl.ShellAPI._SHFILEINFO fileInfo;
             // Passing an empty path with these flags returns the handle of the shared system
             // small-icon list rather than one file's icon; the struct size must equal the
@@ -40,28 +40,27 @@ namespace mwizardbrowse
         public void FoldersChange(object Sender, TTreeNode Node)
         {
             this.Files.Items.Clear();
-            int num1 = 1;
-            int num2 = mwizard.Unit.slFiles.Count;
-            int num3 = num1;
-            if (num2 < num3)
+            int Count = mwizard.Unit.slFiles.Count;
+            int I = 1;
+            if (Count < I)
                 return;
-            int num4 = num2 + 1;
+            int Stop = Count + 1;
             do
             {
                 // Only positions 0, 3, 6... start a triple; e.g. entries "1","4","a.txt" show
                 // a.txt when feature 1 and folder node 4 are selected. A non-numeric feature or
                 // folder entry makes StrToInt throw.
-                if ((num3 - 1) % 3 == 0 && Borland.Vcl.SysUtils.Unit.StrToInt(mwizard.Unit.slFiles.get_Strings(num3 - 1)) == this.FilesFeatures.ItemIndex && Borland.Vcl.SysUtils.Unit.StrToInt(mwizard.Unit.slFiles.get_Strings(num3)) == this.Folders.Selected.AbsoluteIndex)
-                    mwizard.Unit.AddListItem(mwizard.Unit.slFiles.get_Strings(num3 + 1), this.Files);
-                ++num3;
+                if ((I - 1) % 3 == 0 && Borland.Vcl.SysUtils.Unit.StrToInt(mwizard.Unit.slFiles.get_Strings(I - 1)) == this.FilesFeatures.ItemIndex && Borland.Vcl.SysUtils.Unit.StrToInt(mwizard.Unit.slFiles.get_Strings(I)) == this.Folders.Selected.AbsoluteIndex)
+                    mwizard.Unit.AddListItem(mwizard.Unit.slFiles.get_Strings(I + 1), this.Files);
+                ++I;
             }
-            while (num3 != num4);
+            while (I != Stop);
         }
 
         public void FilesFeaturesChange(object Sender)
         {
             // Changing the feature reuses the folder refresh with the current node.
-            this.FoldersChange((object)this, this.Folders.Selected);
+            this.FoldersChange(this, this.Folders.Selected);
         }
 
         public void FormShow(object Sender)
@@ -73,7 +72,7 @@ namespace mwizardbrowse
             // must hold at least four nodes.
             this.Folders.Items[3].Selected = true;
             this.Folders.Items[0].Expand(true);
-            this.FilesFeaturesChange((object)this);
+            this.FilesFeaturesChange(this);
             // Cleared so a cancelled dialog leaves no earlier selection behind.
             Unit.BrowseSelectedFile = string.Empty;
             this.Files.SetFocus();
@@ -100,7 +99,7 @@ namespace mwizardbrowse
             // item.
             if (this.Files.SelCount != 1)
                 return;
-            this.OKClick((object)this);
+            this.OKClick(this);
             // Closing through ModalResult gives the caller the same result as the OK button.
             this.ModalResult = TModalResult.mrOk;
         }
@@ -140,12 +139,12 @@ namespace mwizardbrowse
 
             public override object Create(System.ComponentModel.Component AOwner)
             {
-                return (object)new TWizardBrowse(AOwner);
+                return new TWizardBrowse(AOwner);
             }
 
             public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [System.Runtime.InteropServices.InAttribute][System.Runtime.InteropServices.DefaultParameterValueAttribute(Borland.Vcl.Forms.wf.DontCreate)] Borland.Vcl.Forms.wf a)
             {
-                return (object)new TWizardBrowse(AOwner, Dummy, a);
+                return new TWizardBrowse(AOwner, Dummy, a);
             }
         }
     }
