@@ -13,10 +13,10 @@ namespace mdeletelayout
         public void FormShow(object Sender)
         {
             Layout.Items.Clear();
-            Borland.Vcl.Classes.TStringList d = mUtils.Unit.FindAllFilesEx(mUtils.Unit.EXEDIR + "*.mil", false, false);
-            for (int a = 1, b = d.Count; a <= b; ++a)
-                Layout.Items.Add(mUtils.Unit.ExtractFileNameOnly(d.get_Strings(a - 1)));   
-            d.Free();
+            Borland.Vcl.Classes.TStringList Files = mUtils.Unit.FindAllFilesEx(mUtils.Unit.EXEDIR + "*.mil", false, false);
+            for (int a = 1, b = Files.Count; a <= b; ++a)
+                Layout.Items.Add(mUtils.Unit.ExtractFileNameOnly(Files.get_Strings(a - 1)));   
+            Files.Free();
             Layout.SetFocus();
         }
         public TDeleteLayout(Component AOwner) : base(AOwner)

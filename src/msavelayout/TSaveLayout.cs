@@ -15,15 +15,15 @@ namespace msavelayout
         {
             // The typed text is saved first because clearing Items can reset it; it is put back
             // after the list is rebuilt.
-            string f = Layout.Text;
+            string Typed = Layout.Text;
             Layout.Items.Clear();
             // Lists the *.mil files in the program folder without recursion, showing names without
             // path or extension.
-            Borland.Vcl.Classes.TStringList d = mUtils.Unit.FindAllFilesEx(mUtils.Unit.EXEDIR + "*.mil", false, false);
-            for (int a = 1, b = d.Count; a <= b; ++a)
-                Layout.Items.Add(mUtils.Unit.ExtractFileNameOnly(d.get_Strings(a - 1)));
-            d.Free();
-            Layout.Text = f;
+            Borland.Vcl.Classes.TStringList Files = mUtils.Unit.FindAllFilesEx(mUtils.Unit.EXEDIR + "*.mil", false, false);
+            for (int a = 1, b = Files.Count; a <= b; ++a)
+                Layout.Items.Add(mUtils.Unit.ExtractFileNameOnly(Files.get_Strings(a - 1)));
+            Files.Free();
+            Layout.Text = Typed;
         }
         public TSaveLayout(Component AOwner) : base(AOwner)
         {
