@@ -22,8 +22,8 @@ namespace mscriptexec
 		// MessageBox steps: the icons and button sets by the index their dialog stores (none,
 		// Question, Warning, Error; Abort/Retry/Ignore, OK, OK/Cancel, Retry/Cancel, Yes/No,
 		// Yes/No/Cancel), and the answer by the button pressed.
-		static readonly int[] MessageIcons = { 0, 0x20, 0x30, 0x10 };
-		static readonly int[] MessageButtons = { 2, 0, 1, 5, 4, 3 };
+		static readonly int[] MessageIcons = { 0, Borland.Vcl.Windows.Unit.MB_ICONQUESTION, 0x30, 0x10 };
+		static readonly int[] MessageButtons = { 2, Borland.Vcl.Windows.Unit.MB_OK, 1, 5, Borland.Vcl.Windows.Unit.MB_YESNO, Borland.Vcl.Windows.Unit.MB_YESNOCANCEL };
 		static readonly string[] Answers = { "", "OK", "CANCEL", "ABORT", "RETRY", "IGNORE", "YES", "NO" };
 
 		static string F(int List, int N) { return Field(rLists, List, rRef, N); }
