@@ -264,10 +264,10 @@ namespace mscriptexec
 					break;
 				case "Convert Path":
 					// This file system has no short (8.3) names, so a path converts to itself.
-					string Path1 = GetVar(F(lConvertPath, 1));
+					string PathName = GetVar(F(lConvertPath, 1));
 					System.Text.StringBuilder Short = new System.Text.StringBuilder(260);
-					if (B(lConvertPath, 2) && Borland.Vcl.Windows.Unit.GetShortPathName(Path1, Short, 260) > 0) Path1 = Short.ToString();
-					SetVar(F(lConvertPath, 1), Path1);
+					if (B(lConvertPath, 2) && Borland.Vcl.Windows.Unit.GetShortPathName(PathName, Short, 260) > 0) PathName = Short.ToString();
+					SetVar(F(lConvertPath, 1), PathName);
 					break;
 				case "Get Folder Location":
 					SetVar(F(lGetFolderLocation, 1), FolderLocation(I(lGetFolderLocation, 2), B(lGetFolderLocation, 3)));
