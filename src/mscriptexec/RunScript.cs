@@ -22,8 +22,8 @@ namespace mscriptexec
 		// MessageBox steps: the icons and button sets by the index their dialog stores (none,
 		// Question, Warning, Error; Abort/Retry/Ignore, OK, OK/Cancel, Retry/Cancel, Yes/No,
 		// Yes/No/Cancel), and the answer by the button pressed.
-		static readonly int[] MessageIcons = { 0, 0x20, 0x30, 0x10 };
-		static readonly int[] MessageButtons = { 2, 0, 1, 5, 4, 3 };
+		static readonly int[] MessageIcons = { 0, Borland.Vcl.Windows.Unit.MB_ICONQUESTION, 0x30, 0x10 };
+		static readonly int[] MessageButtons = { 2, Borland.Vcl.Windows.Unit.MB_OK, 1, 5, Borland.Vcl.Windows.Unit.MB_YESNO, Borland.Vcl.Windows.Unit.MB_YESNOCANCEL };
 		static readonly string[] Answers = { "", "OK", "CANCEL", "ABORT", "RETRY", "IGNORE", "YES", "NO" };
 
 		static string F(int List, int N) { return Field(rLists, List, rRef, N); }
@@ -264,10 +264,10 @@ namespace mscriptexec
 					break;
 				case "Convert Path":
 					// This file system has no short (8.3) names, so a path converts to itself.
-					string Path1 = GetVar(F(lConvertPath, 1));
+					string PathName = GetVar(F(lConvertPath, 1));
 					System.Text.StringBuilder Short = new System.Text.StringBuilder(260);
-					if (B(lConvertPath, 2) && Borland.Vcl.Windows.Unit.GetShortPathName(Path1, Short, 260) > 0) Path1 = Short.ToString();
-					SetVar(F(lConvertPath, 1), Path1);
+					if (B(lConvertPath, 2) && Borland.Vcl.Windows.Unit.GetShortPathName(PathName, Short, 260) > 0) PathName = Short.ToString();
+					SetVar(F(lConvertPath, 1), PathName);
 					break;
 				case "Get Folder Location":
 					SetVar(F(lGetFolderLocation, 1), FolderLocation(I(lGetFolderLocation, 2), B(lGetFolderLocation, 3)));
