@@ -87,10 +87,9 @@ public abstract class TThread : System.IDisposable
                 i = (TThreadPriority)(byte)((byte)i+1);
             } while (!(i > Borland.Vcl.Classes.TThreadPriority.tpHighest));
         }
-        catch (System.Exception e_1)
+        catch (System.Exception E)
         {
-            Borland.Delphi.System.Unit.ExceptObject = e_1;
-            object E=e_1;
+            Borland.Delphi.System.Unit.ExceptObject = E;
             ThreadError(E);
             Borland.Delphi.System.Unit.ExceptObject = null;
         }
@@ -106,10 +105,9 @@ public abstract class TThread : System.IDisposable
         {
             FHandle.Priority = Borland.Vcl.Classes.Unit.Priorities[(int)(byte)Value];
         }
-        catch (System.Exception e_0)
+        catch (System.Exception E)
         {
-            Borland.Delphi.System.Unit.ExceptObject = e_0;
-            object E=e_0;
+            Borland.Delphi.System.Unit.ExceptObject = E;
             ThreadError(E);
             Borland.Delphi.System.Unit.ExceptObject = null;
         }
@@ -390,10 +388,9 @@ public abstract class TThread : System.IDisposable
                 System.Threading.Monitor.Exit((object)this);
             }
         }
-        catch (System.Exception e_0)
+        catch (System.Exception E)
         {
-            Borland.Delphi.System.Unit.ExceptObject = e_0;
-            object E=e_0;
+            Borland.Delphi.System.Unit.ExceptObject = E;
             FSuspended = oldSuspended;
             ThreadError(E);
             Borland.Delphi.System.Unit.ExceptObject = null;
@@ -455,10 +452,9 @@ public abstract class TThread : System.IDisposable
 
             }
         }
-        catch (System.Exception e_1)
+        catch (System.Exception E)
         {
-            Borland.Delphi.System.Unit.ExceptObject = e_1;
-            object E=e_1;
+            Borland.Delphi.System.Unit.ExceptObject = E;
             ThreadError(E);
             Borland.Delphi.System.Unit.ExceptObject = null;
         }
@@ -763,10 +759,9 @@ internal class TThreadRunner
                     Initialize();
                     FThread.Execute();
                 }
-                catch (System.Exception e_0)
+                catch (System.Exception E)
                 {
-                    Borland.Delphi.System.Unit.ExceptObject = e_0;
-                    object E=e_0;
+                    Borland.Delphi.System.Unit.ExceptObject = E;
                     // Exceptions from Execute are kept in FatalException rather than escaping the
                     // thread.
                     FThread.FFatalException = E;
