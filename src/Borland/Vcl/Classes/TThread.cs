@@ -78,13 +78,13 @@ public abstract class TThread : System.IDisposable
             i = TThreadPriority.tpLowest;
             do 
             {
-                if (Borland.Vcl.Classes.Unit.Priorities[(int)(byte)i] == p)
+                if (Borland.Vcl.Classes.Unit.Priorities[(int)i] == p)
                 {
                     result = i;
                     break;
                 }
 
-                i = (TThreadPriority)(byte)((byte)i+1);
+                i = (TThreadPriority)((byte)i+1);
             } while (!(i > Borland.Vcl.Classes.TThreadPriority.tpHighest));
         }
         catch (System.Exception E)
@@ -103,7 +103,7 @@ public abstract class TThread : System.IDisposable
     {
         try
         {
-            FHandle.Priority = Borland.Vcl.Classes.Unit.Priorities[(int)(byte)Value];
+            FHandle.Priority = Borland.Vcl.Classes.Unit.Priorities[(int)Value];
         }
         catch (System.Exception E)
         {
@@ -141,7 +141,7 @@ public abstract class TThread : System.IDisposable
     )
     {
         TSyncProc SyncProc = default(TSyncProc);
-        if (object.Equals((object)System.Threading.Thread.CurrentThread, (object)Borland.Delphi.System.Unit.MainThread()))
+        if (object.Equals(System.Threading.Thread.CurrentThread, Borland.Delphi.System.Unit.MainThread()))
             ASyncRec.FMethod();
 
         else
@@ -158,7 +158,7 @@ public abstract class TThread : System.IDisposable
             {
                 // RemoveQueuedEvents takes the same ThreadLock, so it cannot run while an entry is
                 // being added.
-                System.Threading.Monitor.Enter((object)Borland.Vcl.Classes.Unit.ThreadLock);
+                System.Threading.Monitor.Enter(Borland.Vcl.Classes.Unit.ThreadLock);
 
                 try
                 {
@@ -168,15 +168,15 @@ public abstract class TThread : System.IDisposable
 
                     SyncProc.SyncRec = ASyncRec;
 
-                    System.Threading.Monitor.Enter((object)Borland.Vcl.Classes.Unit.SyncList);
+                    System.Threading.Monitor.Enter(Borland.Vcl.Classes.Unit.SyncList);
 
                     try
                     {
-                        Borland.Vcl.Classes.Unit.SyncList.Add((object)SyncProc);
+                        Borland.Vcl.Classes.Unit.SyncList.Add(SyncProc);
                     }
                     finally
                     {
-                        System.Threading.Monitor.Exit((object)Borland.Vcl.Classes.Unit.SyncList);
+                        System.Threading.Monitor.Exit(Borland.Vcl.Classes.Unit.SyncList);
                     }
 
                     Borland.Vcl.Classes.Unit.SignalSyncEvent();
@@ -187,7 +187,7 @@ public abstract class TThread : System.IDisposable
                     {
                         // ThreadLock is released for the wait and taken again in the finally. This
                         // keeps the outer finally's Exit balanced.
-                        System.Threading.Monitor.Exit((object)Borland.Vcl.Classes.Unit.ThreadLock);
+                        System.Threading.Monitor.Exit(Borland.Vcl.Classes.Unit.ThreadLock);
 
                         try
                         {
@@ -195,20 +195,20 @@ public abstract class TThread : System.IDisposable
                         }
                         finally
                         {
-                            System.Threading.Monitor.Enter((object)Borland.Vcl.Classes.Unit.ThreadLock);
+                            System.Threading.Monitor.Enter(Borland.Vcl.Classes.Unit.ThreadLock);
                         }
                     }
                 }
                 finally
                 {
-                    System.Threading.Monitor.Exit((object)Borland.Vcl.Classes.Unit.ThreadLock);
+                    System.Threading.Monitor.Exit(Borland.Vcl.Classes.Unit.ThreadLock);
                 }
             }
             finally
             {
                 // Only the waiting path created an event, so only that path disposes one.
                 if (!QueueEvent)
-                    ((System.IDisposable)SyncProc.Signal).Dispose();
+                    SyncProc.Signal.Dispose();
 
             }
 
@@ -342,7 +342,7 @@ public abstract class TThread : System.IDisposable
     {
         if (FSuspendCount > 0)
         {
-            System.Threading.Monitor.Enter((object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 FSuspendCount--;
@@ -362,7 +362,7 @@ public abstract class TThread : System.IDisposable
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
     }
@@ -376,7 +376,7 @@ public abstract class TThread : System.IDisposable
         bool oldSuspended = FSuspended;
         try
         {
-            System.Threading.Monitor.Enter((object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 FSuspended = true;
@@ -385,7 +385,7 @@ public abstract class TThread : System.IDisposable
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
         catch (System.Exception E)
@@ -425,7 +425,7 @@ public abstract class TThread : System.IDisposable
         bool b = false;
         try
         {
-            if ((TimeOut == -1) && object.Equals((object)System.Threading.Thread.CurrentThread, (object)Borland.Delphi.System.Unit.MainThread()))
+            if ((TimeOut == -1) && object.Equals(System.Threading.Thread.CurrentThread, Borland.Delphi.System.Unit.MainThread()))
             {
                 while (true)
                 {
@@ -495,7 +495,7 @@ public abstract class TThread : System.IDisposable
     TThreadMethod AMethod
     )
     {
-        System.Threading.Monitor.Enter((object)Borland.Vcl.Classes.Unit.ThreadLock);
+        System.Threading.Monitor.Enter(Borland.Vcl.Classes.Unit.ThreadLock);
         try
         {
             if (Borland.Vcl.Classes.Unit.SyncList != null)
@@ -508,7 +508,7 @@ public abstract class TThread : System.IDisposable
                     {
                         TSyncProc P = (TSyncProc)Borland.Vcl.Classes.Unit.SyncList[I];
                         if (P.Signal == null)
-                            if (((AThread != null) && object.Equals(P.SyncRec.FThread, (object)AThread)) || ((AMethod != null) && (AMethod as object).Equals(P.SyncRec.FMethod as object)))
+                            if (((AThread != null) && object.Equals(P.SyncRec.FThread, AThread)) || ((AMethod != null) && AMethod.Equals(P.SyncRec.FMethod)))
                                 Borland.Vcl.Classes.Unit.SyncList.Delete(I);
 
                         I--;
@@ -518,7 +518,7 @@ public abstract class TThread : System.IDisposable
         }
         finally
         {
-            System.Threading.Monitor.Exit((object)Borland.Vcl.Classes.Unit.ThreadLock);
+            System.Threading.Monitor.Exit(Borland.Vcl.Classes.Unit.ThreadLock);
         }
     }
 
