@@ -422,15 +422,15 @@ public abstract class TThread : System.IDisposable
     ref uint ReturnValue
     )
     {
-        bool b = false;
+        bool result = false;
         try
         {
             if ((TimeOut == -1) && object.Equals(System.Threading.Thread.CurrentThread, Borland.Delphi.System.Unit.MainThread()))
             {
                 while (true)
                 {
-                    b = FHandle.Join(500);
-                    if (b)
+                    result = FHandle.Join(500);
+                    if (result)
                     {
                         ReturnValue = (uint)FReturnValue;
                         Borland.Delphi.System.Unit.ExceptObject = null;
@@ -446,8 +446,8 @@ public abstract class TThread : System.IDisposable
 
             else
             {
-                b = FHandle.Join(TimeOut);
-                if (b)
+                result = FHandle.Join(TimeOut);
+                if (result)
                     ReturnValue = (uint)FReturnValue;
 
             }
@@ -459,7 +459,7 @@ public abstract class TThread : System.IDisposable
             Borland.Delphi.System.Unit.ExceptObject = null;
         }
 
-        return b;
+        return result;
     }
 
     /// <summary>
