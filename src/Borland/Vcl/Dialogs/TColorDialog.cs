@@ -50,8 +50,8 @@ namespace Borland.Vcl.Dialogs
 			Create_CustomColorsArray(this, ref LArrayObj);
 			try
 			{
-				LParams.lStructSize = (uint)Marshal.SizeOf(((System.Object)LParams).GetType());
-				LParams.hInstance = (uint)Borland.Vcl.WinUtils.Unit.HInstance();
+				LParams.lStructSize = (uint)Marshal.SizeOf(LParams.GetType());
+				LParams.hInstance = Borland.Vcl.WinUtils.Unit.HInstance();
 				LParams.rgbResult = (uint)Graphics.Unit.ColorToRGB(FColor);
 				LParams.lpCustColors = LArrayObj.CustomColorsArray;
 				LParams.lCustData = 0;
@@ -62,10 +62,10 @@ namespace Borland.Vcl.Dialogs
 					{
 						// Each option that is set ORs in its matching CHOOSECOLOR flag from
 						// DialogOptions. Only the first 8 bits of the option set are checked.
-						if (((int)(byte)LOption < 8) && (((int)(byte)FOptions&(1<<(int)(byte)LOption))) != 0)
-							LParams.Flags = LParams.Flags|Borland.Vcl.Dialogs.Unit.DialogOptions[(int)(byte)LOption];
+						if (((int)LOption < 8) && (((int)FOptions&(1<<(int)LOption))) != 0)
+							LParams.Flags = LParams.Flags|Borland.Vcl.Dialogs.Unit.DialogOptions[(int)LOption];
 					}
-					LOption = (TColorDialogOption)(byte)((int)(byte)LOption+1);
+					LOption = (TColorDialogOption)((int)LOption+1);
 				}
 				while(LOption <= TColorDialogOption.cdAnyColor);
 				LParams.lpTemplateName = Template;
@@ -81,7 +81,7 @@ namespace Borland.Vcl.Dialogs
 				// The dialog's owner is the redirector window, which passes messages on to
 				// ParentWnd.
 				FRedirector = new TRedirectorWindow(null);
-				LWindow = FRedirector as TRedirectorWindow;
+				LWindow = FRedirector;
 				LWindow.FCommonDialog = this;
 				LWindow.FFormHandle = (int)ParentWnd;
 				LParams.hWndOwner = FRedirector.Handle;
@@ -95,7 +95,7 @@ namespace Borland.Vcl.Dialogs
 					if (Result)
 					{
 						LParams = (tagCHOOSECOLOR)Marshal.PtrToStructure(LData, typeof(tagCHOOSECOLOR));
-						FColor = (TColor)(int)LParams.rgbResult;
+						FColor = (TColor)LParams.rgbResult;
 						Update_CustomColors(this, ref LArrayObj);
 					}
 				}
