@@ -191,10 +191,10 @@ namespace Borland.Vcl.ExtCtrls
 			LCanvas.Brush.Color = this[Index];
 			// These two special colour values are painted with DefaultColorColor and
 			// NoneColorColor.
-			if (LCanvas.Brush.Color == (TColor)536870912)
+			if (LCanvas.Brush.Color == TColor.clDefault)
 				LCanvas.Brush.Color = DefaultColorColor;
 			else
-				if (LCanvas.Brush.Color == (TColor)536870911)
+				if (LCanvas.Brush.Color == TColor.clNone)
 					LCanvas.Brush.Color = NoneColorColor;
 			LCanvas.FillRect(ColorRect);
 			// ColorToRGB turns system colours into plain RGB before the border colour is worked
@@ -268,9 +268,9 @@ namespace Borland.Vcl.ExtCtrls
 		{
 			base.Style = Borland.Vcl.StdCtrls.TComboBoxStyle.csOwnerDrawFixed;
 			FStyle = TColorBoxStyle.cbStandardColors|TColorBoxStyle.cbExtendedColors|TColorBoxStyle.cbSystemColors;
-			FSelectedColor = (TColor)0;
-			FDefaultColorColor = (TColor)0;
-			FNoneColorColor = (TColor)0;
+			FSelectedColor = TColor.clBlack;
+			FDefaultColorColor = TColor.clBlack;
+			FNoneColorColor = TColor.clBlack;
 			// The list is filled here, but entries may be added only once a window exists.
 			// CreateWnd fills it again when FNeedToPopulate is set.
 			PopulateList();
