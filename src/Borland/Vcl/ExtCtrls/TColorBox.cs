@@ -16,7 +16,7 @@ namespace Borland.Vcl.ExtCtrls
 		public int IndexOfColor(TColor AColor)
 		{
 			for (int i = 0; i < Items.Count; i++)
-				if (object.Equals(Items.get_Objects(i), (object)AColor)) return i;
+				if (object.Equals(Items.get_Objects(i), AColor)) return i;
 			return -1;
 		}
 
@@ -41,12 +41,12 @@ namespace Borland.Vcl.ExtCtrls
 			if ((Style & TColorBoxStyle.cbCustomColor) != 0 && Items.Count > 0) custom = GetColor(0);
 			TColor selected = FSelectedColor;
 			Items.Clear();
-			if ((Style & TColorBoxStyle.cbCustomColor) != 0) Items.AddObject("Custom...", (object)custom);
+			if ((Style & TColorBoxStyle.cbCustomColor) != 0) Items.AddObject("Custom...", custom);
 			if ((Style & TColorBoxStyle.cbStandardColors) != 0) foreach (var c in StandardColors) ColorCallBack(c);
 			if ((Style & TColorBoxStyle.cbExtendedColors) != 0) foreach (var c in ExtendedColors) ColorCallBack(c);
 			if ((Style & TColorBoxStyle.cbSystemColors) != 0) foreach (var c in SystemColors) ColorCallBack(c);
-			if ((Style & TColorBoxStyle.cbIncludeNone) != 0) Items.AddObject("None", (object)TColor.clNone);
-			if ((Style & TColorBoxStyle.cbIncludeDefault) != 0) Items.AddObject("Default", (object)TColor.clDefault);
+			if ((Style & TColorBoxStyle.cbIncludeNone) != 0) Items.AddObject("None", TColor.clNone);
+			if ((Style & TColorBoxStyle.cbIncludeDefault) != 0) Items.AddObject("Default", TColor.clDefault);
 			if (FOnGetColors != null) FOnGetColors(this, Items);
 			Selected = selected;
 		}
@@ -59,7 +59,7 @@ namespace Borland.Vcl.ExtCtrls
 			{
 				dialog.Color = GetColor(0);
 				if (!dialog.Execute()) return false;
-				Items.set_Objects(0, (object)dialog.Color);
+				Items.set_Objects(0, dialog.Color);
 				Invalidate();
 				return true;
 			}

@@ -54,7 +54,7 @@ namespace Borland.Vcl.ExtCtrls
 				// -1 and clears the selection.
 				if ((i == -1) && ((Style&TColorBoxStyle.cbCustomColor) != 0) && (AColor != (TColor)(-16777216)))
 				{
-					Items.set_Objects(0, (System.Object)AColor);
+					Items.set_Objects(0, AColor);
 					i = 0;
 				}
 				else
@@ -73,7 +73,7 @@ namespace Borland.Vcl.ExtCtrls
 							do
 							{
 								{
-									if (System.Object.Equals(Items.get_Objects(j), (System.Object)AColor))
+									if (System.Object.Equals(Items.get_Objects(j), AColor))
 									{
 										i = j;
 										break;
@@ -139,7 +139,7 @@ namespace Borland.Vcl.ExtCtrls
 				LName = AName;
 			// The item text is the display name and its object is the colour value. Both
 			// IndexOfColor and the Colors indexer rely on this pairing.
-			Items.AddObject(LName, (System.Object)LColor);
+			Items.AddObject(LName, LColor);
 		}
 
 		internal void SetDefaultColorColor([In] TColor Value)
