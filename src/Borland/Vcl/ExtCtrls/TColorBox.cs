@@ -1,4 +1,4 @@
-// Stand-in for Borland's VCL for .NET runtime: the half of TCustomColorBox that the kept file above
+// Stand-in for Borland's VCL for .NET runtime: the half of TCustomColorBox that TCustomColorBox.cs
 // does not hold (filling the colour list, colour lookup, the custom colour picker), and TColorBox.
 using System.ComponentModel;
 using Borland.Vcl.Classes;
