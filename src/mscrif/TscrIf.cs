@@ -32,29 +32,29 @@ namespace mscrif
 		
 		public void FormShow(System.Object Sender)
 		{
-			int Rep3 = 0;
-			TStringList Group = null;
+			int i = 0;
+			TStringList Temp = null;
 			// Keep the current text, since rebuilding the item list would otherwise lose what was
 			// typed.
-			string qDup = Variable.Text;
+			string LVariable = Variable.Text;
 			Variable.SetFocus();
 			Variable.Items.Clear();
-			Group = new TStringList();
+			Temp = new TStringList();
 			int TempFor1 = 1;
-			int TempForLim1 = qualara.Unit.SetVariable.Count;
-			for (Rep3 = TempFor1; Rep3 <= TempForLim1; Rep3++)
+			int Last = qualara.Unit.SetVariable.Count;
+			for (i = TempFor1; i <= Last; i++)
 			{
-				// Only every third string of SetVariable is a name (Rep3 = 2, 5, 8 gives indexes
-				// 1, 4, 7); lowercased copies in Group drop repeats regardless of case.
-				if (Rep3 % 3 == 2 && Group.IndexOf(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1))) == -1)
+				// Only every third string of SetVariable is a name (i = 2, 5, 8 gives indexes
+				// 1, 4, 7); lowercased copies in Temp drop repeats regardless of case.
+				if (i % 3 == 2 && Temp.IndexOf(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(i - 1))) == -1)
 				{
-					Variable.Items.Add(qualara.Unit.SetVariable.get_Strings(Rep3 - 1));
-					Group.Add(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1)));
+					Variable.Items.Add(qualara.Unit.SetVariable.get_Strings(i - 1));
+					Temp.Add(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(i - 1)));
 				}
 			}
-			// Group is a scratch list only and is not kept past this method.
-			Group.Free();
-			Variable.Text = qDup;
+			// Temp is a scratch list only and is not kept past this method.
+			Temp.Free();
+			Variable.Text = LVariable;
 		}
 		
 		static TscrIf()

@@ -41,29 +41,29 @@ namespace mscrmessagebox
 			// Icon selection comes from a unit-level value, so it is kept between showings rather
 			// than taken from the designer.
 			Icon.ItemIndex = Unit.IconItemIndex;
-			int Rep3 = 0;
-			TStringList Group = null;
+			int i = 0;
+			TStringList Temp = null;
 			// Saved before rebuilding the list and restored afterward, so the chosen variable
 			// survives reopening.
-			string qDup = Variable.Text;
+			string LVariable = Variable.Text;
 			// Title gets focus here, unlike the other dialogs, because it is the first field.
 			Title.SetFocus();
 			Variable.Items.Clear();
-			Group = new TStringList();
+			Temp = new TStringList();
 			int TempFor1 = 1;
-			int TempForLim1 = qualara.Unit.SetVariable.Count;
-			for (Rep3 = TempFor1; Rep3 <= TempForLim1; Rep3++)
+			int Last = qualara.Unit.SetVariable.Count;
+			for (i = TempFor1; i <= Last; i++)
 			{
 				// Names are the second of each three-string group in SetVariable (indexes 1, 4,
-				// 7); a name is added only if its lowercase form is not already in Group.
-				if (Rep3 % 3 == 2 && Group.IndexOf(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1))) == -1)
+				// 7); a name is added only if its lowercase form is not already in Temp.
+				if (i % 3 == 2 && Temp.IndexOf(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(i - 1))) == -1)
 				{
-					Variable.Items.Add(qualara.Unit.SetVariable.get_Strings(Rep3 - 1));
-					Group.Add(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1)));
+					Variable.Items.Add(qualara.Unit.SetVariable.get_Strings(i - 1));
+					Temp.Add(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(i - 1)));
 				}
 			}
-			Group.Free();
-			Variable.Text = qDup;
+			Temp.Free();
+			Variable.Text = LVariable;
 		}
 		
 		static TscrMessageBox()

@@ -28,30 +28,30 @@ namespace mscrsetvariable
 		
 		public void FormShow(System.Object Sender)
 		{
-			int Rep3 = 0;
-			TStringList Group = null;
+			int i = 0;
+			TStringList Temp = null;
 			// The typed text is saved because clearing Items may clear Text, and it is put back at
 			// the end.
-			string qDup = Variable.Text;
+			string LVariable = Variable.Text;
 			Variable.SetFocus();
 			Variable.Items.Clear();
-			Group = new TStringList();
+			Temp = new TStringList();
 			int TempFor1 = 1;
-			int TempForLim1 = qualara.Unit.SetVariable.Count;
-			for (Rep3 = TempFor1; Rep3 <= TempForLim1; Rep3++)
+			int Last = qualara.Unit.SetVariable.Count;
+			for (i = TempFor1; i <= Last; i++)
 			{
 				// SetVariable holds three strings per entry, and the name is the middle one:
-				// 1-based Rep3 values 2, 5, 8 read indexes 1, 4, 7. Names compare
+				// 1-based i values 2, 5, 8 read indexes 1, 4, 7. Names compare
 				// case-insensitively, so "Count" and "count" appear once, spelled as first seen.
-				if (Rep3 % 3 == 2 && Group.IndexOf(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1))) == -1)
+				if (i % 3 == 2 && Temp.IndexOf(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(i - 1))) == -1)
 				{
-					Variable.Items.Add(qualara.Unit.SetVariable.get_Strings(Rep3 - 1));
-					Group.Add(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1)));
+					Variable.Items.Add(qualara.Unit.SetVariable.get_Strings(i - 1));
+					Temp.Add(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(i - 1)));
 				}
 			}
-			// Group only exists to detect duplicates and is freed once the list is built.
-			Group.Free();
-			Variable.Text = qDup;
+			// Temp only exists to detect duplicates and is freed once the list is built.
+			Temp.Free();
+			Variable.Text = LVariable;
 		}
 		
 		static TscrSetVariable()
