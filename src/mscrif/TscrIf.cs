@@ -40,9 +40,8 @@ namespace mscrif
 			Variable.SetFocus();
 			Variable.Items.Clear();
 			Temp = new TStringList();
-			int TempFor1 = 1;
 			int Last = qualara.Unit.SetVariable.Count;
-			for (i = TempFor1; i <= Last; i++)
+			for (i = 1; i <= Last; i++)
 			{
 				// Only every third string of SetVariable is a name (i = 2, 5, 8 gives indexes
 				// 1, 4, 7); lowercased copies in Temp drop repeats regardless of case.

@@ -50,9 +50,8 @@ namespace mscrmessagebox
 			Title.SetFocus();
 			Variable.Items.Clear();
 			Temp = new TStringList();
-			int TempFor1 = 1;
 			int Last = qualara.Unit.SetVariable.Count;
-			for (i = TempFor1; i <= Last; i++)
+			for (i = 1; i <= Last; i++)
 			{
 				// Names are the second of each three-string group in SetVariable (indexes 1, 4,
 				// 7); a name is added only if its lowercase form is not already in Temp.

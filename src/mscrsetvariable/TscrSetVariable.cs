@@ -36,9 +36,8 @@ namespace mscrsetvariable
 			Variable.SetFocus();
 			Variable.Items.Clear();
 			Temp = new TStringList();
-			int TempFor1 = 1;
 			int Last = qualara.Unit.SetVariable.Count;
-			for (i = TempFor1; i <= Last; i++)
+			for (i = 1; i <= Last; i++)
 			{
 				// SetVariable holds three strings per entry, and the name is the middle one:
 				// 1-based i values 2, 5, 8 read indexes 1, 4, 7. Names compare
