@@ -61,12 +61,12 @@ namespace mscrcomment
 			
 			public override object Create(System.ComponentModel.Component AOwner)
 			{
-				return new TscrComment((Component) AOwner);
+				return new TscrComment(AOwner);
 			}
 			
 			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
 			{
-				return new TscrComment((Component) AOwner, Dummy, a);
+				return new TscrComment(AOwner, Dummy, a);
 			}
 		}
 	}

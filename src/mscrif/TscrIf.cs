@@ -89,12 +89,12 @@ namespace mscrif
 			
 			public override object Create(System.ComponentModel.Component AOwner)
 			{
-				return new TscrIf((Component) AOwner);
+				return new TscrIf(AOwner);
 			}
 			
 			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
 			{
-				return new TscrIf((Component) AOwner, Dummy, a);
+				return new TscrIf(AOwner, Dummy, a);
 			}
 		}
 	}

@@ -98,12 +98,12 @@ namespace mscrmessagebox
 			
 			public override object Create(System.ComponentModel.Component AOwner)
 			{
-				return new TscrMessageBox((Component) AOwner);
+				return new TscrMessageBox(AOwner);
 			}
 			
 			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
 			{
-				return new TscrMessageBox((Component) AOwner, Dummy, a);
+				return new TscrMessageBox(AOwner, Dummy, a);
 			}
 		}
 	}

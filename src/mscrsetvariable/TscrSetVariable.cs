@@ -86,12 +86,12 @@ namespace mscrsetvariable
 			
 			public override object Create(System.ComponentModel.Component AOwner)
 			{
-				return new TscrSetVariable((Component) AOwner);
+				return new TscrSetVariable(AOwner);
 			}
 			
 			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
 			{
-				return new TscrSetVariable((Component) AOwner, Dummy, a);
+				return new TscrSetVariable(AOwner, Dummy, a);
 			}
 		}
 	}
