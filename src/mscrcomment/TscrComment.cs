@@ -37,7 +37,7 @@ namespace mscrcomment
 		{
 		}
 		
-		public TscrComment(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a) : base(AOwner, Dummy, a)
+		public TscrComment(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf Kind) : base(AOwner, Dummy, Kind)
 		{
 		}
 		
@@ -64,9 +64,9 @@ namespace mscrcomment
 				return new TscrComment(AOwner);
 			}
 			
-			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf Kind)
 			{
-				return new TscrComment(AOwner, Dummy, a);
+				return new TscrComment(AOwner, Dummy, Kind);
 			}
 		}
 	}

@@ -72,8 +72,8 @@ namespace mscrgetinifile
           : base (AOwner)
         {
         }
-        public TscrGetIniFile (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
-          : base (AOwner, Dummy, a)
+        public TscrGetIniFile (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf Kind)
+          : base (AOwner, Dummy, Kind)
         {
         }
     [System.Runtime.InteropServices.ComVisible(false)]
@@ -94,9 +94,9 @@ namespace mscrgetinifile
         {
           return new TscrGetIniFile(AOwner);
         }
-        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf Kind)
         {
-          return new TscrGetIniFile(AOwner, Dummy, a);
+          return new TscrGetIniFile(AOwner, Dummy, Kind);
         }
         }
   }

@@ -65,7 +65,7 @@ namespace mscrif
 		{
 		}
 		
-		public TscrIf(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a) : base(AOwner, Dummy, a)
+		public TscrIf(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf Kind) : base(AOwner, Dummy, Kind)
 		{
 		}
 		
@@ -92,9 +92,9 @@ namespace mscrif
 				return new TscrIf(AOwner);
 			}
 			
-			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf Kind)
 			{
-				return new TscrIf(AOwner, Dummy, a);
+				return new TscrIf(AOwner, Dummy, Kind);
 			}
 		}
 	}

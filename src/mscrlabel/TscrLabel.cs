@@ -40,8 +40,8 @@ namespace mscrlabel
           : base (AOwner)
         {
         }
-        public TscrLabel (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
-          : base (AOwner, Dummy, a)
+        public TscrLabel (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf Kind)
+          : base (AOwner, Dummy, Kind)
         {
         }
     [System.Runtime.InteropServices.ComVisible(false)]
@@ -62,9 +62,9 @@ namespace mscrlabel
         {
           return new TscrLabel(AOwner);
         }
-        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf Kind)
         {
-          return new TscrLabel(AOwner, Dummy, a);
+          return new TscrLabel(AOwner, Dummy, Kind);
         }
         }
   }

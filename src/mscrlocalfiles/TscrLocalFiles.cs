@@ -50,8 +50,8 @@ namespace mscrlocalfiles
           : base (AOwner)
         {
         }
-        public TscrLocalFiles (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
-          : base (AOwner, Dummy, a)
+        public TscrLocalFiles (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf Kind)
+          : base (AOwner, Dummy, Kind)
         {
         }
     /// <summary>
@@ -78,9 +78,9 @@ namespace mscrlocalfiles
         {
           return new TscrLocalFiles(AOwner);
         }
-        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf Kind)
         {
-          return new TscrLocalFiles(AOwner, Dummy, a);
+          return new TscrLocalFiles(AOwner, Dummy, Kind);
         }
         }
   }

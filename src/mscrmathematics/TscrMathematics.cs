@@ -46,8 +46,8 @@ namespace mscrmathematics
           : base (AOwner)
         {
         }
-        public TscrMathematics (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
-          : base (AOwner, Dummy, a)
+        public TscrMathematics (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf Kind)
+          : base (AOwner, Dummy, Kind)
         {
         }
     [System.Runtime.InteropServices.ComVisible(false)]
@@ -68,9 +68,9 @@ namespace mscrmathematics
         {
           return new TscrMathematics(AOwner);
         }
-        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf Kind)
         {
-          return new TscrMathematics(AOwner, Dummy, a);
+          return new TscrMathematics(AOwner, Dummy, Kind);
         }
         }
   }

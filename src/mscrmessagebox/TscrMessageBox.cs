@@ -74,7 +74,7 @@ namespace mscrmessagebox
 		{
 		}
 		
-		public TscrMessageBox(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a) : base(AOwner, Dummy, a)
+		public TscrMessageBox(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf Kind) : base(AOwner, Dummy, Kind)
 		{
 		}
 		
@@ -101,9 +101,9 @@ namespace mscrmessagebox
 				return new TscrMessageBox(AOwner);
 			}
 			
-			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf Kind)
 			{
-				return new TscrMessageBox(AOwner, Dummy, a);
+				return new TscrMessageBox(AOwner, Dummy, Kind);
 			}
 		}
 	}

@@ -92,8 +92,8 @@ namespace mscrreadtext
           : base (AOwner)
         {
         }
-        public TscrReadText (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
-          : base (AOwner, Dummy, a)
+        public TscrReadText (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf Kind)
+          : base (AOwner, Dummy, Kind)
         {
         }
     [System.Runtime.InteropServices.ComVisible(false)]
@@ -114,9 +114,9 @@ namespace mscrreadtext
         {
           return new TscrReadText(AOwner);
         }
-        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf a)
+        public override System.Object CreateNew (System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(wf.wfNormal)] wf Kind)
         {
-          return new TscrReadText(AOwner, Dummy, a);
+          return new TscrReadText(AOwner, Dummy, Kind);
         }
         }
   }

@@ -62,7 +62,7 @@ namespace mscrsetvariable
 		{
 		}
 		
-		public TscrSetVariable(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a) : base(AOwner, Dummy, a)
+		public TscrSetVariable(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf Kind) : base(AOwner, Dummy, Kind)
 		{
 		}
 		
@@ -89,9 +89,9 @@ namespace mscrsetvariable
 				return new TscrSetVariable(AOwner);
 			}
 			
-			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf Kind)
 			{
-				return new TscrSetVariable(AOwner, Dummy, a);
+				return new TscrSetVariable(AOwner, Dummy, Kind);
 			}
 		}
 	}
