@@ -41,29 +41,28 @@ namespace mscrmessagebox
 			// Icon selection comes from a unit-level value, so it is kept between showings rather
 			// than taken from the designer.
 			Icon.ItemIndex = Unit.IconItemIndex;
-			int Rep3 = 0;
-			TStringList Group = null;
+			int i = 0;
+			TStringList Temp = null;
 			// Saved before rebuilding the list and restored afterward, so the chosen variable
 			// survives reopening.
-			string qDup = Variable.Text;
+			string LVariable = Variable.Text;
 			// Title gets focus here, unlike the other dialogs, because it is the first field.
 			Title.SetFocus();
 			Variable.Items.Clear();
-			Group = new TStringList();
-			int TempFor1 = 1;
-			int TempForLim1 = qualara.Unit.SetVariable.Count;
-			for (Rep3 = TempFor1; Rep3 <= TempForLim1; Rep3++)
+			Temp = new TStringList();
+			int Last = qualara.Unit.SetVariable.Count;
+			for (i = 1; i <= Last; i++)
 			{
 				// Names are the second of each three-string group in SetVariable (indexes 1, 4,
-				// 7); a name is added only if its lowercase form is not already in Group.
-				if (Rep3 % 3 == 2 && Group.IndexOf(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1))) == -1)
+				// 7); a name is added only if its lowercase form is not already in Temp.
+				if (i % 3 == 2 && Temp.IndexOf(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(i - 1))) == -1)
 				{
-					Variable.Items.Add(qualara.Unit.SetVariable.get_Strings(Rep3 - 1));
-					Group.Add(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(Rep3 - 1)));
+					Variable.Items.Add(qualara.Unit.SetVariable.get_Strings(i - 1));
+					Temp.Add(Borland.Vcl.SysUtils.Unit.LowerCase(qualara.Unit.SetVariable.get_Strings(i - 1)));
 				}
 			}
-			Group.Free();
-			Variable.Text = qDup;
+			Temp.Free();
+			Variable.Text = LVariable;
 		}
 		
 		static TscrMessageBox()
@@ -75,7 +74,7 @@ namespace mscrmessagebox
 		{
 		}
 		
-		public TscrMessageBox(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a) : base(AOwner, Dummy, a)
+		public TscrMessageBox(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf Kind) : base(AOwner, Dummy, Kind)
 		{
 		}
 		
@@ -99,12 +98,12 @@ namespace mscrmessagebox
 			
 			public override object Create(System.ComponentModel.Component AOwner)
 			{
-				return new TscrMessageBox((Component) AOwner);
+				return new TscrMessageBox(AOwner);
 			}
 			
-			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf a)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Borland.Vcl.Forms.wf))] Borland.Vcl.Forms.wf Kind)
 			{
-				return new TscrMessageBox((Component) AOwner, Dummy, a);
+				return new TscrMessageBox(AOwner, Dummy, Kind);
 			}
 		}
 	}
