@@ -29,7 +29,7 @@ namespace Borland.Vcl.Dialogs
     public enum TColorDialogOptions : byte { cdFullOpen = 1, cdPreventFullOpen = 2, cdShowHelp = 4, cdSolidColor = 8, cdAnyColor = 16 }
 
     /// <summary>Holds the custom colours' unmanaged array while the colour dialog runs.</summary>
-    public struct db
+    public struct TCustomColorsHolder
     {
         public IntPtr CustomColorsArray;
     }

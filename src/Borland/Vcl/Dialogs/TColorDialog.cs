@@ -42,7 +42,7 @@ namespace Borland.Vcl.Dialogs
 		public override bool Execute([HWND] uint ParentWnd)
 		{
 			bool Result = false;
-			db LArrayObj = new db();
+			TCustomColorsHolder LArrayObj = new TCustomColorsHolder();
 			TColorDialogOption LOption = new TColorDialogOption();
 			TRedirectorWindow LWindow = null;
 			tagCHOOSECOLOR LParams = new tagCHOOSECOLOR();
@@ -147,7 +147,7 @@ namespace Borland.Vcl.Dialogs
 			set { FOptions = value; }
 		}
 
-		private static void Create_CustomColorsArray([In] TColorDialog Self, [In] ref db LArray)
+		private static void Create_CustomColorsArray([In] TColorDialog Self, [In] ref TCustomColorsHolder LArray)
 		{
 			int i = 0;
 			String LColorHexString = "";
@@ -169,7 +169,7 @@ namespace Borland.Vcl.Dialogs
 			while(i != 16);
 		}
 
-		private static void Update_CustomColors([In] TColorDialog Self, [In] ref db LArray)
+		private static void Update_CustomColors([In] TColorDialog Self, [In] ref TCustomColorsHolder LArray)
 		{
 			int i = 0;
 			int lCustomColorHex = 0;
@@ -185,7 +185,7 @@ namespace Borland.Vcl.Dialogs
 			while(i != 16);
 		}
 
-		private static void Free_CustomColorsArray([In] ref db LArray)
+		private static void Free_CustomColorsArray([In] ref TCustomColorsHolder LArray)
 		{
 			Marshal.FreeHGlobal(LArray.CustomColorsArray);
 		}
