@@ -480,7 +480,7 @@ namespace Borland.Vcl.Forms
                 var label = new SWF.Label { Text = Text ?? "", Location = new System.Drawing.Point(left, 16), UseMnemonic = false };
                 label.Size = SWF.TextRenderer.MeasureText(label.Text, label.Font, new System.Drawing.Size(420, 0), SWF.TextFormatFlags.WordBreak | SWF.TextFormatFlags.NoPrefix);
                 box.Controls.Add(label);
-                int result = buttons.Length == 1 ? 1 : Array.IndexOf(all, buttons[buttons.Length - 1]);
+                int result = buttons.Length == 1 ? Windows.Unit.IDOK : Array.IndexOf(all, buttons[buttons.Length - 1]);
                 int top = Math.Max(56, 28 + label.Height);
                 for (int i = 0; i < buttons.Length; i++)
                 {
