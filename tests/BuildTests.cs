@@ -137,7 +137,7 @@ public class BuildTests : IDisposable
         string text = null;
         Ui.AnswerMessage("OK", t => text = t);
         Ui.Run(() => qualara.Unit.ui.Build1Click(qualara.Unit.ui));
-        Assert.Equal(2, Ui.Run(() => (int)mbuild.Unit.Build.ModalResult));
+        Assert.Equal(Borland.Vcl.Controls.TModalResult.mrCancel, Ui.Run(() => mbuild.Unit.Build.ModalResult));
         Assert.Contains("Compression profile not found", text);
         Assert.False(Directory.Exists(Out("Uncompressed")));
     }
@@ -149,7 +149,7 @@ public class BuildTests : IDisposable
         var f = mbatchbuild.Unit.BatchBuild;
         Ui.When(f, x => { x.CD.Checked = true; x.SFX.Checked = true; x.Web.Checked = false; x.BitBtn1.PerformClick(); });
         Ui.Run(() => qualara.Unit.ui.BatchBuild1Click(qualara.Unit.ui));
-        Assert.Equal(1, Ui.Run(() => (int)f.ModalResult));
+        Assert.Equal(Borland.Vcl.Controls.TModalResult.mrOk, Ui.Run(() => f.ModalResult));
         Assert.True(File.Exists(Out("Uncompressed/p.exe")));
         Assert.True(File.Exists(Out("Single/p.exe")));
         Assert.False(Directory.Exists(Out("Web")));
