@@ -12,7 +12,7 @@ namespace Borland.Vcl.Controls
     using Borland.Vcl.Graphics;
     using Borland.Vcl.Types;
 
-    public enum TModalResult { mrNone = 0, mrOk = 1, MrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10 }
+    public enum TModalResult { mrNone = 0, mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10 }
     public enum TDragState { dsDragEnter, dsDragLeave, dsDragMove }
     public enum TMouseButton { mbLeft, mbRight, mbMiddle }
     public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient }
